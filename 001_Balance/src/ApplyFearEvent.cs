@@ -1,0 +1,19 @@
+using Balance.GameSettings.ClientServerCommon;
+using Balance.GameSettings.VisualSettings;
+
+// Эффект страха без запуска анимации
+[InspectorName("Negative/Fear")]
+public class ApplyFearEvent : StatChangeEventTemporary<ApplyFearEvent>
+{
+	/// <summary>
+	/// Fear carries no amount, so the value is ignored.
+	/// </summary>
+	public override bool ignoreValue
+	{
+		get { return true; }
+	}
+}
+
+[InspectorName("Negative/AOE Fear")]
+public class AOEFearEvent : StatChangeEventTemporary<AOEFearEvent>
+{ }

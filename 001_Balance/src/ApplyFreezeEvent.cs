@@ -1,0 +1,32 @@
+using Balance.GameSettings.ClientServerCommon;
+using Balance.GameSettings.VisualSettings;
+using NetworkProtocol.Cards;
+using NetworkProtocol.Skills;
+
+[InspectorName("Negative/Freeze")]
+public class ApplyFreezeEvent : StatChangeEventTemporary<ApplyFreezeEvent>, IEventBehavourContainer
+{
+	public ApplyFreezeEvent()
+	{ }
+
+	public override bool ignoreValue
+	{
+		get { return true; }
+	}
+
+	/// <summary>
+	/// When set, this behaviour takes over from the default recolor.
+	/// </summary>
+	public Balance.ISkillEventBehavour behaviour { get; set; }
+	public SkillInstance skill { get; set; }
+	/// <summary>
+	/// The card is recolored only when no custom behaviour is attached.
+	/// </summary>
+	public bool changeColor
+	{
+		get { return behaviour == null; }
+	}
+
+	public class FreezeAnimation : Balance.ISkillEventBehavour
+	{ }
+}

@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Эффект замедляющей заморозки
+[InspectorName("Negative/Slowing Freeze (Once)")]
+public class ApplySlowingFreezeOnceEvent : StatChangeEventTemporary<ApplySlowingFreezeOnceEvent>
+{	
+}

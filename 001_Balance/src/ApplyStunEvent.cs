@@ -1,0 +1,33 @@
+using Balance.GameSettings.ClientServerCommon;
+using Balance.GameSettings.VisualSettings;
+
+// Оглушение (ничего не изменяет)
+[InspectorName("Negative/Stun (Without common animation)")]
+public class ApplyStunWithCustomAnimationEvent : StatChangeEventTemporary<ApplyStunWithCustomAnimationEvent>
+{
+	/// <summary>
+	/// Stun carries no amount, so the value is ignored.
+	/// </summary>
+	public override bool ignoreValue
+	{
+		get { return true; }
+	}
+}
+
+[InspectorName("Negative/Stun")]
+public class ApplyStunEvent : StatChangeEventTemporary<ApplyStunEvent>
+{	
+	/// <summary>
+	/// Lets a stun use the card's own animation instead of the common one.
+	/// </summary>
+	public bool useCustomStunAnimation;
+
+	public override bool ignoreValue
+	{
+		get { return true; }
+	}
+}
+
+[InspectorName("Negative/AOE Stun")]
+public class AOEStunEvent : StatChangeEventTemporary<AOEStunEvent>
+{ }

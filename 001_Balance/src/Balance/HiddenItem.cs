@@ -1,0 +1,10 @@
+using UnityEngine;
+using NetworkProtocol;
+
+namespace Balance
+{
+	public class HiddenItem : Item
+	{
+
+	}
+}

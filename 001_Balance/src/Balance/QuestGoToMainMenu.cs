@@ -1,0 +1,10 @@
+namespace Balance
+{
+	internal class QuestGoToMainMenu : QuestGoTo
+	{
+		public override void OnGoTo()
+		{
+			MainMenu.OpenMainMenu();
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Balance.TutorialActions
+{
+    public partial class WaitForWindowStartedPlayer : TutorialActionPlayer<WaitForWindowStarted>
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Balance.TutorialUIConditions
+{
+    public abstract class TutorialUIConditionBase
+    {
+        public abstract bool IsMet { get; }
+    }
+}

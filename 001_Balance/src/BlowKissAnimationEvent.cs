@@ -1,0 +1,14 @@
+using Balance.GameSettings.ClientServerCommon;
+using Balance.GameSettings.VisualSettings;
+
+// Анимирует воздушный поцелуй
+public class BlowKissAnimationEvent : StatChangeEventTemporary<BlowKissAnimationEvent>
+{
+	/// <summary>
+	/// Pure animation cue; the value is ignored.
+	/// </summary>
+	public override bool ignoreValue
+	{
+		get { return true; }
+	}
+}

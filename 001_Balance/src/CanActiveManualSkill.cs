@@ -1,0 +1,13 @@
+using Balance.GameSettings.ClientServerCommon;
+using Balance.GameSettings.VisualSettings;
+
+/// <summary>
+/// Включает визуал у ручного скилла
+/// </summary>
+public class CanActiveManualSkill : BattleEvent<CanActiveManualSkill>
+{
+	/// <summary>
+	/// Turns on the manual skill visual for this card.
+	/// </summary>
+	public CardId cardId;
+}

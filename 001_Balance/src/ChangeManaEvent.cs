@@ -1,0 +1,11 @@
+using Balance;
+
+
+/// <summary>
+/// Temporary change to the hero's energy.
+/// </summary>
+[InspectorName("Positive/Add energy")]
+public class ChangeManaEvent : StatChangeEventTemporary<ChangeManaEvent>
+{
+   
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Resumes the animation of the named card.
+/// </summary>
+public class ContinueAnimationEvent : BattleEvent<ContinueAnimationEvent>
+{
+	public CardId cardId;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Greys out every skill button.
+/// </summary>
+public class DisableAllSkillButtonsEvent : BattleEvent<DisableAllSkillButtonsEvent>
+{
+}

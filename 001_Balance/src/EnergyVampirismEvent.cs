@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Олтает указаное количество энергии от цели
+[InspectorName("Negative/Energy vampirism")]
+public class EnergyVampirismEvent : StatChangeEvent<EnergyVampirismEvent>
+{
+}

@@ -1,0 +1,7 @@
+public class FightEvent : BattleEvent<FightEvent>
+{
+	/// <summary>
+	/// Elapsed battle time in seconds.
+	/// </summary>
+	public double battleTimeInSeconds;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Ends the current fight; BurnApplier stops its waits on it.
+/// </summary>
+public class FightFinishEvent : BattleEvent<FightFinishEvent>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// True when the card has the ghost trait.
+/// </summary>
+public class GhostAttribute : BattleCard.BoolAttribute
+{
+}

@@ -1,0 +1,8 @@
+namespace GooglePlayGames.BasicApi.SavedGame
+{
+	public enum DataSource
+	{
+		ReadCacheOrNetwork,
+		ReadNetworkOnly
+	}
+}

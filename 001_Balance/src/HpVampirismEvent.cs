@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Отнимает указаное количество хп
+[InspectorName("Negative/Hp vampirism")]
+public class HpVampirismEvent : StatChangeEvent<HpVampirismEvent>
+{
+}

@@ -1,0 +1,4 @@
+public interface ILogHandler
+{
+	void Handle(string msg, Log.Type type, string fileInfo);
+}

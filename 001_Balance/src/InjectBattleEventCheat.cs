@@ -1,0 +1,13 @@
+using Battle;
+using Balance;
+
+/// <summary>
+/// Placeholder cheat that only logs an error.
+/// </summary>
+public class InjectBattleEventCheat : CheatComponent
+{
+    public void PatronRollEvent(int type)
+    {
+        log.e("InjectBattleEventCheat.PatronRollEvent not implemented");
+    }
+}

@@ -1,0 +1,7 @@
+namespace LogModuleConfigs
+{
+    /// <summary>
+    /// Log settings for announcement polling.
+    /// </summary>
+    public class Announcement : global::LogModuleConfig<Announcement> { }
+}

@@ -1,0 +1,18 @@
+namespace LogModuleConfigs
+{
+	public class Battle : LogModuleConfig<Battle>
+	{
+		public override LogLevel LogLevels
+		{
+			get
+			{
+				// With battle logs off, only errors and warnings pass.
+				return B.battleSettings.LogsEnabled ? base.LogLevels : LogLevel.e | LogLevel.w;
+			}
+			set
+			{
+				base.LogLevels = value;
+			}
+		}
+	}
+}

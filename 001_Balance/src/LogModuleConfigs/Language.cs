@@ -1,0 +1,10 @@
+using UnityEngine;
+using LogModule;
+
+namespace LogModuleConfigs
+{
+    /// <summary>
+    /// Passed as LogModule's type argument, giving language logging its own closed generic type.
+    /// </summary>
+    public class Language : LogModuleConfig<Language>{}
+}

@@ -1,0 +1,9 @@
+namespace LogModuleConfigs
+{
+    /// <summary>
+    /// Log module config naming the tutorial log channel.
+    /// </summary>
+    public class Tutorial : global::LogModuleConfig<Tutorial>
+    {
+    }
+}

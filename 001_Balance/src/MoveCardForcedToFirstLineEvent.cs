@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Перемещает карту на первую линию
+[InspectorName("Move/Force Move To First Line")]
+public class MoveCardForcedToFirstLineEvent : StatChangeEvent<MoveCardForcedToFirstLineEvent>
+{
+}

@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Перемещает карту на линию дальнего боя
+[InspectorName("Move/Force Move To Range Line")]
+public class MoveCardForcedToRangeLineEvent : StatChangeEvent<MoveCardForcedToRangeLineEvent>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Sent before the fight starts.
+/// </summary>
+public class PrepareToFightEvent : BattleEvent<PrepareToFightEvent>
+{
+}

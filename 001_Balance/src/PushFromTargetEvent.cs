@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Отбрасывает карту
+[InspectorName("Move/Push from target")]
+public class PushFromTargetEvent : StatChangeEvent<PushFromTargetEvent>
+{
+}

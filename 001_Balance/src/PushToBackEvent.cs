@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Отбрасывает карту
+[InspectorName("Move/Push to back")]
+public class PushToBackEvent : StatChangeEventExtended<PushToBackEvent>
+{	
+}

@@ -1,0 +1,9 @@
+using Balance.GameSettings.ClientServerCommon;
+
+/// <summary>
+/// Inspector path for the pull toward the target.
+/// </summary>
+[InspectorName("Move/Push to target")]
+public class PushToTargetEvent : StatChangeEvent<PushToTargetEvent>
+{
+}

@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Устанавливает дистанцию дальнего боя
+[InspectorName("Range/Set Range to Long (self)")]
+public class RangeSetLongSelfEvent : StatChangeEvent<RangeSetLongSelfEvent>
+{	
+}

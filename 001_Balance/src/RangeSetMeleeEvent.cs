@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Устанавливает дистанцию ближнего боя
+[InspectorName("Range/Set Range to Melee")]
+public class RangeSetMeleeEvent : StatChangeEvent<RangeSetMeleeEvent>
+{	
+}

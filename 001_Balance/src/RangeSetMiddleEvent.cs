@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Устанавливает дистанцию среднего боя
+[InspectorName("Range/Set Range to Middle")]
+public class RangeSetMiddleEvent : StatChangeEvent<RangeSetMiddleEvent>
+{	
+}

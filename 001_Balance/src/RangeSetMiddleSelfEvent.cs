@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Устанавливает дистанцию среднего боя
+[InspectorName("Range/Set Range to Middle (self)")]
+public class RangeSetMiddleSelfEvent : StatChangeEvent<RangeSetMiddleSelfEvent>
+{	
+}

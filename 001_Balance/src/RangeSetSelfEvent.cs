@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Устанавливает точку позиций (линии), с которых пытаемся атаковать
+[InspectorName("Range/Set Range in lines (self)")]
+public class RangeSetSelfEvent : StatChangeEvent<RangeSetSelfEvent>
+{	
+}

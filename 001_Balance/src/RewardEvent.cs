@@ -1,0 +1,7 @@
+public class RewardEvent : BattleEvent<RewardEvent>
+{
+    /// <summary>
+    /// Amount of the reward.
+    /// </summary>
+    public int count;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RewardIcon : MonoBehaviour {
+
+	public Image icon;
+	public Text amount;
+
+}

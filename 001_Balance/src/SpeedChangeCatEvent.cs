@@ -1,0 +1,14 @@
+using Balance.GameSettings.ClientServerCommon;
+using Balance.GameSettings.VisualSettings;
+
+[InspectorName("Move/Speed change [Cat]")]
+public class SpeedChangeCatEvent : StatChangeEventExtended<SpeedChangeCatEvent>, IAnimationContext
+{
+	public SpeedChangeCatEvent()
+    {}
+
+	/// <summary>
+	/// Set when the cat speed animation is cut short.
+	/// </summary>
+	public bool isInterrupted { get; set; }
+}

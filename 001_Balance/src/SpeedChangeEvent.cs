@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Увеличивает скорость (Fast attack)
+[InspectorName("Move/Speed change")]
+public class SpeedChangeEvent : StatChangeEventTemporary<SpeedChangeEvent>
+{	
+}

@@ -1,0 +1,7 @@
+using Balance.GameSettings.ClientServerCommon;
+
+// Взрыв с аое уроном и самоуничтожением
+[InspectorName("Self/[EggsOfFate] Spider Explosion")]
+public class SpiderAoeExplosionSuicideEvent : StatChangeEvent<SpiderAoeExplosionSuicideEvent>
+{
+}

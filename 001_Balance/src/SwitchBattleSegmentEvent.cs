@@ -1,0 +1,6 @@
+/// <summary>
+/// Moves on to the next battle segment.
+/// </summary>
+public class SwitchBattleSegmentEvent : BattleEvent<SwitchBattleSegmentEvent>
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Allows the next battle segment to start.
+/// </summary>
+public class UnlockNextBattleSegmentEvent : BattleEvent<UnlockNextBattleSegmentEvent>
+{
+}

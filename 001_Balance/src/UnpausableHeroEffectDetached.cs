@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// The detached form never pauses either.
+/// </summary>
+public class UnpausableHeroEffectDetached : CommonHeroEffectDetached
+{
+    public override bool paused
+    {
+        set
+        {
+        }
+
+        get
+        {
+            return false;
+        }
+    }
+}

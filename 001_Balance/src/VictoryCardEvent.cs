@@ -1,0 +1,7 @@
+public class VictoryCardEvent : BattleEvent<VictoryCardEvent>
+{
+	/// <summary>
+	/// Card that plays the victory pose.
+	/// </summary>
+	public CardId cardId;
+}
