@@ -1,0 +1,94 @@
+// Stand-in for the Unity engine: the player loop. The host (stubs/Player) and the tests step it frame by frame.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Loop
+    {
+        internal const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        static readonly List<Behaviour> behaviours = new List<Behaviour>();
+        static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
+        static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+
+        public static int FrameCount { get; private set; }
+        public static bool QuitRequested { get; internal set; }
+
+        internal static void Register(Behaviour b) { behaviours.Add(b); }
+
+        internal static void ScheduleDestroy(Object obj, float delay) { toDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + delay)); }
+
+        static MethodInfo Find(Type type, string message)
+        {
+            MethodInfo m;
+            var key = new KeyValuePair<Type, string>(type, message);
+            if (!methods.TryGetValue(key, out m))
+            {
+                for (var t = type; m == null && t != null; t = t.BaseType)
+                    m = t.GetMethods(Flags | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == message && x.GetParameters().Length == 0);
+                methods[key] = m;
+            }
+            return m;
+        }
+
+        // Sends an engine message (Awake, Start, Update, ...) to a component, as the engine does by name.
+        internal static void Call(Component c, string message)
+        {
+            var m = Find(c.GetType(), message);
+            if (m == null) return;
+            try
+            {
+                var result = m.Invoke(c, null);
+                if (result is IEnumerator && c is MonoBehaviour) ((MonoBehaviour)c).StartCoroutine((IEnumerator)result);
+            }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+        }
+
+        // Runs one frame: Start for new behaviours, Update, coroutines, LateUpdate, end-of-frame coroutines, destruction.
+        public static void Step()
+        {
+            FrameCount++;
+            Time.Advance();
+            var live = behaviours.Where(b => b.isActiveAndEnabled).ToList();
+            foreach (var b in live) if (!b.started && b.isActiveAndEnabled) { b.started = true; b.Call("Start"); }
+            foreach (var b in live) if (b.started && b.isActiveAndEnabled) b.Call("Update");
+            foreach (var m in live.OfType<MonoBehaviour>()) foreach (var c in m.coroutines.ToArray()) if (m.isActiveAndEnabled) c.Step();
+            foreach (var b in live) if (b.started && b.isActiveAndEnabled) b.Call("LateUpdate");
+            foreach (var m in live.OfType<MonoBehaviour>()) foreach (var c in m.coroutines.ToArray()) if (m.isActiveAndEnabled) c.Step(true);
+            foreach (var d in toDestroy.Where(d => d.Value <= Time.time).ToList())
+            {
+                toDestroy.Remove(d);
+                if (d.Key) d.Key.DestroyNow();
+            }
+            behaviours.RemoveAll(b => b.destroyed);
+        }
+
+        // Steps frames until Application.Quit is called, `until` answers true or maxFrames pass; then sends OnApplicationQuit.
+        public static void Run(Func<bool> until = null, int maxFrames = int.MaxValue, int sleepMs = 0)
+        {
+            for (int i = 0; i < maxFrames && !QuitRequested && (until == null || !until()); i++)
+            {
+                Step();
+                if (sleepMs > 0) System.Threading.Thread.Sleep(sleepMs);
+            }
+            Quit();
+        }
+
+        public static void Quit()
+        {
+            foreach (var b in behaviours.ToArray()) if (!b.destroyed) b.Call("OnApplicationQuit");
+        }
+
+        // Clears every object, so a test starts from an empty scene.
+        public static void Reset()
+        {
+            foreach (var go in GameObject.all.ToArray()) if (!go.destroyed) go.DestroyNow();
+            behaviours.Clear();
+            toDestroy.Clear();
+            QuitRequested = false;
+        }
+    }
+}

@@ -1,0 +1,63 @@
+// Stand-in for the Unity engine: Transform (parent and children; positions are held, not rendered).
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        Transform parentField;
+        readonly List<Transform> children = new List<Transform>();
+
+        public Vector3 localPosition { get; set; }
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        public Vector3 localScale { get; set; } = Vector3.one;
+        public Vector3 position
+        {
+            get { return parentField == null ? localPosition : parentField.position + localPosition; }
+            set { localPosition = parentField == null ? value : value - parentField.position; }
+        }
+        public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+
+        public Transform parent { get { return parentField; } set { SetParent(value, true); } }
+        public Transform root { get { return parentField == null ? this : parentField.root; } }
+        public int childCount { get { return children.Count; } }
+        public Transform GetChild(int index) { return children[index]; }
+        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
+
+        public void SetParent(Transform p) { SetParent(p, true); }
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            var world = position;
+            if (parentField != null) parentField.children.Remove(this);
+            parentField = p;
+            if (p != null) p.children.Add(this);
+            if (worldPositionStays) position = world;
+        }
+
+        public Transform Find(string n)
+        {
+            var path = n.Split('/');
+            var t = this;
+            foreach (var part in path)
+            {
+                t = t.children.Find(c => c.name == part);
+                if (t == null) return null;
+            }
+            return t;
+        }
+        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentField) if (t == p) return true; return false; }
+        public int GetSiblingIndex() { return parentField == null ? 0 : parentField.children.IndexOf(this); }
+        public void SetSiblingIndex(int index)
+        {
+            if (parentField == null) return;
+            parentField.children.Remove(this);
+            parentField.children.Insert(Mathf.Clamp(index, 0, parentField.children.Count), this);
+        }
+        public void SetAsFirstSibling() { SetSiblingIndex(0); }
+        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
+        public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
+    }
+}
