@@ -1,5 +1,5 @@
 using Balance;
-using Balance.GameSettings;
+using static Balance.GameSettings;
 
 [InspectorName("Heroes/Alchemist/Shield Potion")]
 public class AlchemistShieldPotionActivation : StatChangeEventTemporary<AlchemistShieldPotionActivation> {

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 /// <summary>
 /// Inspector path for the dodge buff.

@@ -1,4 +1,4 @@
-using Balance.GameSettings;
+using static Balance.GameSettings;
 using UnityEngine;
 
 /// <summary>

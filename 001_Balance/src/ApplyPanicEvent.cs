@@ -1,5 +1,4 @@
-using Balance.GameSettings.ClientServerCommon;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 
 // Эффект паники
 [InspectorName("Negative/Panic")]

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Эффект замедляющей заморозки
 [InspectorName("Negative/SlowingFreeze")]

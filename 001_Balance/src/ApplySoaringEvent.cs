@@ -1,5 +1,4 @@
-using Balance.GameSettings.ClientServerCommon;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 
 [InspectorName("Positive/Soaring")]
 public class ApplySoaringEvent : StatChangeEventTemporary<ApplySoaringEvent>

@@ -4,7 +4,7 @@ using NetworkProtocol;
 using NetworkProtocol.Battle;
 using NetworkProtocol.Cards;
 using UnityEngine;
-using UniLinq;
+using System.Linq;
 using System.Collections.Generic;
 
 public class ArenaAutoTest : BaseBehavior

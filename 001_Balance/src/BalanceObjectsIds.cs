@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Balance;
-using UniLinq;
+using System.Linq;
 using UnityEngine;
 
 public class BalanceObjectsIds : SingletonScriptableObject<BalanceObjectsIds> {

@@ -1,7 +1,6 @@
 using System;
 using NetworkProtocol;
 using UnityEngine;
-using pelnerio.Lib;
 using NetworkProtocol.Cards;
 
 

@@ -1,14 +1,10 @@
 using System;
 using UnityEngine;
-using NetworkProtocol.Interface;
 using System.Collections.Generic;
 using System.Linq;
-using SpaceConverter;
 using Object = System.Object;
 using Balance;
 using NetworkProtocol.Cards;
-using NetworkProtocol.Interface.Platform;
-using Assets.Scripts;
 using NetworkProtocol;
 
 /// <summary>

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using NetworkProtocol.Battle;
 using NetworkProtocol;
 using NetworkProtocol.Cards;
-using NetworkProtocol.Session;
 using NetworkProtocol.Server;
 using NetworkProtocol.Campaign;
 using Balance;

@@ -5,7 +5,7 @@ using NetworkProtocol;
 using Balance;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Battle;
-using UniLinq;
+using System.Linq;
 using UnityEngine;
 
 using Logger = LogModule<LogModuleConfigs.Battle>;

@@ -1,4 +1,3 @@
-using zenrevo.LC;
 using NetworkProtocol;
 using NetworkProtocol.Cards;
 using UnityEngine;

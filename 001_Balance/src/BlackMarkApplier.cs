@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using pelnerio.Lib;
 
 
 public class BlackMarkApplier : BattleEventHandler

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 
 public class BleedApplier : BattleEventHandler
 {

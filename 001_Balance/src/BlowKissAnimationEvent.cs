@@ -1,5 +1,4 @@
-using Balance.GameSettings.ClientServerCommon;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 
 // Анимирует воздушный поцелуй
 public class BlowKissAnimationEvent : StatChangeEventTemporary<BlowKissAnimationEvent>

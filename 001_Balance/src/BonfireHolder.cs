@@ -5,9 +5,6 @@ using UnityEngine.Assertions;
 using NetworkProtocol.Campaign;
 using DG.Tweening;
 using NetworkProtocol;
-using GameNetwork;
-using GameKitService;
-using Balance.Campaign;
 
 public class Bonfire : MonoBehaviour
 {

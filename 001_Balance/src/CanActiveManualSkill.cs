@@ -1,5 +1,4 @@
-using Balance.GameSettings.ClientServerCommon;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 
 /// <summary>
 /// Включает визуал у ручного скилла

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using UniLinq;
+using System.Linq;
 
 public class CanEquipControl : UnityEngine.MonoBehaviour
 {    

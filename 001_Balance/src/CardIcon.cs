@@ -2,7 +2,6 @@ using UnityEngine.UI;
 using UnityEngine;
 using Balance;
 using NetworkProtocol.Cards;
-using NetworkProtocol.Cards.Deck;
 using NetworkProtocol.Inventory;
 using NetworkProtocol.Shops;
 

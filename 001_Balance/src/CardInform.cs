@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using NetworkProtocol.Cards;
 using Balance;
-using Game.View.UI;
 using DG.Tweening;
 using UnityEngine.Events;
 

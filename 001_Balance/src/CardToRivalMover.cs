@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using UniLinq;
+using System.Linq;
 
 /// <summary>
 /// Per-card fight loop: waits while moving, then either walks to the nearest attackable rival or

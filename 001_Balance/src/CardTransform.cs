@@ -1,9 +1,6 @@
 using UnityEngine;
 using Object = System.Object;
-using NetworkProtocol.Interface;
-using SpaceConverter;
 using NetworkProtocol;
-using Overmind.Networking;
 using Balance;
 
 /// <summary>

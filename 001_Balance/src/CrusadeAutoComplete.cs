@@ -4,7 +4,7 @@ using NetworkProtocol.Battle;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Rivals;
 using UnityEngine;
-using UniLinq;
+using System.Linq;
 using System.Diagnostics;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using NetworkProtocol;
 using UnityEngine;
 using NetworkProtocol.Rivals;
 using NetworkProtocol.Server;
-using UniLinq;
+using System.Linq;
 
 /// <summary>
 /// Fetches up to 30 server-generated deck and rival sets for one level, then simulates each one and

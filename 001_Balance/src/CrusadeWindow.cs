@@ -8,7 +8,7 @@ using NetworkProtocol.Rivals;
 using NetworkProtocol.Server;
 using UnityEngine;
 using UnityEngine.UI;
-using UniLinq;
+using System.Linq;
 
 /// <summary>
 /// Campaign map: rivals are split into stages of rivalsInMap slots, each with a chest.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Balance;
-using Balance.GameSettings;
+using static Balance.GameSettings;
 
 public class DamageApplier : BattleEventHandler
 {

@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Balance;
-using Balance.GameSettings;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings;
+using static Balance.GameSettings.VisualSettings;
 using Assets.Sources.Battles.Events;
-using Balance.Descriptors;
-using EasyDebug;
-using Duel.Auxiliary;
 
 // анимация на смерть
 public class ExplosionAnimateEvent : BattleEvent<ExplosionAnimateEvent>

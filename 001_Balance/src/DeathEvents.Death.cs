@@ -1,6 +1,6 @@
 using Balance;
-using Balance.GameSettings;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings;
+using static Balance.GameSettings.VisualSettings;
 
 // итоговое событие "опредленный тип смерти"
 public class DeathEvent : BattleEvent<DeathEvent>

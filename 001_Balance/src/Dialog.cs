@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using I2.Loc;
-using SimpleJSON;
 
 /// <summary>
 /// Adds nothing to Control; it exists as a distinct type for dialogs to derive from.

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Обезоружен (ничего не изменяет)
 [InspectorName("Negative/Disarm")]

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Skills;
 

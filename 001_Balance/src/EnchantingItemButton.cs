@@ -3,7 +3,7 @@ using NetworkProtocol.Cards;
 using NetworkProtocol.Inventory;
 using UnityEngine;
 using UnityEngine.UI;
-using UniLinq;
+using System.Linq;
 using Balance;
 
 /// <summary>

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
-using UniLinq;
+using System.Linq;
 using Balance;
 
 /// <summary>

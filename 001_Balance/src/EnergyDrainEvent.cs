@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Очки Атаки - отнимает указаное количество энергии у цели
 [InspectorName("Negative/Energy Drain")]

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Олтает указаное количество энергии от цели
 [InspectorName("Negative/Energy vampirism")]

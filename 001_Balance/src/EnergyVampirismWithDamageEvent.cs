@@ -1,5 +1,4 @@
-using Balance.GameSettings.ClientServerCommon;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 
 [InspectorName("Negative/Energy vampirism with damage")]
 public class EnergyVampirismWithDamageEvent : StatChangeEventExtended<EnergyVampirismWithDamageEvent>, IStatChangeEventTemporary, IAnimationContext

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Balance;
-using pelnerio.Lib;
 using UnityEngine;
 /// <summary>
 /// Skill handlers are coroutines: each yielded event is processed before the method resumes, so

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using Balance.GameSettings.VisualSettings;
-using Entities;
+using static Balance.GameSettings.VisualSettings;
 
 /// <summary>
 /// Each handler runs as a coroutine: statements after a yielded Wait execute only once that many

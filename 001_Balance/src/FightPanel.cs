@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using zenrevo.LC;
 using NetworkProtocol;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Battle;

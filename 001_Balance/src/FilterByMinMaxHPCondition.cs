@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using SkillConditions;
-using UniLinq;
+using System.Linq;
 using Balance;
 [FullInspector.InspectorDropdownName("Hp/Absolute/MaxMaxHP")]
 public class FilterByMinMaxHPCondition : SkillFilterCondition

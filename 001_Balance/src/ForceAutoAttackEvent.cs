@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Наносит автоатаку на исполнителя (нажатие на кнопку атаки, если есть цель)
 [InspectorName("Positive/Force auto attack to performer")]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Entities;
 
 /// <summary>
 /// Freeze both locks motion and marks the card immovable; both are keyed by the event and released

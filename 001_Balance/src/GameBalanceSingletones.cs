@@ -1,6 +1,5 @@
 using UnityEngine;
 using NetworkProtocol;
-using Common.Utils.Math;
 
 /// <summary>
 /// Caches the current GameSettings instance at Awake; call Reset to pick up a reloaded instance.

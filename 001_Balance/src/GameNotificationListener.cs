@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Balance;
 using NetworkProtocol;
-using UniLinq;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Balance;
-using pelnerio.Lib;
 
 public class GreenManSkillsHandler : BattleEventHandler
 {

@@ -3,7 +3,7 @@ using NetworkProtocol.Sales;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Assertions;
-using UniLinq;
+using System.Linq;
 
 public class HeroPackSalePanel : MonoBehaviour {
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Balance;
-using Log;
 using NetworkProtocol;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Inventory;

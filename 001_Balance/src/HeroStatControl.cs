@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Balance;
 using System;
 using System.Collections.Generic;
-using UniLinq;
+using System.Linq;
 
 public class HeroStatControl : MonoBehaviour {
 	[SerializeField]

@@ -1,5 +1,4 @@
-using Balance.GameSettings.ClientServerCommon;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 
 // Отнимает hp в течении указанного времени
 [InspectorName("Negative/Hp vampirism continious")]

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Отнимает указаное количество хп
 [InspectorName("Negative/Hp vampirism")]

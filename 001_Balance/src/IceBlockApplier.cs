@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Entities;
 
 /// <summary>
 /// An ice block is only re-sent as a regular freeze with the same performer, target, ticks and

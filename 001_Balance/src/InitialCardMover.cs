@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using UniLinq;
+using System.Linq;
 
 /// <summary>
 /// Lays the cards out one range line at a time, moving the camera for each card before revealing

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using Balance.GameSettings.VisualSettings;
-using Entities;
+using static Balance.GameSettings.VisualSettings;
 
 public class InvisibleApplier : BattleEventHandler
 {

@@ -1,5 +1,4 @@
 using Balance;
-using Balance.Common;
 using UnityEngine;
 using System.Collections.Generic;
 using System;

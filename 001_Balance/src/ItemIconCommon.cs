@@ -1,5 +1,5 @@
 using System;
-using UniLinq;
+using System.Linq;
 using Balance;
 using EnhancedUI.EnhancedScroller;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using NetworkProtocol.Server;
-using SimpleJSON;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Battle;
 using Balance;

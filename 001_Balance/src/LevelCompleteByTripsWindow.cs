@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using NetworkProtocol.Server;
-using SimpleJSON;
 using System.Collections;
 using System.Collections.Generic;
 using NetworkProtocol;

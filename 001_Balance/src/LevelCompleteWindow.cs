@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using NetworkProtocol.Server;
-using SimpleJSON;
 using System.Collections;
 using System.Collections.Generic;
 using NetworkProtocol.Cards;
@@ -10,7 +9,6 @@ using NetworkProtocol.Battle;
 using Balance;
 using NetworkProtocol;
 using NetworkProtocol.Inventory;
-using Lib.AssetPathScriptableObjects;
 
 /// <summary>
 /// Campaign or arena result window: rewards, card experience progress, stars and experience bonus.

@@ -1,4 +1,3 @@
-using Logger;
 using NetworkProtocol;
 using NetworkProtocol.Battle;
 using NetworkProtocol.Cards;

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 
 using SocialNetworks;
 using System;
-using Utils;
 
 /// <summary>
 /// Asks whether to load the profile linked to a social account or keep the current one, then links

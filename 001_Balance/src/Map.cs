@@ -5,8 +5,6 @@ using NetworkProtocol;
 using NetworkProtocol.Campaign;
 using DG.Tweening;
 using NetworkProtocol.Cards;
-using Logger;
-using TrialDuel.Protocol;
 
 /// <summary>
 /// Campaign map scene: mode, active stage per mode and level highlight are static so they survive

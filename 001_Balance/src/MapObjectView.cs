@@ -1,7 +1,6 @@
 using Balance;
 using DG.Tweening;
 using NetworkProtocol;
-using TrialDuel.Components;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -7,7 +7,7 @@ using NetworkProtocol.Cards;
 using NetworkProtocol.Inventory;
 using Balance;
 
-using UniLinq;
+using System.Linq;
 
 using UnityEngine;
 using UnityEngine.UI;

@@ -8,7 +8,6 @@ using NetworkProtocol.Sales;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Log;
 using OnePF;
 using logger = LogModule<LogModuleConfigs.UISystem>;
 

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Перемещает карту на первую линию
 [InspectorName("Move/Force Move To First Line")]

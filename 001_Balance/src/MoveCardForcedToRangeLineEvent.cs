@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Перемещает карту на линию дальнего боя
 [InspectorName("Move/Force Move To Range Line")]

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Инстантно перемещает исполнителя скилла на назначенное место
 [InspectorName("Move/Instantly Move Performer")]

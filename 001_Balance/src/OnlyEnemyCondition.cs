@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Balance;
 using SkillConditions;
-using UniLinq;
+using System.Linq;
 
 [FullInspector.InspectorDropdownName("Hp/Absolute/Min MaxHP")]
 public class OnlyEnemyCondition: SkillFilterCondition

@@ -1,5 +1,4 @@
 using System;
-using zenrevo.LC;
 using UnityEngine;
 using UnityEngine.UI;
 

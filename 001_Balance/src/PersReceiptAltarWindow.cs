@@ -1,4 +1,3 @@
-using DarkTonic.MasterAudio;
 using NetworkProtocol;
 using NetworkProtocol.Cards;
 using UnityEngine;

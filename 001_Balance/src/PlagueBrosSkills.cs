@@ -1,6 +1,5 @@
 using System;
 using Balance;
-using pelnerio.Lib;
 using NetworkProtocol;
 using NetworkProtocol.Cards;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Отбрасывает карту
 [InspectorName("Move/Push to back")]

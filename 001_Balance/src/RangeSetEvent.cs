@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Устанавливает точку позиций (линии), с которых пытаемся атаковать
 [InspectorName("Range/Set Range in lines")]

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Устанавливает дистанцию дальнего боя
 [InspectorName("Range/Set Range to Long")]

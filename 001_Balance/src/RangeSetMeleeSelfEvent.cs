@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Устанавливает дистанцию ближнего боя
 [InspectorName("Range/Set Range to Melee (self)")]

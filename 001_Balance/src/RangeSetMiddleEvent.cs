@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Устанавливает дистанцию среднего боя
 [InspectorName("Range/Set Range to Middle")]

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Inventory;
-using Lang;
 using Balance;
 using System;
 using UnityEngine.UI;

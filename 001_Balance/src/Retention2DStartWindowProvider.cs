@@ -1,6 +1,5 @@
 using UnityEngine;
 using StartWindows;
-using Lang;
 using SocialNetworks;
 
 public class Retention2DStartWindowProvider : MonoBehaviour, IStartWindowProvider {

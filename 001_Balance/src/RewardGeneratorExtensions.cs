@@ -1,10 +1,9 @@
 using UnityEngine;
 using NetworkProtocol.Inventory;
 using Balance;
-using NetworkProtocol.Inventory.Endpoint;
 using System.Collections.Generic;
 using NetworkProtocol;
-using UniLinq;
+using System.Linq;
 
 public static class RewardGeneratorExtensions
 {

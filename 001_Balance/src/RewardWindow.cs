@@ -6,7 +6,6 @@ using NetworkProtocol;
 using Balance;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Inventory;
-using NetworkProtocol.Inventory.ExtensionMethods;
 
 /// <summary>
 /// Reward modal: lists fresh wallet currency, then one icon per item, and afterwards presents each

@@ -1,5 +1,4 @@
-using Balance.GameSettings.ClientServerCommon;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 
 // Оглушение, перерывает активный скилл
 [InspectorName("Negative/[SharkCatcher] Stun If Skill Activated")]

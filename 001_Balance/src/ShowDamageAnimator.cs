@@ -1,4 +1,4 @@
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 using System;
 using System.Collections;
 using System.Collections.Generic;

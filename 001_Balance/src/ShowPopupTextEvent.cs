@@ -1,5 +1,5 @@
 using Balance;
-using Balance.GameSettings;
+using static Balance.GameSettings;
 
 /// <summary>
 /// ISimEvent, Shows some popup numbers on battle map

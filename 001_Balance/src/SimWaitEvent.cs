@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using UniLinq;
+using System.Linq;
 
 /// <summary>
 /// A wait yielded by a handler: it completes when Waiter returns true or WaitTicks reaches zero,

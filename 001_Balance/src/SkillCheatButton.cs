@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Battle;
 
 public class SkillCheatButton : CheatComponent
 {

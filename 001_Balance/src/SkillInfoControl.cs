@@ -1,7 +1,6 @@
 using System;
 using Balance;
 using Skill5;
-using UniRx;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

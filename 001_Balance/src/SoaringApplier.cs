@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Entities;
 
 public class SoaringApplier : BattleEventHandler
 {

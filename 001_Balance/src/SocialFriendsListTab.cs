@@ -6,7 +6,6 @@ using NetworkProtocol;
 using Balance;
 using SocialNetworks;
 using System.Text;
-using Logger;
 
 /// <summary>
 /// Friend list tab. Pairs friends into two-wide rows and feeds them to an EnhancedScroller, showing

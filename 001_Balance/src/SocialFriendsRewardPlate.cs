@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Balance;
-using Lang;
 using System;
 
 /// <summary>

@@ -1,16 +1,12 @@
 using UnityEngine;
-using Lang;
 using Balance;
 using UnityEngine.UI;
-using Logger;
 using NetworkProtocol.Server;
 using NetworkProtocol;
-using Maths;
 using System.Collections.Generic;
 using SocialNetworks;
 using NetworkProtocol.Inventory;
 using System;
-using Glu.Localization;
 
 /// <summary>
 /// Modal with a rewards tab and a friends tab. It refreshes both tabs whenever a new social friends

@@ -5,7 +5,7 @@ using NetworkProtocol;
 using NetworkProtocol.Battle;
 using Balance;
 using UnityEngine;
-using UniLinq;
+using System.Linq;
 using Spine;
 
 public class SoundsPlayer : BattleEventAnimator

@@ -1,5 +1,4 @@
-using Balance.GameSettings.ClientServerCommon;
-using Balance.GameSettings.VisualSettings;
+using static Balance.GameSettings.VisualSettings;
 
 [InspectorName("Move/Speed change [Cat]")]
 public class SpeedChangeCatEvent : StatChangeEventExtended<SpeedChangeCatEvent>, IAnimationContext

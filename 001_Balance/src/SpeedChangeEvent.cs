@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Увеличивает скорость (Fast attack)
 [InspectorName("Move/Speed change")]

@@ -1,4 +1,3 @@
-using Balance.GameSettings.ClientServerCommon;
 
 // Взрыв с аое уроном и самоуничтожением
 [InspectorName("Self/[EggsOfFate] Spider Explosion")]

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NetworkProtocol.Cards;
-using NetworkProtocol.Debug;
-using UniLinq;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

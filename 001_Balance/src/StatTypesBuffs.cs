@@ -1,5 +1,5 @@
 using Balance;
-using Balance.GameSettings;
+using static Balance.GameSettings;
 
 /// <summary>
 /// General buff where the stat is set at runtime instead of fixed by the class.

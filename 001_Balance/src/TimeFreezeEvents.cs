@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Balance.GameSettings.ClientServerCommon;
 
 /// <summary>
 /// Команда замедления и останова игры

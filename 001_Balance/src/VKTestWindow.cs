@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using SocialNetworks;
-using Logger;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FullInspector;
-using UniLinq;
+using System.Linq;
 
 namespace Balance
 {

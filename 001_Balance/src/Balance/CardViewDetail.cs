@@ -1,8 +1,6 @@
 using UnityEngine;
 using FullInspector;
-using Logger;
 using System;
-using LoaderSpace;
 using FullSerializer;
 
 namespace Balance

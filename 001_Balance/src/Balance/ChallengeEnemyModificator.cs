@@ -2,10 +2,7 @@ using System;
 using NetworkProtocol;
 using UnityEngine;
 using NetworkProtocol.Cards;
-using Common.Cards;
-using Common.Utils;
 using NetworkProtocol.Battle;
-using Common.Utils.Extensions;
 
 namespace Balance
 {

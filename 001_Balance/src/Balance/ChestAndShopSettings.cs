@@ -1,8 +1,7 @@
-using Logger;
 using System;
 using FullInspector;
 using NetworkProtocol;
-using UniLinq;
+using System.Linq;
 using UnityEngine;
 
 namespace Balance

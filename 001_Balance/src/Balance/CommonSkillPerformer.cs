@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using FullInspector;
-using Infrastructure.Content;
 using NetworkProtocol.Cards;
 using UnityEngine;
 using System;
-using Logger;
 
 namespace Balance
 {

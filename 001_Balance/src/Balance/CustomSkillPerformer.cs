@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Balance.SkillActions;
 using FullInspector;
-using Infrastructure.Content;
 using NetworkProtocol.Cards;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 using FullInspector;
 using UnityEngine;
-using UniLinq;
+using System.Linq;
 using NetworkProtocol;
 
 namespace Balance

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using FullInspector;
-using Infrastructure.Content;
 using NetworkProtocol.Cards;
 using UnityEngine;
 using System;
-using Logger;
 
 namespace Balance
 {

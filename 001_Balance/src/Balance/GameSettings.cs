@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using NetworkProtocol;
 using NetworkProtocol.Campaign;
-using NetworkProtocol.Localization;
 using NetworkProtocol.Shops;
-using UniLinq;
+using System.Linq;
 using UnityEngine;
 using UnityHttp;
 

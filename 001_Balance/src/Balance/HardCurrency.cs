@@ -1,6 +1,6 @@
 using NetworkProtocol;
 using System;
-using UniLinq;
+using System.Linq;
 using UnityEngine;
 
 namespace Balance

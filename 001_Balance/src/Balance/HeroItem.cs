@@ -1,7 +1,7 @@
 using UnityEngine;
 using NetworkProtocol;
 using NetworkProtocol.Cards;
-using UniLinq;
+using System.Linq;
 
 namespace Balance
 {

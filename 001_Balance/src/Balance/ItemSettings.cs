@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using FullInspector;
 using UnityEngine;
-using UniLinq;
+using System.Linq;
 
 namespace Balance
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Lanrilin.Balance;
 
 namespace Balance
 {

@@ -2,7 +2,7 @@ using System;
 using NetworkProtocol.Cards;
 using System.Collections.Generic;
 using NetworkProtocol.Battle;
-using UniLinq;
+using System.Linq;
 using NetworkProtocol;
 
 namespace Balance

@@ -1,9 +1,8 @@
 using System;
 using FullInspector;
 using UnityEngine;
-using UniLinq;
+using System.Linq;
 using Balance;
-using NetworkProtocol.NetworkEvents;
 using NetworkProtocol;
 
 namespace Balance

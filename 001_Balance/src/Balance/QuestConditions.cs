@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using LithoballVersus.Cards;
-using LithoballVersus.Inventory;
 using NetworkProtocol;
 using NetworkProtocol.Battle;
 using NetworkProtocol.Quests;
-using UniLinq;
+using System.Linq;
 
 namespace Balance
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using FullInspector;
 using NetworkProtocol;
-using UniLinq;
+using System.Linq;
 
 namespace Balance
 {

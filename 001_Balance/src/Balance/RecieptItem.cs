@@ -1,7 +1,5 @@
 using UnityEngine;
-using UniLinq;
-using NetworkProtocol.Recipe;
-using Zenject;
+using System.Linq;
 
 namespace Balance
 {

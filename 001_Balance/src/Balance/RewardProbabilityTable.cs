@@ -4,7 +4,7 @@ using FullSerializer;
 using System;
 using System.Collections.Generic;
 using NetworkProtocol;
-using UniLinq;
+using System.Linq;
 
 namespace Balance
 {

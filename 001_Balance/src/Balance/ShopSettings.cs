@@ -2,7 +2,6 @@ using System;
 using FullInspector;
 using UnityEngine;
 using NetworkProtocol;
-using Logger;
 
 namespace Balance
 {

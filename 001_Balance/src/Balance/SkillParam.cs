@@ -1,7 +1,6 @@
 namespace Balance
 {
     using FullSerializer;
-    using Logger;
     using NetworkProtocol.Cards;
     using System;
     using UnityEngine;

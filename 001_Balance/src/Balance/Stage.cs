@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using NetworkProtocol.Cards;
-using NetworkProtocol.Tutorial;
 using UnityEngine;
 using FullInspector;
 using FullSerializer;
 using NetworkProtocol;
 using NetworkProtocol.Campaign;
-using UniLinq;
+using System.Linq;
 
 namespace Balance
 {

@@ -2,7 +2,6 @@ using System;
 using Balance.TutorialActions;
 using Balance.TutorialUIConditions;
 using FullInspector;
-using UniRx;
 using UnityEngine;
 using NetworkProtocol;
 using System.Linq;

@@ -1,4 +1,4 @@
-using UniLinq;
+using System.Linq;
 using System;
 using System.Collections;
 using System.Collections.Generic;

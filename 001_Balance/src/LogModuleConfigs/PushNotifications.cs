@@ -1,4 +1,3 @@
-using LogModule;
 using System.Collections.Generic;
 using UnityEngine;
 

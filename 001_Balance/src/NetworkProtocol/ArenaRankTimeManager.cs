@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using NetworkProtocol.Multiplayer;
-using UniLinq;
+using System.Linq;
 
 namespace NetworkProtocol
 {

@@ -1,13 +1,10 @@
 using Balance;
-using Balance.GameSettings;
+using static Balance.GameSettings;
 using DG.Tweening;
-using Logger;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Multiplayer;
-using NetworkProtocol.Utils;
 using NetworkProtocol.Quests;
 using NetworkProtocol.Battle;
-using NetworkProtocol.GameLogic.Generators;
 using NetworkProtocol;
 
 namespace NetworkProtocol

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Balance;
 using UnityEngine;
 using ItemInstance = NetworkProtocol.Inventory.ItemInstance;
-using UniLinq;
+using System.Linq;
 
 
 namespace NetworkProtocol

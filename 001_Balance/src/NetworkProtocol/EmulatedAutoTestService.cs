@@ -1,15 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.ServiceModel;
 
-using System.ServiceModel.Channels;
 
 using  NetworkProtocol;
 using NetworkProtocol.Cards; 
 using NetworkProtocol.Leaderboards;
 using NetworkProtocol.Rivals;
 using NetworkProtocol.Server;
-using UniLinq;
+using System.Linq;
 using UnityEngine;
 
 namespace NetworkProtocol

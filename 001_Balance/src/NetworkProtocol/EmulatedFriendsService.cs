@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.ServiceModel;
 
-using System.ServiceModel.Channels;
 
 using  NetworkProtocol;
 using NetworkProtocol.Cards; 
 using NetworkProtocol.Leaderboards;
 using NetworkProtocol.Server;
-using UniLinq;
+using System.Linq;
 
 namespace NetworkProtocol
 {

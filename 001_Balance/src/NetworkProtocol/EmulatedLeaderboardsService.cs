@@ -1,12 +1,10 @@
-using System.ServiceModel;
 
-using System.ServiceModel.Channels;
 
 using  NetworkProtocol;
 using NetworkProtocol.Cards; 
 using NetworkProtocol.Leaderboards;
 using NetworkProtocol.Server;
-using UniLinq;
+using System.Linq;
 
 namespace NetworkProtocol
 {

@@ -1,5 +1,4 @@
 using Balance;
-using Balance.EmulatedServer;
 using BenchMark;
 using LogModuleConfigs;
 using MasterClient;

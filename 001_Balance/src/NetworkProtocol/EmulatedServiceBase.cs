@@ -1,7 +1,6 @@
 using LogModuleConfigs;
 using NetworkProtocol.Server;
 using NetworkProtocol.Server.Transactions;
-using LocalServicesAggregator;
 using BenchMark;
 
 namespace NetworkProtocol

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using NetworkProtocol.Server;
-using Balance.EmulatedServer;
 
 namespace NetworkProtocol
 {

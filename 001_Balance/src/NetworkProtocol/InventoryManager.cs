@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Balance;
 using NetworkProtocol.Cards;
-using NetworkProtocol.Combat;
 using NetworkProtocol.Inventory;
-using NetworkProtocol.Utils;
 using NetworkProtocol.Leaderboards;
 using NetworkProtocol.ServerMessages;
 

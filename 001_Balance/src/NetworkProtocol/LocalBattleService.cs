@@ -5,7 +5,6 @@ using Balance;
 using NetworkProtocol;
 using NetworkProtocol.Battle;
 using NetworkProtocol.Campaign;
-using NetworkProtocol.Crusades;
 using NetworkProtocol.ServerMessages;
 using NetworkProtocol.Tutorials;
 using NetworkProtocol.Cards;

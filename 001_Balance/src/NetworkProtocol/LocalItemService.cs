@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Balance;
-using Balance.Ultils;
 using NetworkProtocol.Inventory;
 
 namespace NetworkProtocol

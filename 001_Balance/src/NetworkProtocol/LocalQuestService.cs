@@ -2,7 +2,7 @@ namespace NetworkProtocol
 {
 	using System.Linq;
 	using System.Collections.Generic;
-	using UniLinq;
+	using System.Linq;
 	
 	/// <summary>
 	/// Offline implementation of the quest service that applies quest, achievement and tutorial

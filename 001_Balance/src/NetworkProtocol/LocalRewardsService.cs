@@ -1,7 +1,7 @@
 namespace NetworkProtocol
 {
 	using System.Linq;
-	using UniLinq;
+	using System.Linq;
 	
 	/// <summary>
 	/// Offline rewards service covering daily, retention and hero pack sale rewards.

@@ -6,7 +6,6 @@ using Thrift.Protocol;
 using NetworkProtocol.Server;
 using NetworkProtocol;
 using Thrift.Unity.Transactions;
-using LitJson;
 using NetworkProtocol.Server.Transactions;
 using Thrift.Unity.Time;
 

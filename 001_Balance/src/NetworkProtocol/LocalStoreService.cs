@@ -1,7 +1,7 @@
 namespace NetworkProtocol
 {
 	using System.Collections.Generic;
-	using UniLinq;
+	using System.Linq;
 	
 	/// <summary>
 	/// Offline store service for chests, energy, shop items, the coin exchange and tickets.

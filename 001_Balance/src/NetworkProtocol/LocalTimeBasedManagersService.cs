@@ -1,6 +1,6 @@
 namespace NetworkProtocol
 {
-	using UniLinq;
+	using System.Linq;
 	
 	/// <summary>
 	/// Runs the refresh of every registered time-based manager in registration order.

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using CompressHelper;
 
 using FullSerializer;
 
-using NetworkProtocol.PurchaseChecking;
 using NetworkProtocol.Server;
 using NetworkProtocol.ServerMessages;
 using NetworkProtocol.Shops;

@@ -1,10 +1,8 @@
 using System;
 
 using NetworkProtocol.Quests;
-using NetworkProtocol.Achievements;
 using NetworkProtocol.Profiles;
 using NetworkProtocol.ServerMessages;
-using NetworkProtocol.Decks;
 
 namespace NetworkProtocol
 {

@@ -1,5 +1,4 @@
 using NetworkProtocol.Server;
-using CompressHelper;
 
 namespace NetworkProtocol
 {

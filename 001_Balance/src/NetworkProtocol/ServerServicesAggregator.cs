@@ -1,7 +1,6 @@
 using NetworkProtocol;
 using System.Collections.Generic;
 using UnityEngine;
-using LocalServicesAggregator;
 using NetworkProtocol.Server;
 using LogModuleConfigs;
 using Thrift.Protocol;

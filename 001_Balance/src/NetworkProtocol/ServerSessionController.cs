@@ -10,7 +10,6 @@ using NetworkProtocol.Server.Transactions;
 using SocialNetworks;
 using System.Linq;
 using NetworkProtocol.Server;
-using StatisticsNamespace;
 using SocialNetworkType = SocialNetworks.SocialNetworkType;
 using SocialToken = SocialNetworks.SocialToken;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 namespace NetworkProtocol
 {
-    using Shops;
 
     public class ShopManager : ManagerBase, ITimeBasedManager
     {

@@ -6,7 +6,6 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
-using Thrift.Protocol.Entities;
 
 using Thrift.Unity.Transport;
 

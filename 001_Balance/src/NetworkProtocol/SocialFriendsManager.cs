@@ -3,9 +3,7 @@ using System.Linq;
 
 namespace NetworkProtocol
 {
-    using Inventory;
     using Server;
-    using ServerMessages;
 
     public class SocialFriendsManager : ManagerBase
     {

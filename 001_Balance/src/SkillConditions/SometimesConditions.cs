@@ -4,7 +4,7 @@ using System.Linq;
 using Balance;
 using FullInspector;
 using UnityEngine;
-using UniLinq;
+using System.Linq;
 
 namespace SkillConditions
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using JetBrains.Annotations;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using SocialNetworks.Events;
 
 namespace SocialNetworks {
     /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using UniLinq;
+using System.Linq;
 
 namespace Balance.SkillActions
 {

@@ -1,5 +1,4 @@
 using FullInspector;
-using ModestTree;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

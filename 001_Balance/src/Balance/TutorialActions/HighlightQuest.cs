@@ -1,6 +1,5 @@
 using System.Collections;
 using FullInspector;
-using Logger;
 using UnityEngine;
 using Log = LogModule<LogModuleConfigs.Tutorial>;
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Balance.TutorialUIConditions;
-using UniLinq;
+using System.Linq;
 
 namespace Balance.TutorialActions
 {

@@ -1,6 +1,5 @@
 using System.Collections;
 using FullInspector;
-using Logger;
 
 namespace Balance.TutorialActions
 {

@@ -1,7 +1,6 @@
 using Balance;
 using FullInspector;
 using FullInspector.Internal;
-using FullInspector.Serializers.FullSerializer;
 using FullSerializer;
 using FullSerializer.Speedup;
 using FullSerializer.Speedup.Balance;

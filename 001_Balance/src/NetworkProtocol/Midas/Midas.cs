@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Thrift.Collections;
-using Thrift.Text;
 using Thrift.Transport;
 using Thrift.Protocol;
 using Thrift;

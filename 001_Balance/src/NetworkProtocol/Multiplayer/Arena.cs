@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Thrift.Collections;
-using Thrift.Text;
 using Thrift.Transport;
 using Thrift.Protocol;
 using Thrift;

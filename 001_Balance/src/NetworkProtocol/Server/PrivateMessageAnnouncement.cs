@@ -1,16 +1,10 @@
 using System;
-using System.Collections.Generic.Unity;
-using System.IO.Unity;
 using System.Linq;
-using System.Linq.Unity;
 using System.Text;
 using Thrift;
 using Thrift.Collections;
-using Thrift.Collections.Unity;
 using Thrift.Protocol;
-using Thrift.Protocol.Unity;
 using Thrift.Transport;
-using Thrift.Transport.Unity;
 using Thrift.Unity.Transport;
 
 
