@@ -8,7 +8,6 @@ using NetworkProtocol.Battle;
 using System.Linq;
 using UnityEngine;
 
-using Logger = LogModule<LogModuleConfigs.Battle>;
 
 /// <summary>
 /// Unity view of one fighter: it follows the simulated card position and owns the hero's effects,
@@ -44,7 +43,7 @@ public class BattleHero : MonoBehaviour
 		var tr = animationPlayer.GetBodyPart(part);
 		if (tr == null)
 		{
-			Logger.w("Can't find body part {0} for {1}", part, animationPlayer.name);
+			Log.w("Can't find body part {0} for {1}", part, animationPlayer.name);
 			return position;
 		}
 		return tr;
@@ -284,7 +283,7 @@ public class BattleHero : MonoBehaviour
 	{
 		if (!spawnerPlayer)
 		{
-			Logger.e("Spawner not set for card: {0}", name);
+			Log.e("Spawner not set for card: {0}", name);
 			return;
 		}
 		spawnerPlayer.StartSpawner();
@@ -294,7 +293,7 @@ public class BattleHero : MonoBehaviour
 	{
 		if (!spawnerPlayer)
 		{
-			Logger.e("Spawner not set for card: {0}", name);
+			Log.e("Spawner not set for card: {0}", name);
 			return;
 		}
 		spawnerPlayer.Spawn();

@@ -8,7 +8,6 @@ using NetworkProtocol.Battle;
 using NetworkProtocol.Campaign;
 using UnityEngine;
 using UnityEngine.UI;
-using Logger = UnityEngine.Logger;
 
 /// <summary>
 /// Skill-button strip and auto-battle control. It also keeps the time scale from Awake so it can be

@@ -109,7 +109,7 @@ public class ReporterUI : SingletonComponent<ReporterUI>, IEnhancedScrollerDeleg
         logs.Add(logEvent);
 
         // В debug билдах при ошибке автоматом показываем репортер
-        if (Debug.isDebugBuild && logEvent.logLevel == LogLevel.Fatal)
+        if (Debug.isDebugBuild && logEvent.logLevel == LogLevel.Exception)
             Show(true);
     }
 

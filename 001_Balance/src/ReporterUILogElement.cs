@@ -20,10 +20,10 @@ public class ReporterUILogElement : EnhancedScrollerCellView
         
         StringBuilder textBuilder = new StringBuilder();
         // Every branch must open exactly one color tag, because it is closed once at the end.
-        // Debug and Verbose share "D", and unknown levels show "?".
+        // Debug shows "D", and unknown levels show "?".
         switch (log.logLevel)
         {
-            case LogLevel.Fatal:
+            case LogLevel.Exception:
                 textBuilder.Append("<color=#ff6060ff>F");
                 break;
             case LogLevel.Error:
@@ -36,7 +36,6 @@ public class ReporterUILogElement : EnhancedScrollerCellView
                 textBuilder.Append("<color=white>I");
                 break;
             case LogLevel.Debug:
-            case LogLevel.Verbose:
                 textBuilder.Append("<color=white>D");
                 break;
             default:

@@ -95,7 +95,7 @@ public class SocialFriendsListTab : Control, IEnhancedScrollerDelegate {
             friendsScroller.ReloadData();
         }
         else {
-            Logger.LogModule<LogModuleConfigs.UISystem>.e("SocialFriendsClientMessage is null, no friends could be shown");
+            LogModule<LogModuleConfigs.UISystem>.e("SocialFriendsClientMessage is null, no friends could be shown");
         }
 
         // Runs after both branches, so a missing message or a list with no matches both end on the

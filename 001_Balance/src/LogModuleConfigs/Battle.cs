@@ -7,7 +7,7 @@ namespace LogModuleConfigs
 			get
 			{
 				// With battle logs off, only errors and warnings pass.
-				return B.battleSettings.LogsEnabled ? base.LogLevels : LogLevel.e | LogLevel.w;
+				return B.battleSettings.LogsEnabled ? base.LogLevels : LogLevel.Error | LogLevel.Warning;
 			}
 			set
 			{

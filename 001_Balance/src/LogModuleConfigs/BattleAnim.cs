@@ -6,13 +6,13 @@ namespace LogModuleConfigs
 		{
 			get
 			{
-				// With logs off, only animation events, battle events, errors and warnings pass.
+				// With logs off, only errors and warnings pass.
 				// With logs on, the configured levels apply.
 				if (B.battleSettings.LogsEnabled)
 				{
 					return base.LogLevels;
 				}
-				return LogLevel.BattleAnimationEvents | LogLevel.BattleEvents | LogLevel.Errors | LogLevel.Warnings;
+				return LogLevel.Error | LogLevel.Warning;
 			}
 			set
 			{

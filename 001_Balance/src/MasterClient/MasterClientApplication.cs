@@ -18,7 +18,7 @@ namespace MasterClient
         {
             // Trace output is added on top of whatever levels are already configured, not
             // replacing them.
-            Logs.Internal.Singleton<LogModuleConfigs.MasterClient>.Instance.LogLevels |= LogLevel.trace;
+            Logs.Internal.Singleton<LogModuleConfigs.MasterClient>.Instance.LogLevels |= LogLevel.Debug;
 
             Logger.OnLogEvent += OnLogEvent;
 
@@ -39,24 +39,24 @@ namespace MasterClient
         {
             switch (logEvent.logLevel)
             {
-                case LogLevel.error:
-                case LogLevel.critical:
+                case LogLevel.Error:
+                case LogLevel.Exception:
                     Debug.LogError(logEvent.message);
                     break;
 
-                case LogLevel.warning:
+                case LogLevel.Warning:
                     Debug.LogWarning(logEvent.message);
                     break;
 
-                case LogLevel.info:
-                case LogLevel.trace:
+                case LogLevel.Info:
+                case LogLevel.Debug:
                 default:
                     Debug.Log(logEvent.message);
                     break;
             }
 
             // A critical event is logged first and then quits the application.
-            if (logEvent.logLevel == LogLevel.critical)
+            if (logEvent.logLevel == LogLevel.Exception)
             {
                 Application.Quit();
             }

@@ -12,7 +12,7 @@ namespace Balance.TutorialUIConditions
     /// A screen-state check deciding whether a tutorial may start; read every time a start window
     /// is requested.
     /// </summary>
-    public abstract class TutorialUIConditionBase : BaseModel
+    public abstract class TutorialUIConditionBase
     {
         public abstract bool IsMet { get; }
     }

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Text;
 using Thrift.Protocol;
 using UnityEngine;
-using Logger = LogModule<LogModuleConfigs.Services>;
 
 namespace NetworkProtocol.Server
 {
@@ -79,7 +78,7 @@ namespace NetworkProtocol.Server
           // If no payload is set, this logs and returns null. Nothing is cached, so the next
           // access scans again.
           if ( messageType == null ) {
-            Logger.e( "Client message type unknown" );
+            Log.e( "Client message type unknown" );
           }
         }
 

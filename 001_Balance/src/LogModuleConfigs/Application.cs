@@ -1,0 +1,4 @@
+namespace LogModuleConfigs
+{
+	public class Application : LogModuleConfig<Application> { }
+}

@@ -1,0 +1,4 @@
+namespace LogModuleConfigs
+{
+	public class Services : LogModuleConfig<Services> { }
+}

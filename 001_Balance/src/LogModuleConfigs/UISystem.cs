@@ -1,0 +1,4 @@
+namespace LogModuleConfigs
+{
+	public class UISystem : LogModuleConfig<UISystem> { }
+}
