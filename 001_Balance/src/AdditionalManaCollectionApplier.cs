@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Assets.Sources.Battles.Events;
 
 public class AdditionalManaCollectionApplier : BattleEventHandler
 {

@@ -15,4 +15,4 @@ public class ApplyFearEvent : StatChangeEventTemporary<ApplyFearEvent>
 
 [InspectorName("Negative/AOE Fear")]
 public class AOEFearEvent : StatChangeEventTemporary<AOEFearEvent>
-{ }
+{ public CardId[] targetsCardIds { get { return new[] { targetCardId }; } } }

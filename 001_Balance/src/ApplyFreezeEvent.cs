@@ -1,6 +1,5 @@
 using static Balance.GameSettings.VisualSettings;
 using NetworkProtocol.Cards;
-using NetworkProtocol.Skills;
 
 [InspectorName("Negative/Freeze")]
 public class ApplyFreezeEvent : StatChangeEventTemporary<ApplyFreezeEvent>, IEventBehavourContainer

@@ -29,4 +29,4 @@ public class ApplyStunEvent : StatChangeEventTemporary<ApplyStunEvent>
 
 [InspectorName("Negative/AOE Stun")]
 public class AOEStunEvent : StatChangeEventTemporary<AOEStunEvent>
-{ }
+{ public int ticksFrom { get; set; } }

@@ -70,6 +70,10 @@ public class BattleCard : IIgnoreTimeScale
         }
     }
 
+    public class BoolAttribute { public bool value; }
+    public class DoubleAttribute { public double value; }
+    public class IntAttribute { public int value; }
+
     public class DamageModifier
     {
         public double additionalDamage;
@@ -230,13 +234,15 @@ public class BattleCard : IIgnoreTimeScale
     /// </summary>
     public bool IsDead { get { return stats.hp <= 0; } } 
     public bool IsHidden{get;set;}
+    public bool IsReserved { get; set; }
+    public bool IsBoss { get; set; }
     public bool IsReachable { get { return !IsDead && !IsGhost && !Unreachable; } }
     public bool IsAttackable { get { return IsReachable && !Invisible; ; } }
     public int AttackTicks { get { return cardInstance.card.attackTicks; } }
     /// <summary>
     /// Melee cards always report 0.
     /// </summary>
-    public int ProjectileSpeed { get { return cardInstance.card.range == Balance.Range.melee ? 0 : (int)cardInstance.card.projectileSpeed; } }
+    public int ProjectileSpeed { get { return cardInstance.card.range == Balance.Range.Melee ? 0 : (int)cardInstance.card.projectileSpeed; } }
     /// <summary>
     /// For example, base 2 plus modifier 0.5 at SpeedModifier 0.5 gives 1.25.
     /// </summary>
@@ -386,7 +392,7 @@ public class BattleCard : IIgnoreTimeScale
 	/// multiple activation stops the scan, so later skills on the same trigger don't fire. Returns
 	/// true if any skill activated.
 	/// </summary>
-	public bool OnTrigger(SkillCastTrigger trigger, BattleSimContext SimContext, CardId targetCardId = null, BattleEvent triggerEvent = null)
+	public bool OnTrigger(SkillCastTrigger trigger, BattleSimContext SimContext, CardId targetCardId = default, BattleEvent triggerEvent = null)
     {
         bool ret = false;
         foreach (var skill in activeSkills)
@@ -711,7 +717,7 @@ public class BattleSkill
 
 
 
-    public bool TryActivate(BattleSimContext SimContext, CardId targetCardId = null, BattleEvent triggerEvent = null,  SkillCastTrigger trigger = SkillCastTrigger.Manual)
+    public bool TryActivate(BattleSimContext SimContext, CardId targetCardId = default, BattleEvent triggerEvent = null,  SkillCastTrigger trigger = SkillCastTrigger.Manual)
     {
         CardId[] targetCardIds = null;
         if (CanActivate(SimContext, targetCardId, triggerEvent, ref targetCardIds))

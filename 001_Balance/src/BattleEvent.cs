@@ -10,4 +10,8 @@ public abstract class BattleEvent<T> : BattleEvent, SimEvent<BattleSimContext> w
 	/// event type.
 	/// </summary>
 	protected BattleEvent() { CRTPChecker.Check<T>(this); }
+
+	public OffscreenTargetSetting offscreenTarget { get; set; }
+	public int extraDelayTicks { get; set; }
+	public bool sequenced { get; set; }
 }

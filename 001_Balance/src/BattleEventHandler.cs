@@ -16,7 +16,9 @@ public abstract class BattleEventHandler : SimEventHandler<BattleSimContext, Bat
 		int tick = 0;
 		foreach (var kv in events)
 		{
-			yield return new BattleWaitEvent(kv.Key - tick, waitFunc);
+			var wait = waitFunc != null ? waitFunc() : new BattleWaitEvent();
+			wait.WaitTicks = kv.Key - tick;
+			yield return wait;
 			tick += kv.Key - tick;
 			yield return kv.Value;
 		}

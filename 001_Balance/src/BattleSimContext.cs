@@ -21,6 +21,8 @@ public class BattleSimContext : SimContext
     private bool forceRestoredTimeScale;
 
     public bool enemiesActivateFullScreenSkills;
+    public bool playerFieldRelative;
+    public Balance.PatronType patron;
     public List<NetworkProtocol.Battle.CardDrop> cardDrop;
     public int coins;
     public int loot;

@@ -1,4 +1,4 @@
-[ Inspector.InspectorName( "Heroes/Beorn/Armor Break if Second skill unlocked" ) ]
+[ FullInspector.InspectorName( "Heroes/Beorn/Armor Break if Second skill unlocked" ) ]
 public class BeornArmorBreakIfSecondSkillExist : StatChangeEventTemporary< BeornArmorBreakIfSecondSkillExist > {}
 
 public class BeornSkillsHandler : BattleEventHandler

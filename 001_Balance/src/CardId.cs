@@ -6,6 +6,7 @@ using UnityEngine;
 public struct CardId
 {
     public int Value { get; private set; }
+    public static readonly CardId none = default(CardId);
     public override string ToString()
     {
         return Value.ToString();

@@ -8,7 +8,7 @@ public class CultistSphereAnimation : BattleEvent< CultistSphereAnimation >
     public CultistSphereEffect effect;
 }
 
-[ Inspector.InspectorName( "Heroes/Cultist/Spawn sphere" ) ]
+[ FullInspector.InspectorName( "Heroes/Cultist/Spawn sphere" ) ]
 public class CultistSpawnSphere : StatChangeEventBehaviour< CultistSpawnSphere >
 { public override bool ignoreValue{ get{ return false; } } }
 

@@ -45,4 +45,15 @@ public static class TickHelpers
     /// </summary>
     public static int SecondsToTicks(this double x) { return (int)(x * 1000f); }
     public static float TicksToAnimationTime(this int x) { return (float) (x / 1000d); }
+
+    /// <summary>
+    /// Delay of each event when shown one after another: 0, step, 2*step...
+    /// </summary>
+    public static int[] GetTickDelays(BattleEvent[] events, int step)
+    {
+        var delays = new int[events.Length];
+        for (var i = 0; i < delays.Length; i++)
+            delays[i] = i * step;
+        return delays;
+    }
 }

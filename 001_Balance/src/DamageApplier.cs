@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Balance;
 using static Balance.GameSettings;
+using Assets.Sources.Battles.Events;
 
 public class DamageApplier : BattleEventHandler
 {
@@ -615,7 +616,7 @@ public class DamageApplier : BattleEventHandler
         targetCardId = ev.origin.targetCardId,
         text = $"-{currentDamage.ToString()}",
         value = currentDamage,
-        textType = crit ? VisualSettings.BattleTextType.Crit : ev.origin.type.TextType()
+        textType = crit ? VisualSettings.BattleTextType.CriticalDamage : ev.origin.type.TextType()
       };
 
       // The counter-attack trigger fires before HP is reduced, so trigger handlers still see the

@@ -219,7 +219,7 @@ public class MultipleSkillDamageEvent : StatChangeEventExtended<MultipleSkillDam
 [InspectorName("Damage/AOE")]
 public class AoeDamageEvent : StatChangeEvent<AoeDamageEvent>
 {
-    
+    public double detectionArea { get; set; }
 }
 
 /// <summary>
@@ -237,7 +237,8 @@ public class BonusDamageEvent : StatChangeEventTemporary<BonusDamageEvent>
 [InspectorName("Damage/Explosion Damage")]
 public class ExplosionDamageEvent : StatChangeEventExtended<ExplosionDamageEvent>
 {
-
+    public double detectionArea { get; set; }
+    public bool appliesAtAll { get; set; }
 }
 
 [InspectorName("Damage/Health Dependent Damage")]

@@ -1,5 +1,5 @@
 [ System.Serializable ]
-[ Inspector.InspectorName( "Heroes/Damned Toad/Eat enemy" ) ]
+[ FullInspector.InspectorName( "Heroes/Damned Toad/Eat enemy" ) ]
 public class DamnedToadEatEnemyEvent : StatChangeEventTemporary < DamnedToadEatEnemyEvent >, IStatChangeEventExtended, IEventBehavourContainer
 {
     public override bool ignoreValue { get { return true; } }

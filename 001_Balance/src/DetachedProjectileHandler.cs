@@ -29,7 +29,7 @@ public class DetachedProjectileHandler : BattleEventHandler
 			disappearAfterSeconds = (float) flightSeconds 
 		};
 
-		var wait = Wait( ticks: flightSeconds.SecondsToTicks());
+		var wait = Wait( waitTicks: flightSeconds.SecondsToTicks());
 
 		if (ev.ignoreTimeScale)
 			wait.IgnoreTimeScaleContext = new IgnoreTimeScaleContext {IgnoreTimescale = ev.ignoreTimeScale};

@@ -1,5 +1,4 @@
 using NetworkProtocol.Cards;
-using NetworkProtocol.Skills;
 
 /// <summary>
 /// Урон на цель при атаке цели 

@@ -13,7 +13,7 @@ public class EttinSkillsHandler : BattleEventHandler
 		BattleCard performerCard = this.SimContext.GetBattleCard(ev.performerCardId);
 		List<BurnAnimationEvent> burnEvents = new List<BurnAnimationEvent>();
 		List<FireAnimationEvent> fireEvents = new List<FireAnimationEvent>();
-		foreach (var enemy in this.SimContext.GetEnemies(performerCard))
+		foreach (var enemy in this.SimContext.GetRivals(performerCard))
 		{
 			var burnEvent = new BurnAnimationEvent
 			{
@@ -47,7 +47,7 @@ public class EttinSkillsHandler : BattleEventHandler
 			wait.AddHandlerTerminator<DamnedToadEatEnemyEvent>((e) => ev.performerCardId == e.targetCardId);
 			yield return wait;
 			ticks = MathfExt.ClampToZero(ticks - wait.ElapsedTicks);
-			foreach (var card in this.SimContext.GetEnemies(performerCard))
+			foreach (var card in this.SimContext.GetRivals(performerCard))
 			{
 				yield return new ApplyHpEvent
 				{

@@ -1,11 +1,11 @@
-[ Inspector.InspectorName( "Heroes/Ettin/Ettin Rage" ) ]
+[ FullInspector.InspectorName( "Heroes/Ettin/Ettin Rage" ) ]
 public class EttinRageEvent : StatChangeEventExtended< EttinRageEvent >, IStatChangeEventTemporary, IAnimationContext
 {
 	public bool isInterrupted{ get; set; }
     public int ticks { get; set; }
 }
 
-[ Inspector.InspectorName( "Heroes/Ettin/Defense rune" ) ]
+[ FullInspector.InspectorName( "Heroes/Ettin/Defense rune" ) ]
 public class DefenseRuneEvent : StatChangeEventExtended< DefenseRuneEvent >, IStatChangeEventTemporary
 {
     public int ticks { get; set; }
@@ -13,7 +13,7 @@ public class DefenseRuneEvent : StatChangeEventExtended< DefenseRuneEvent >, ISt
 
 public class DefenseRuneAnimationEvent : StatChangeEventTemporary< DefenseRuneAnimationEvent > {}
 
-[ Inspector.InspectorName( "Heroes/Ettin/Rune trap" ) ]
+[ FullInspector.InspectorName( "Heroes/Ettin/Rune trap" ) ]
 public class RuneTrapEvent : StatChangeEventExtended< RuneTrapEvent >, IStatChangeEventTemporary
 {
 	public bool isInterrupted{ get; set; }
@@ -25,5 +25,5 @@ public class RuneTrapAnimationEvent : StatChangeEventTemporary< RuneTrapAnimatio
 	public bool isInterrupted { get; set; }
 }
 
-[ Inspector.InspectorName( "Heroes/Ettin/Berserk skill" ) ]
+[ FullInspector.InspectorName( "Heroes/Ettin/Berserk skill" ) ]
 public class BerserkSkillEvent : StatChangeEventExtended< BerserkSkillEvent > {}

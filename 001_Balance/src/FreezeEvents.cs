@@ -1,5 +1,4 @@
 using NetworkProtocol.Cards;
-using NetworkProtocol.Skills;
 
 /// <summary>
 /// Starts the freeze look on one card; the flags pick pause and recolor.

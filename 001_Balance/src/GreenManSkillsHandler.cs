@@ -45,7 +45,7 @@ public class GreenManSkillsHandler : BattleEventHandler
 	[SimEventHandler]
 	public IEnumerable<BattleEvent> Handle(OnRecieveDamageEvent ev)
 	{
-		if (ev.type != DamageType.Autoattack)
+		if (ev.type != DamageType.Common)
 		{
 			yield break;
 		}

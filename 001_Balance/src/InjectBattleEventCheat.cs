@@ -7,6 +7,6 @@ public class InjectBattleEventCheat : CheatComponent
 {
     public void PatronRollEvent(int type)
     {
-        log.e("InjectBattleEventCheat.PatronRollEvent not implemented");
+        Log.e("InjectBattleEventCheat.PatronRollEvent not implemented");
     }
 }

@@ -9,14 +9,14 @@ public class LootHandler : BattleEventHandler
     [SimEventHandler]
     public IEnumerable<BattleEvent> Handle(DeathEvent ev)
     {
-        var drop = SimContext.battleInstance.GetLoot();
+        var drop = SimContext.cardDrop;
         if (drop != null)
         {
             // A card can have several drop entries; every matching entry is emitted.
-            var cardDrops = drop.cardDrop.FindAll(it => it.CardId == (int)ev.targetCardId);
+            var cardDrops = drop.FindAll(it => it.CardId == SimContext.GetBattleCard(ev.targetCardId).cardInstance.NetworkId);
             foreach (var cardDrop in cardDrops)
             {
-                foreach (var item in cardDrop.ItemInstances)
+                foreach (var item in cardDrop.Rewards)
                 {
                     yield return new DropItemEvent()
                     {

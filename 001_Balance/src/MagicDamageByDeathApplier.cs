@@ -61,6 +61,7 @@ public class MagicDamageByDeathApplier : BattleEventHandler
     public IEnumerable<BattleEvent> Handle(DeathEvent ev)
     {
         foreach (var action in bonusActions)
-            yield return actionEvent(action());
+            action();
+        yield break;
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Assets.Sources.Battles.Events;
 
 public class ManaCollector : BattleEventHandler
 {

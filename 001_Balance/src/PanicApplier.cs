@@ -12,7 +12,7 @@ public class PanicApplier : BattleEventHandler
         var currentOffset = ev.value;
         // The retreat is clamped between 0 and the distance to the field edge less half the card
         // width, so the card stays on the field.
-        var cardWidth = B.battleSettings.GetHeroWidth(targetCard.cardInstance.card.scale);
+        var cardWidth = B.battleSettings.GetHeroWidth(targetCard.cardInstance.card.scale, targetCard.IsBoss);
         var edge = (float)(B.battleSettings.battleFieldWidth / 2 - targetCard.battleFieldPosition.position.x - cardWidth / 2);
         var offset = UnityEngine.Mathf.Clamp((float)currentOffset, 0, edge);
         var toPosition = new Vector(offset, 0);

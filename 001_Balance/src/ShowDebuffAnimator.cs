@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
+using Assets.Sources.Battles.Events;
 
 /// <summary>
 /// Plays buff, debuff and status visuals for simulation events. Most handlers skip heroes whose

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Spine.Unity;
 
 public class SkeletonSMB : StateMachineBehaviour
 {

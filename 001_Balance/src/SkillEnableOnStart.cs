@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using UnityEngine;
+using Assets.Sources.Battles.Events;
 
 public class SkillEnableOnStart : BattleEventHandler
 {

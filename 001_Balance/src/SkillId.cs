@@ -3,6 +3,10 @@ using UnityEngine;
 public struct SkillId
 {
     public int Value { get; private set; }
+    /// <summary>
+    /// Slot 0, the card's first skill.
+    /// </summary>
+    public static readonly SkillId General = 0;
     public override string ToString()
     {
         return Value.ToString();

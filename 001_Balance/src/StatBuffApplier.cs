@@ -47,7 +47,7 @@ public class StatBuffApplier : BattleEventHandler {
 		// reachability, so it appears even when the stat is left unchanged.
 		var popupUp = new ShowPopupTextEvent();
 		popupUp.targetCardId = ev.targetCardId;
-		popupUp.textType = ev.value > 0 ? Balance.GameSettings.VisualSettings.BattleTextType.BuffArmor : Balance.GameSettings.VisualSettings.BattleTextType.DebuffArmor;
+		popupUp.textType = ev.value > 0 ? Balance.GameSettings.VisualSettings.BattleTextType.Armored : Balance.GameSettings.VisualSettings.BattleTextType.Unarmored;
 		popupUp.text = ev.value > 0 ? LC.T("battle_armored") : LC.T("battle_unarmored");
 		yield return popupUp;
 
@@ -61,7 +61,7 @@ public class StatBuffApplier : BattleEventHandler {
 		// Same popup rule as physical armor: positive means buff, zero or negative means debuff.
 		var popupUp = new ShowPopupTextEvent();
 		popupUp.targetCardId = ev.targetCardId;
-		popupUp.textType = ev.value > 0 ? Balance.GameSettings.VisualSettings.BattleTextType.BuffArmor : Balance.GameSettings.VisualSettings.BattleTextType.DebuffArmor;
+		popupUp.textType = ev.value > 0 ? Balance.GameSettings.VisualSettings.BattleTextType.Armored : Balance.GameSettings.VisualSettings.BattleTextType.Unarmored;
 		popupUp.text = ev.value > 0 ? LC.T("battle_armored") : LC.T("battle_unarmored");
 		yield return popupUp;
 
@@ -181,7 +181,7 @@ public class StatBuffApplier : BattleEventHandler {
 		// exactly 1 shows "unarmored".
 		var popupUp = new ShowPopupTextEvent();
 		popupUp.targetCardId = ev.targetCardId;
-		popupUp.textType = ev.value > 1 ? Balance.GameSettings.VisualSettings.BattleTextType.BuffArmor : Balance.GameSettings.VisualSettings.BattleTextType.DebuffArmor;
+		popupUp.textType = ev.value > 1 ? Balance.GameSettings.VisualSettings.BattleTextType.Armored : Balance.GameSettings.VisualSettings.BattleTextType.Unarmored;
 		popupUp.text = ev.value > 1 ? LC.T("battle_armored") : LC.T("battle_unarmored");
 		yield return popupUp;
 
@@ -195,7 +195,7 @@ public class StatBuffApplier : BattleEventHandler {
 		// Same threshold of 1 as the physical armor multiplier.
 		var popupUp = new ShowPopupTextEvent();
 		popupUp.targetCardId = ev.targetCardId;
-		popupUp.textType = ev.value > 1 ? Balance.GameSettings.VisualSettings.BattleTextType.BuffArmor : Balance.GameSettings.VisualSettings.BattleTextType.DebuffArmor;
+		popupUp.textType = ev.value > 1 ? Balance.GameSettings.VisualSettings.BattleTextType.Armored : Balance.GameSettings.VisualSettings.BattleTextType.Unarmored;
 		popupUp.text = ev.value > 1 ? LC.T("battle_armored") : LC.T("battle_unarmored");
 		yield return popupUp;
 

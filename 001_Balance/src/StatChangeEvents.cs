@@ -1,5 +1,6 @@
 using System.Linq;
 using NetworkProtocol;
+using NetworkProtocol.Cards;
 using Balance;
 
 using System;

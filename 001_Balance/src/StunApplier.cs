@@ -46,16 +46,16 @@ public class StunApplier : BattleEventHandler {
 			// Random.Range on ints excludes the upper bound, hence ticks + 1. With ticksFrom 2 and
 			// ticks 5 the stun lasts 2 to 5 ticks.
 			if (ev.ticksFrom > 0) {
-				var rndTicks = UnityEngine.Random.Range(ev.ticksFrom, ev.ticks + 1);
+				var rndTicks = SimContext.random.Next(ev.ticksFrom, ev.ticks + 1);
 				var stunEv = new ApplyStunEvent();
 				stunEv.performerCardId = ev.performerCardId;
-				stunEv.targetCardId = card.info.id;
+				stunEv.targetCardId = card.id;
 				stunEv.ticks = rndTicks;
 				applyStunEv = stunEv;
 			} else {
 				var stunEv = new ApplyStunWithCustomAnimationEvent();
 				stunEv.performerCardId = ev.performerCardId;
-				stunEv.targetCardId = card.info.id;
+				stunEv.targetCardId = card.id;
 				stunEv.ticks = ev.ticks;
 				applyStunEv = stunEv;
 			}

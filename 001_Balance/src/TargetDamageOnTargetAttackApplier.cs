@@ -78,7 +78,7 @@ public class TargetDamageOnTargetAttackApplier : BattleEventHandler {
 			damageEv.targetCardId = ev.targetCardId;
 			damageEv.phys = damage.phys;
 			damageEv.magic = damage.magic;
-			damageEv.type = Balance.DamageType.Mirror;
+			damageEv.type = DamageType.Mirror;
 			yield return damageEv;
 		}
 	}

@@ -72,7 +72,7 @@ public class UseSkillHandler : BattleEventHandler {
 	/// enemiesActivateFullScreenSkills.
 	/// </summary>
 	bool IsFullScreen(BattleCard card, BattleSkill battleSkill) {
-		return battleSkill.skillInstance.skill.trigger == Balance.SkillTrigger.Manual &&
+		return battleSkill.skillInstance.skill.trigger == Balance.SkillCastTrigger.Manual &&
 			(SimContext.IsEnemy(card) ? SimContext.enemiesActivateFullScreenSkills : true);
 	}
 }

@@ -2,6 +2,7 @@ using Balance;
 using static Balance.GameSettings;
 using System.Collections.Generic;
 using UnityEngine;
+using Assets.Sources.Battles.Events;
 
 public class VampirismHandler : BattleEventHandler {
 	[SimEventHandler]
@@ -13,7 +14,7 @@ public class VampirismHandler : BattleEventHandler {
 		}
 		// Only Regular damage heals the attacker, so Mirror, Skill and Vampirism damage never feed
 		// lifesteal and heals cannot chain.
-		if (performerCard.stats.vampirism == 0 || ev.type != Balance.DamageType.Regular) {
+		if (performerCard.stats.vampirism == 0 || ev.type != DamageType.Common) {
 			yield break;
 		}
 		// Example: 100 phys and 40 magic at vampirism 0.2, with both percents at 0.5, give 10 + 4
@@ -58,7 +59,7 @@ public class VampirismHandler : BattleEventHandler {
 			damageEv.performerCardId = ev.performerCardId;
 			damageEv.targetCardId = ev.targetCardId;
 			damageEv.magic = (int)ev.value;
-			damageEv.type = Balance.DamageType.Vampirism;
+			damageEv.type = DamageType.Vampirism;
 			yield return damageEv;
 
 			var applyHealEv = new ApplyHealEvent();
@@ -83,7 +84,7 @@ public class VampirismHandler : BattleEventHandler {
 		damageEv.performerCardId = ev.performerCardId;
 		damageEv.targetCardId = ev.targetCardId;
 		damageEv.magic = (int)ev.value;
-		damageEv.type = Balance.DamageType.Vampirism;
+		damageEv.type = DamageType.Vampirism;
 		yield return damageEv;
 
 		var applyHealEv = new ApplyHealEvent();
@@ -178,7 +179,7 @@ public class VampirismHandler : BattleEventHandler {
 			// and once as magic.
 			damageEv.phys = !ev.phys ? 0 : (int)ev.value;
 			damageEv.magic = !ev.magic ? 0 : (int)ev.value;
-			damageEv.type = Balance.DamageType.Skill;
+			damageEv.type = DamageType.Skill;
 			yield return damageEv;
 
 			manaAddAmount = MathfExt.RoundToInt(ev.values[1]);

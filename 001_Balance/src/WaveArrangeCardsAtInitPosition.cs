@@ -9,9 +9,11 @@ public class WaveArrangeCardsAtInitPosition : BattleEvent<WaveArrangeCardsAtInit
 	{
 		LeftSide,
 		RightSide,
-		OnField
+		OnField,
+		OffField,
+		FarAway
 	}
 	
-	public List<CardId> cardIds;
+	public List<CardId> cardIds = new List<CardId>();
 	public InitPositionMode initPositionMode; 
 }

@@ -112,7 +112,7 @@ public class WavesGenerator : BattleEventHandler
 		    case WaveArrangeCardsAtInitPosition.InitPositionMode.RightSide:
 		        // Melee sorts first, then Middle, then Long; the order only decides emit order,
 		        // since every card gets the same X.
-		        var sorted = cards.FindAll(card => !card.reserve);
+		        var sorted = cards.FindAll(card => !card.IsReserved);
 		        sorted.Sort(CompareCard);
 
 				foreach (var card in sorted)
@@ -124,7 +124,7 @@ public class WavesGenerator : BattleEventHandler
 					// with offset 40, Middle goes to -40.
 					ev1.toPosition = new Vector(
 						B.battleSettings.battleFieldWidth + (int)B.battleSettings.heroesStartOffScreenShift,
-						(int)(B.battleSettings.RangedHeroOffset * (card.cardInstance.card.range != Balance.Range.Middle ? 1 : -1))
+						(int)(B.battleSettings.heightOffset * (card.cardInstance.card.range != Balance.Range.Middle ? 1 : -1))
 					);
 
 					ev1.lookForward = false;
@@ -133,7 +133,7 @@ public class WavesGenerator : BattleEventHandler
 				}
 				break;
 			case WaveArrangeCardsAtInitPosition.InitPositionMode.LeftSide:
-				sorted = cards.FindAll(card => !card.reserve);
+				sorted = cards.FindAll(card => !card.IsReserved);
 		        sorted.Sort(CompareCard);
 
 				foreach (var card in sorted)
@@ -145,7 +145,7 @@ public class WavesGenerator : BattleEventHandler
 					// -600 here against 1200 there.
 					ev1.toPosition = new Vector(
 						(-B.battleSettings.battleFieldWidth - (int)B.battleSettings.heroesStartOffScreenShift) / 2,
-						(int)(B.battleSettings.RangedHeroOffset * (card.cardInstance.card.range != Balance.Range.Middle ? 1 : -1))
+						(int)(B.battleSettings.heightOffset * (card.cardInstance.card.range != Balance.Range.Middle ? 1 : -1))
 					);
 
 					ev1.lookForward = true;
@@ -154,7 +154,7 @@ public class WavesGenerator : BattleEventHandler
 				}
 				break;
 		    case WaveArrangeCardsAtInitPosition.InitPositionMode.OnField:
-		        sorted = cards.FindAll(card => !card.reserve);
+		        sorted = cards.FindAll(card => !card.IsReserved);
 		        sorted.Sort(CompareCard);
 
 		        foreach (var card in sorted)
@@ -164,7 +164,7 @@ public class WavesGenerator : BattleEventHandler
 
 		            ev1.toPosition = new Vector(
 		                SimContext.random.Next(-B.battleSettings.battleFieldWidth / 3, B.battleSettings.battleFieldWidth / 3),
-		                (int) (B.battleSettings.RangedHeroOffset *
+		                (int) (B.battleSettings.heightOffset *
 		                       (card.cardInstance.card.range != Balance.Range.Middle ? 1 : -1))
 		            );
 

@@ -28,5 +28,6 @@ namespace UnityEngine
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
         public static void Break() { }
+        public static void DebugBreak() { }
     }
 }

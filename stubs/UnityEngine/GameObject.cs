@@ -46,7 +46,10 @@ namespace UnityEngine
                 foreach (var b in Behaviours(true)) if (b.isActiveAndEnabled) { b.Wake(); b.Call("OnEnable"); }
             }
             else
+            {
                 foreach (var b in before) b.Call("OnDisable");
+                foreach (var m in GetComponentsInChildren<MonoBehaviour>(true)) m.StopAllCoroutines();
+            }
         }
 
         List<Behaviour> Behaviours(bool deep)
@@ -54,8 +57,22 @@ namespace UnityEngine
             return (deep ? GetComponentsInChildren<Behaviour>(true) : GetComponents<Behaviour>()).ToList();
         }
 
+        // Adds what the type requires first, as AddComponent does in the engine; a RectTransform takes the place of the Transform.
         internal Component AttachComponent(Type type, bool wake)
         {
+            if (wake)
+                foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+                    foreach (var t in r.types) if (GetComponent(t) == null) AttachComponent(t, wake);
+            if (transformField != null && typeof(Transform).IsAssignableFrom(type))
+            {
+                if (type.IsInstanceOfType(transformField)) return transformField;
+                var t = (Transform)Activator.CreateInstance(type, true);
+                t.gameObjectField = this;
+                components[components.IndexOf(transformField)] = t;
+                transformField.ReplaceWith(t);
+                transformField = t;
+                return t;
+            }
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObjectField = this;
             components.Add(c);
@@ -106,6 +123,11 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             return all.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.name == name);
+        }
+        public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            return all.Where(g => !g.destroyed && g.activeInHierarchy && g.tag == tag).ToArray();
         }
 
         internal override void DestroyNow()

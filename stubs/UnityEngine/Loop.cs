@@ -34,8 +34,8 @@ namespace UnityEngine
             return m;
         }
 
-        // Sends an engine message (Awake, Start, Update, ...) to a component, as the engine does by name.
-        internal static void Call(Component c, string message)
+        // Sends an engine message (Awake, Start, Update, ...) to a component or asset, as the engine does by name.
+        internal static void Call(Object c, string message)
         {
             var m = Find(c.GetType(), message);
             if (m == null) return;
@@ -55,9 +55,12 @@ namespace UnityEngine
             var live = behaviours.Where(b => b.isActiveAndEnabled).ToList();
             foreach (var b in live) if (!b.started && b.isActiveAndEnabled) { b.started = true; b.Call("Start"); }
             foreach (var b in live) if (b.started && b.isActiveAndEnabled) b.Call("Update");
-            foreach (var m in live.OfType<MonoBehaviour>()) foreach (var c in m.coroutines.ToArray()) if (m.isActiveAndEnabled) c.Step();
+            // Coroutines run on while their behaviour is disabled, deactivating the object stops them (GameObject.SetActive);
+            // Invoke goes on on an inactive object too.
+            var running = behaviours.OfType<MonoBehaviour>().Where(m => m.coroutines.Count > 0).ToList();
+            foreach (var m in running) foreach (var c in m.coroutines.ToArray()) if (Runs(m, c)) c.Step();
             foreach (var b in live) if (b.started && b.isActiveAndEnabled) b.Call("LateUpdate");
-            foreach (var m in live.OfType<MonoBehaviour>()) foreach (var c in m.coroutines.ToArray()) if (m.isActiveAndEnabled) c.Step(true);
+            foreach (var m in running) foreach (var c in m.coroutines.ToArray()) if (Runs(m, c)) c.Step(true);
             foreach (var d in toDestroy.Where(d => d.Value <= Time.time).ToList())
             {
                 toDestroy.Remove(d);
@@ -65,6 +68,8 @@ namespace UnityEngine
             }
             behaviours.RemoveAll(b => b.destroyed);
         }
+
+        static bool Runs(MonoBehaviour m, Coroutine c) { return !m.destroyed && (c.invokeName != null || m.gameObject.activeInHierarchy); }
 
         // Steps frames until Application.Quit is called, `until` answers true or maxFrames pass; then sends OnApplicationQuit.
         public static void Run(Func<bool> until = null, int maxFrames = int.MaxValue, int sleepMs = 0)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Mathf and the vector, rotation and colour values the code computes with.
+// Stand-in for the Unity engine: Mathf, Random and the vector, rectangle, rotation and colour values the code computes with.
 using System;
 
 namespace UnityEngine
@@ -107,6 +107,9 @@ namespace UnityEngine
         public float magnitude { get { return Mathf.Sqrt(x * x + y * y + z * z); } }
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
         public Vector3 normalized { get { var m = magnitude; return m > 1E-05f ? this / m : zero; } }
+        public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
+        public void Normalize() { this = normalized; }
+        public static Vector3 Normalize(Vector3 value) { return value.normalized; }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
         public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
         public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
@@ -117,6 +120,19 @@ namespace UnityEngine
         {
             var d = target - current; var m = d.magnitude;
             return m <= maxDistanceDelta || m == 0f ? target : current + d / m * maxDistanceDelta;
+        }
+        public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
+        {
+            // Critically damped spring, as the engine's SmoothDamp, stepped by Time.deltaTime.
+            smoothTime = Mathf.Max(0.0001f, smoothTime);
+            float omega = 2f / smoothTime, x = omega * Time.deltaTime;
+            float exp = 1f / (1f + x + 0.48f * x * x + 0.235f * x * x * x);
+            var change = current - target;
+            var temp = (currentVelocity + omega * change) * Time.deltaTime;
+            currentVelocity = (currentVelocity - omega * temp) * exp;
+            var output = target + (change + temp) * exp;
+            if (Dot(target - current, output - target) > 0f) { output = target; currentVelocity = zero; }
+            return output;
         }
         public static Vector3 Max(Vector3 a, Vector3 b) { return new Vector3(Mathf.Max(a.x, b.x), Mathf.Max(a.y, b.y), Mathf.Max(a.z, b.z)); }
         public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Min(a.z, b.z)); }
@@ -143,6 +159,12 @@ namespace UnityEngine
         public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
         public static Quaternion Euler(float x, float y, float z) { var h = z * Mathf.Deg2Rad / 2f; return new Quaternion(0f, 0f, Mathf.Sin(h), Mathf.Cos(h)); }
         public static Quaternion AngleAxis(float angle, Vector3 axis) { return Euler(0f, 0f, angle); }
+        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards) { return Euler(0f, 0f, Mathf.Atan2(forward.y, forward.x) * Mathf.Rad2Deg); }
+        public static Vector3 operator *(Quaternion q, Vector3 v)
+        {
+            float angle = q.eulerAngles.z * Mathf.Deg2Rad, cos = Mathf.Cos(angle), sin = Mathf.Sin(angle);
+            return new Vector3(v.x * cos - v.y * sin, v.x * sin + v.y * cos, v.z);
+        }
         public static Quaternion operator *(Quaternion a, Quaternion b) { return Euler(0f, 0f, a.eulerAngles.z + b.eulerAngles.z); }
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Euler(0f, 0f, Mathf.Lerp(a.eulerAngles.z, b.eulerAngles.z, t)); }
     }
@@ -165,5 +187,26 @@ namespace UnityEngine
         public static Color operator *(Color a, float d) { return new Color(a.r * d, a.g * d, a.b * d, a.a * d); }
         public override bool Equals(object o) { return o is Color && this == (Color)o; }
         public override int GetHashCode() { return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1; }
+    }
+    public struct Rect
+    {
+        public float x, y, width, height;
+        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+    }
+
+    public struct Color32
+    {
+        public byte r, g, b, a;
+        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+    }
+
+    // One generator for the whole program, as the engine's; Range on ints excludes max, on floats includes it.
+    public static class Random
+    {
+        static System.Random generator = new System.Random();
+
+        public static float value { get { return (float)generator.NextDouble(); } }
+        public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
+        public static float Range(float min, float max) { return min + (max - min) * value; }
     }
 }

@@ -23,7 +23,7 @@ namespace UnityEngine
         }
         public void StopCoroutine(IEnumerator routine) { foreach (var c in coroutines.Where(c => c.routine == routine).ToArray()) c.Stop(); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
-        public void StopAllCoroutines() { foreach (var c in coroutines.ToArray()) c.Stop(); }
+        public void StopAllCoroutines() { foreach (var c in coroutines.Where(c => c.invokeName == null).ToArray()) c.Stop(); }
 
         public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate)
@@ -97,6 +97,7 @@ namespace UnityEngine
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         object waitingFor;
         float waitUntil;
+        int frame = -1;
         internal string invokeName;
         internal bool done;
 
@@ -118,9 +119,12 @@ namespace UnityEngine
             return false;
         }
 
+        // Runs to the next yield; at most once a frame besides at its end, so a coroutine started or resumed
+        // in a frame goes on in the next one, as in the engine.
         internal void Step(bool endOfFrame = false)
         {
-            if (done || endOfFrame != waitingFor is WaitForEndOfFrame || Waiting()) return;
+            if (done || endOfFrame != waitingFor is WaitForEndOfFrame || (!endOfFrame && frame == Loop.FrameCount) || Waiting()) return;
+            frame = Loop.FrameCount;
             waitingFor = null;
             while (stack.Count > 0)
             {

@@ -37,6 +37,7 @@ namespace UnityEngine
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { if (Alive(obj)) Loop.ScheduleDestroy(obj, t); }
         public static void DestroyImmediate(Object obj) { if (Alive(obj)) obj.DestroyNow(); }
+        public static void DestroyObject(Object obj) { Destroy(obj); }
         public static void DontDestroyOnLoad(Object target) { }
         internal virtual void DestroyNow() { destroyed = true; }
 
@@ -97,10 +98,7 @@ namespace UnityEngine
                     CopyFields(pair.Key, pair.Value, map);
             foreach (var pair in map)
                 if (pair.Value is Transform)
-                {
-                    var t = (Transform)pair.Value; var o = (Transform)pair.Key;
-                    t.localPosition = o.localPosition; t.localRotation = o.localRotation; t.localScale = o.localScale;
-                }
+                    ((Transform)pair.Value).CopyFrom((Transform)pair.Key);
             root.name = original.name + "(Clone)";
             root.transform.SetParent(null, false);
             root.AwakeAll();
@@ -114,6 +112,7 @@ namespace UnityEngine
             go.tag = original.tag;
             go.layer = original.layer;
             map[original] = go;
+            if (original.transform is RectTransform) go.AttachComponent(typeof(RectTransform), false);
             map[original.transform] = go.transform;
             foreach (var c in original.components)
                 if (!(c is Transform)) map[c] = go.AttachComponent(c.GetType(), false);
@@ -122,16 +121,46 @@ namespace UnityEngine
             return go;
         }
 
+        // Copies what the engine serializes: every field of its own components; of the scripts' types, the public and
+        // [SerializeField] ones. Lists, arrays and [Serializable] classes are copied deep, references into the cloned
+        // hierarchy point at the copies, and an event starts without the original's runtime listeners.
         static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
             for (var t = from.GetType(); t != null && t != typeof(Object) && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    var v = f.GetValue(from);
-                    Object mapped;
-                    if (v is Object && map.TryGetValue((Object)v, out mapped)) v = mapped;
-                    f.SetValue(to, v);
-                }
+                    if (t.Assembly == typeof(Object).Assembly || Serialized(f))
+                        f.SetValue(to, CopyValue(f.GetValue(from), map));
+        }
+
+        // The fields the engine serializes: public or [SerializeField], and not [NonSerialized].
+        internal static bool Serialized(FieldInfo f)
+        {
+            return !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
+        }
+
+        static object CopyValue(object v, Dictionary<Object, Object> map)
+        {
+            Object mapped;
+            if (v == null || v is string || v.GetType().IsValueType) return v;
+            if (v is Object) return map.TryGetValue((Object)v, out mapped) ? mapped : v;
+            if (v is Events.UnityEventBase) return Activator.CreateInstance(v.GetType());
+            var type = v.GetType();
+            if (v is Array)
+            {
+                var a = (Array)((Array)v).Clone();
+                for (int i = 0; i < a.Length; i++) a.SetValue(CopyValue(a.GetValue(i), map), i);
+                return a;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var list = (System.Collections.IList)Activator.CreateInstance(type);
+                foreach (var e in (System.Collections.IList)v) list.Add(CopyValue(e, map));
+                return list;
+            }
+            if (!type.IsDefined(typeof(SerializableAttribute), false) || type.Namespace != null && type.Namespace.StartsWith("System")) return v;
+            var copy = Activator.CreateInstance(type, true);
+            CopyFields(v, copy, map);
+            return copy;
         }
     }
 }

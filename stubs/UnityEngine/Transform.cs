@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Transform (parent and children; positions are held, not rendered).
+// Stand-in for the Unity engine: Transform (parent and children; positions are held, not rendered) and RectTransform.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -48,6 +48,7 @@ namespace UnityEngine
             }
             return t;
         }
+        public Transform FindChild(string n) { return Find(n); }
         public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentField) if (t == p) return true; return false; }
         public int GetSiblingIndex() { return parentField == null ? 0 : parentField.children.IndexOf(this); }
         public void SetSiblingIndex(int index)
@@ -59,5 +60,37 @@ namespace UnityEngine
         public void SetAsFirstSibling() { SetSiblingIndex(0); }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
         public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
+        public void Translate(Vector3 translation) { position += rotation * translation; }
+        public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
+
+        internal virtual void CopyFrom(Transform o) { localPosition = o.localPosition; localRotation = o.localRotation; localScale = o.localScale; }
+
+        // Hands place, parent and children over to the transform that takes this one's place (a RectTransform).
+        internal void ReplaceWith(Transform t)
+        {
+            t.CopyFrom(this);
+            t.parentField = parentField;
+            if (parentField != null) parentField.children[parentField.children.IndexOf(this)] = t;
+            foreach (var c in children) c.parentField = t;
+            t.children.AddRange(children);
+            children.Clear();
+            parentField = null;
+        }
+    }
+
+    // A GameObject gets one when it is created with typeof(RectTransform), when it is added, or when a UI
+    // component (which requires it) is added: it then takes the place of the plain Transform.
+    public sealed class RectTransform : Transform
+    {
+        public Vector2 sizeDelta { get; set; }
+        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
+        public Rect rect { get { return new Rect(-sizeDelta.x / 2f, -sizeDelta.y / 2f, sizeDelta.x, sizeDelta.y); } }
+
+        internal override void CopyFrom(Transform o)
+        {
+            base.CopyFrom(o);
+            var r = o as RectTransform;
+            if (r != null) sizeDelta = r.sizeDelta;
+        }
     }
 }

@@ -297,7 +297,7 @@ namespace Balance
 
                     foreach (var wfc in handleTickPerCardRecord)
                     {
-                        yield return targetHeroEffect.GetBattleAnimationEvent(skillInstance, performerCard.id, wfc.card,
+                        yield return GetBattleAnimationEvent(skillInstance, targetHeroEffect, wfc.card, performerCard.id,
                             !performerCard.battleFieldPosition.lookForward, isFullScreenSkill);
 
                         int prechargeTicks = targetHeroEffect.prechargeTicks;

@@ -112,14 +112,14 @@ namespace Balance
             // Iterating over a copy keeps the loop safe if ev.actions is changed mid-run.
             foreach (var skillAction in new System.Collections.Generic.List<Balance.SkillActions.SkillAction>(ev.actions))
             {
-                var skillActionEvent = skillAction.PerformAction(context);
+                var skillActionEvent = skillAction.Handle(context);
                 foreach (var battleEvent in skillActionEvent)
                 {
                     if (battleEvent is BattleWaitEvent)
                     {
                         var waitEvent = (BattleWaitEvent) battleEvent;
                         var disappearTicks = waitEvent.WaitTicks;
-                        bool interruptabel = skillAction.interruptable;
+                        bool interruptabel = skillAction.interuptable;
 
                         yield return GetWaitEvent(disappearTicks, interruptabel, context, ev);
                     }

@@ -37,7 +37,7 @@ namespace Balance
         /// The performer's death cuts the wait short. When interruptible is set, an attack or
         /// manual-skill interrupt aimed at the performer also cuts it short.
         /// </summary>
-        protected BattleWaitEvent GetWaitEvent(CardId performerCardId, int ticks, bool ignoreTimeScale, bool interruptible)
+        protected BattleWaitEvent GetWaitEvent(CardId performerCardId, int ticks, bool ignoreTimeScale, bool interruptible = false)
         {
             var res = new BattleWaitEvent()
             {

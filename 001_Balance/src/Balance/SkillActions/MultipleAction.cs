@@ -91,7 +91,7 @@ namespace Balance.SkillActions
 			// sub-actions are still running.
 			int syncWaitTicks = TickHelpers.SecondsToTicks (syncMaxWaitTime);
 			while (syncWaitTicks > 0) {
-				var stepWaiter = Wait (1);
+				var stepWaiter = GetWaitEvent (1, false, context);
 				yield return stepWaiter;
 				syncWaitTicks -= stepWaiter.ElapsedTicks;
 				int waitingFor = subActions.Count (subAction => !subAction.context.isCompleted);

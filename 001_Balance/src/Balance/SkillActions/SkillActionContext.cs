@@ -62,6 +62,16 @@ namespace Balance.SkillActions
             return this.MemberwiseClone() as SkillActionContext;
         }
 
+        /// <summary>
+        /// A clone aimed at the one target given.
+        /// </summary>
+        public SkillActionContext Clone(BattleCard target)
+        {
+            var clone = Clone();
+            clone.ResetTargetCards(new List<BattleCard> { target });
+            return clone;
+        }
+
         public int AdditionalWaitTicks;
         public bool isCompleted;
     }

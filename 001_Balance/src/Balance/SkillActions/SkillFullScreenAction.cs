@@ -92,7 +92,7 @@ namespace Balance.SkillActions
 		private bool IsFullScreen(SkillActionContext c) {
 			// Only click-triggered skills, and only for the player unless enemies are allowed to
 			// use full-screen skills.
-			return c.skillInstance.skill.trigger == SkillTrigger.Click && (c.simContext.IsPlayer (c.performerCard) || c.simContext.enemiesActivateFullScreenSkills);
+			return c.skillInstance.skill.trigger == SkillCastTrigger.Manual && (c.simContext.IsPlayer (c.performerCard) || c.simContext.enemiesActivateFullScreenSkills);
 		}
 	}
 

@@ -1,0 +1,8 @@
+namespace NetworkProtocol.Campaign
+{
+  public enum Mode
+  {
+    Normal = 0,
+    Elite = 1,
+  }
+}

@@ -1,0 +1,8 @@
+namespace NetworkProtocol.Leaderboards
+{
+  public enum TimePeriod
+  {
+    RealTime = 0,
+    Daily = 1,
+  }
+}

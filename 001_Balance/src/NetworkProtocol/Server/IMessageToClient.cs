@@ -1,0 +1,9 @@
+namespace NetworkProtocol.Server
+{
+  /// <summary>
+  /// Marks the payload structs that a MessageToClient can carry.
+  /// </summary>
+  public interface IMessageToClient
+  {
+  }
+}

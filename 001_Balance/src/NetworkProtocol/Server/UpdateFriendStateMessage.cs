@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+
+namespace NetworkProtocol.Server
+{
+  [Serializable]
+  public partial class UpdateFriendStateMessage : TAbstractBase, TBase, IMessageToClient
+  {
+    private FriendMessageState _state;
+    private FriendInfo _friendInfo;
+    private PublicPlayerInfo _receiver;
+
+    [UnityEngine.SerializeField]
+    public FriendMessageState State
+    {
+      get
+      {
+        return _state;
+      }
+      set
+      {
+        __isset.state = true;
+        this._state = value;
+      }
+    }
+
+    [UnityEngine.SerializeField]
+    public FriendInfo FriendInfo
+    {
+      get
+      {
+        return _friendInfo;
+      }
+      set
+      {
+        __isset.friendInfo = true;
+        this._friendInfo = value;
+      }
+    }
+
+    [UnityEngine.SerializeField]
+    public PublicPlayerInfo Receiver
+    {
+      get
+      {
+        return _receiver;
+      }
+      set
+      {
+        __isset.receiver = true;
+        this._receiver = value;
+      }
+    }
+
+
+    [NonSerialized]
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool state;
+      public bool friendInfo;
+      public bool receiver;
+    }
+
+    public UpdateFriendStateMessage() {
+    }
+
+    public UpdateFriendStateMessage Copy()
+    {
+      return Thrift.Unity.Transport.TSerializer.Copy<UpdateFriendStateMessage>(this);
+    }
+
+    public void Read (TProtocol iprot)
+    {
+      TField field;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        field = iprot.ReadFieldBegin();
+        if (field.Type == TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == TType.I32) {
+              State = (FriendMessageState)iprot.ReadI32();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == TType.Struct) {
+              FriendInfo = new FriendInfo();
+              FriendInfo.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == TType.Struct) {
+              Receiver = new PublicPlayerInfo();
+              Receiver.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(TProtocol oprot) {
+      TStruct struc = new TStruct("UpdateFriendStateMessage");
+      oprot.WriteStructBegin(struc);
+      TField field = new TField();
+      if (__isset.state) {
+        field.Name = "state";
+        field.Type = TType.I32;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32((int)State);
+        oprot.WriteFieldEnd();
+      }
+      if (FriendInfo != null && __isset.friendInfo) {
+        field.Name = "friendInfo";
+        field.Type = TType.Struct;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        FriendInfo.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (Receiver != null && __isset.receiver) {
+        field.Name = "receiver";
+        field.Type = TType.Struct;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        Receiver.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override bool Equals(object that) {
+      var other = that as UpdateFriendStateMessage;
+      if (other == null) return false;
+      if (ReferenceEquals(this, other)) return true;
+      return System.Object.Equals(State, other.State)
+        && System.Object.Equals(FriendInfo, other.FriendInfo)
+        && System.Object.Equals(Receiver, other.Receiver);
+    }
+
+    public override int GetHashCode() {
+      int hashcode = 0;
+      unchecked {
+        hashcode = (hashcode * 397) ^ ((__isset.state) ? State.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.friendInfo && FriendInfo != null) ? FriendInfo.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.receiver && Receiver != null) ? Receiver.GetHashCode() : 0);
+      }
+      return hashcode;
+    }
+
+    public override string ToString() {
+      var __sb = new StringBuilder("UpdateFriendStateMessage(");
+      bool __first = true;
+      if (__isset.state) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("State: ");
+        __sb.Append(State);
+      }
+      if (FriendInfo != null && __isset.friendInfo) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("FriendInfo: ");
+        __sb.Append(FriendInfo.ToString());
+      }
+      if (Receiver != null && __isset.receiver) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("Receiver: ");
+        __sb.Append(Receiver.ToString());
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+
+}
