@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Turns forced-movement skill events into position changes; each handler reads its numeric payload

@@ -166,7 +166,7 @@ public class CrusadeAutoComplete
             }
             else
             {
-                Debug.LogError("Got incorrect enemy card id in crusade battle result");
+                UnityEngine.Debug.LogError("Got incorrect enemy card id in crusade battle result");
             }
         }
         if (crusadeRival.IsPassed)

@@ -356,34 +356,16 @@ namespace NetworkProtocol
     [Serializable]
     public partial class CreateCard_result : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("CreateCard_result");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("CreateCard_result"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
 
     [Serializable]
@@ -452,34 +434,16 @@ namespace NetworkProtocol
     [Serializable]
     public partial class ApplyEquipment_result : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("ApplyEquipment_result");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("ApplyEquipment_result"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
 
     [Serializable]
@@ -536,34 +500,16 @@ namespace NetworkProtocol
     [Serializable]
     public partial class EvolveCard_result : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("EvolveCard_result");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("EvolveCard_result"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
 
     [Serializable]
@@ -620,34 +566,16 @@ namespace NetworkProtocol
     [Serializable]
     public partial class ImproveCard_result : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("ImproveCard_result");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("ImproveCard_result"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
 
     [Serializable]
@@ -716,100 +644,46 @@ namespace NetworkProtocol
     [Serializable]
     public partial class UpgradeSkill_result : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("UpgradeSkill_result");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("UpgradeSkill_result"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
 
     [Serializable]
     public partial class ResetSkillPoints_args : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("ResetSkillPoints_args");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("ResetSkillPoints_args"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
 
     [Serializable]
     public partial class ResetSkillPoints_result : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("ResetSkillPoints_result");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("ResetSkillPoints_result"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
   }
 }

@@ -213,34 +213,16 @@ namespace NetworkProtocol
     [Serializable]
     public partial class OnRecieveNewClientMessages_result : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("OnRecieveNewClientMessages_result");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("OnRecieveNewClientMessages_result"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
   }
 }

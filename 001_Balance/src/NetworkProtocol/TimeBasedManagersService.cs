@@ -138,67 +138,31 @@ namespace NetworkProtocol
     [Serializable]
     public partial class RefreshTimeBasedManagers_args : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("RefreshTimeBasedManagers_args");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("RefreshTimeBasedManagers_args"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
 
     [Serializable]
     public partial class RefreshTimeBasedManagers_result : TAbstractBase, TBase
     {
-
       public void Read (TProtocol iprot)
       {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) { 
-            break;
-          }
-          switch (field.ID)
-          {
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
+        TProtocolUtil.Skip(iprot, TType.Struct);
       }
 
       public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("RefreshTimeBasedManagers_result");
-        oprot.WriteStructBegin(struc);
+        oprot.WriteStructBegin(new TStruct("RefreshTimeBasedManagers_result"));
         oprot.WriteFieldStop();
         oprot.WriteStructEnd();
       }
-
     }
   }
 }
