@@ -357,7 +357,7 @@ public class BattleField : MonoBehaviour, IBattlePlayer, ITutorialBattleField {
 	/// <summary>
 	/// Ignored in replays and auto battles, so only manual battles record player input.
 	/// </summary>
-	public void InjectBattleEvents(IEnumerable<BattleEvent> playerSimEvents) {
+	public void InjectBattleEvents(params BattleEvent[] playerSimEvents) {
 		if (!battleFieldBattle.IsReplayOrAutoBattle) {
 			battleEventsToInject.AddRange(playerSimEvents);
 		}

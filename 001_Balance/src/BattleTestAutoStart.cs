@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Balance;
 using FullInspector;
 using LogModuleConfigs;
+using Application = UnityEngine.Application;
 using NetworkProtocol;
 using NetworkProtocol.Battle;
 using NetworkProtocol.Cards;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Balance;
-using UnityEngine.Assertions;
 using NetworkProtocol.Campaign;
 using DG.Tweening;
 using NetworkProtocol;

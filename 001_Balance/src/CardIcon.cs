@@ -157,10 +157,10 @@ public class CardIconButton : CardIcon {
 		}
 	}
 
-	public Card deckCard
+	public Deck.Card deckCard
 	{
 		get{
-			return new Card()
+			return new Deck.Card()
 			{
 				instance = card,
 				state = cardState

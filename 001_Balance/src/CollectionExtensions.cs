@@ -10,6 +10,17 @@ public static class CollectionExtensions
 	private static readonly Random sharedRandom = new Random();
 
 	/// <summary>
+	/// Orders from the largest to the smallest.
+	/// </summary>
+	public class ReverseComparer<T> : IComparer<T> where T : IComparable<T>
+	{
+		public int Compare(T x, T y)
+		{
+			return y.CompareTo(x);
+		}
+	}
+
+	/// <summary>
 	/// The first item with the smallest key, or default when there are none.
 	/// </summary>
 	public static T FindMin<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key) where TKey : IComparable<TKey>

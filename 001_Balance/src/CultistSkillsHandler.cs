@@ -20,10 +20,10 @@ public class CultistSphereBehaviour : Balance.ISkillEventBehavour, IAssetRefsEnu
     [ FullInspector.InspectorShowIf( "launchOther" ) ] public Balance.AssetRef< BattleHeroEffect > deathEffect;
     public bool launchOther;
     [ FullInspector.InspectorShowIf( "launchOther" ) ] public double speed;
-    public ValueByLevelFormula manaRate;
-    public ValueByLevelFormula magicCritBonus;
-    public ValueByLevelFormula magicCritMultBonus;
-    public ValueByLevelFormula magicDamageBonus;
+    public Balance.ValueByLevelFormula manaRate;
+    public Balance.ValueByLevelFormula magicCritBonus;
+    public Balance.ValueByLevelFormula magicCritMultBonus;
+    public Balance.ValueByLevelFormula magicDamageBonus;
 
     public void GetAssetRefs( ref System.Collections.Generic.List< Balance.AssetRef > assetRefs )
     {

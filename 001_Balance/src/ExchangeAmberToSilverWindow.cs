@@ -60,7 +60,7 @@ public class ExchangeAmberToSilverWindow : ControlModal
 		{
 			VipStatusOffers.OfferHigherVipStatusIfAvailable(
 				b => b.midasTimes > R.profile.Midas.Consumed,
-				showUpgradeable: B.gameSettings.vip[R.profile.VipStatus].midasTimes > 1
+				alreadyHasBenefit: B.gameSettings.vip[R.profile.VipStatus].midasTimes > 1
 			);
 			return;
 		}

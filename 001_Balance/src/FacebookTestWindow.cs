@@ -149,7 +149,7 @@ public class FacebookTestWindow : MonoBehaviour
 	public void OnLogin()
 	{
 		// Unlike the silent login in Start, a failed attempt here shows the login dialog.
-		SocialManager.Instance.Login(SocialNetworkType.Facebook, out loggedIn, showLoginDialogOnFail: true);
+		SocialManager.Instance.Login(SocialNetworkType.Facebook, out loggedIn, allowUI: true);
 	}
 	
 	public void OnGetFriends()

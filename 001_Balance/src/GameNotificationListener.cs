@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Balance;
 using NetworkProtocol;
+using NetworkProtocol.Shops;
 using System.Linq;
 using UnityEngine;
 

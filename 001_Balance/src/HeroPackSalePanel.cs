@@ -2,7 +2,6 @@ using NetworkProtocol;
 using NetworkProtocol.Sales;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Assertions;
 using System.Linq;
 
 public class HeroPackSalePanel : MonoBehaviour {

@@ -9,5 +9,5 @@ public interface IBattlePlayer
 
 	BattlePlayerSimContext battlePlayerSimContext { get; }
 
-	void InjectBattleEvents(IEnumerable<BattleEvent> battleEvents);
+	void InjectBattleEvents(params BattleEvent[] battleEvents);
 }

@@ -6,7 +6,7 @@ using System.Linq;
 using OnePF;
 
 [RequireComponent(typeof(OpenIABEventManager))]
-public class InAppPurchaseManager : SingletonComponent<InAppPurchaseManager>
+public partial class InAppPurchaseManager : SingletonComponent<InAppPurchaseManager>
 {
 	private class Log : LogModule<LogModuleConfigs.InAppPurchase>
 	{
@@ -59,7 +59,7 @@ public class InAppPurchaseManager : SingletonComponent<InAppPurchaseManager>
 		}
 	}
 
-	public class PurchaseResult
+	public partial class PurchaseResult
 	{
 		public bool successful;
 		public Purchase purchase;

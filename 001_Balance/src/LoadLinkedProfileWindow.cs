@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using SocialNetworks;
+using static NetworkProtocol.Server.Social.SocialTokenExt;
 using System;
 
 /// <summary>

@@ -236,6 +236,11 @@ public class MainMenu : ControlWithBackButtonHandler
         );
     }
 
+    public static void OpenMainMenu()
+    {
+        SingletonComponent<GameGoTo>.Instance.MainMenu();
+    }
+
     public void OnCampaign()
     {
         SingletonComponent<GameGoTo>.Instance.Campaign(Mode.Normal); //go to campaign normal

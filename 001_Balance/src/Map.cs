@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using Balance;
 using NetworkProtocol;
 using NetworkProtocol.Campaign;
+using Campaign = NetworkProtocol.Campaign;
 using DG.Tweening;
 using NetworkProtocol.Cards;
 

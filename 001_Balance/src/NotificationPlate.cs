@@ -16,11 +16,11 @@ public class NotificationPlate : MonoBehaviour
 
     INotification notification;
 
-    private LocalNotification localNotification
+    private NetworkProtocol.LocalNotification localNotification
     {
         get
         {
-            return notification as LocalNotification;
+            return notification as NetworkProtocol.LocalNotification;
         }
     }
 
@@ -55,10 +55,10 @@ public class NotificationPlate : MonoBehaviour
         {
             switch (localNotification.Type)
             {
-                case LocalNotification.NotificationType.FreeStamina1:
-                case LocalNotification.NotificationType.FreeStamina2:
-                case LocalNotification.NotificationType.FreeStamina3:
-                case LocalNotification.NotificationType.FreeStamina4:                    
+                case LocalNotificationType.FreeStamina1:
+                case LocalNotificationType.FreeStamina2:
+                case LocalNotificationType.FreeStamina3:
+                case LocalNotificationType.FreeStamina4:                    
                     {
                         // Getting all DailyQuests and sorting by time.
                         var quests = new List<DailyQuest>(BalanceObject<Quest>.GetAll<DailyQuest>());

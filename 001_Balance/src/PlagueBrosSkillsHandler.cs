@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Balance;
-using Logger = SimpleLogger.Logger;
 
 
 /// <summary>
@@ -12,124 +11,22 @@ using Logger = SimpleLogger.Logger;
 /// </summary>
 public class PlagueBrosSkillsHandler: BattleEventHandler {
 
-    /// <summary>
-    /// Group of events released together after a delay counted from the damage step. If several
-    /// delayed events come from one param, only the last one's delayTicks is kept for the whole
-    /// group.
-    /// </summary>
-    private class DelayedEvents {
-        public int delay;
-        public List<BattleEvent> events;
-    }
-
     [SimEventHandler]
     public IEnumerable<BattleEvent> Handle(PlagueBrosSneakyStabActivation ev) {
-        BattleCard performerCard = SimContext.GetBattleCard(ev.performerCardId);
-        BattleCard targetCard = SimContext.GetBattleCard(ev.targetCardId);
-
-
-        var delayedEvents = new List<DelayedEvents>();
         var behavior = ev.behaviour as PlagueBrosSneakyStabBehaviour;
         if (behavior == null)
             yield break;
 
-        // hero buffs
-        foreach (var hBuff in behavior.heroBuffParams) {
-            var eventHolder = new DelayedEvents { events = new List<BattleEvent>() };
-            foreach (var eh in hBuff.GenerateEvents(SimContext, ev.performerCardId, ev.targetCardId, ev.skill)) {
-                // check if creates events after some delay, we will delay item to add ony after hit to target
-                if (eh is IDelayedEvent) {
-                    eventHolder.events.Add((eh as IDelayedEvent).battleEvent);
-                    eventHolder.delay = (eh as IDelayedEvent).delayTicks;
-                    continue;
-                }
-                yield return eh;
-            }
-            // find mising slot in list
-            var idx = delayedEvents.FindIndex(it => it.delay > eventHolder.delay);
-            if (idx == -1) {
-                // not found, put to the end
-                delayedEvents.Add(eventHolder);
-                continue;
-            }
-            delayedEvents.Insert(idx, eventHolder);
-        }
-
-        // target debuffs
-        foreach (var tDebuff in behavior.targetDebuffParams) {
-            var eventHolder = new DelayedEvents { events = new List<BattleEvent>() };
-            foreach (var eh in tDebuff.GenerateEvents(SimContext, ev.performerCardId, ev.targetCardId, ev.skill)) {
-                // check if creates events after some delay, we will delay item to add ony after hit to target
-                if (eh is IDelayedEvent) {
-                    eventHolder.events.Add((eh as IDelayedEvent).battleEvent);
-                    eventHolder.delay = (eh as IDelayedEvent).delayTicks;
-                    continue;
-                }
-                yield return eh;
-            }
-            // find mising slot in list
-            var idx = delayedEvents.FindIndex(it => it.delay > eventHolder.delay);
-            if (idx == -1) {
-                // not found, put to the end
-                delayedEvents.Add(eventHolder);
-                continue;
-            }
-            delayedEvents.Insert(idx, eventHolder);
-        }
-
-        // do move
-        if (behavior.singleHitToTarger) {
-            // create single event
-            var move = StepMoveEvent.CreateOutgoingMove(SimContext, performerCard, targetCard, OutgoingStates.HangOut);
-            move.isSkillMove = true;
-            move.releaseHoldTriggerTime = (float)behavior.beforehitPauseBeforePlayerSkill;
-            yield return move;
-        } else {
-            // if hit to all create event for each target
-            var moves = new List<StepMoveEvent>();
-            // get all target to hit in case of area target
-            var targets = SimContext.game.GetRandomTargetsForArea(SimContext, performerCard, targetCard, new AreaTargeting(behavior.startTargeting, behavior.width, behavior.height));
-            // Only alive targets in the area get a move. Dead cards picked by the random area
-            // selection are skipped.
-            foreach (var target in targets.GetAliveTargets()) {
-                var move = StepMoveEvent.CreateOutgoingMove(SimContext, performerCard, target, OutgoingStates.HangOut);
-                move.isSkillMove = true;
-                move.releaseHoldTriggerTime = (float)behavior.beforehitPauseBeforePlayerSkill;
-                moves.Add(move);
-            }
-            // The per-target moves are wrapped in one postponed event rather than yielded one by
-            // one.
-            yield return new PostponedBattleEvent(moves);
-        }
-
-        // apply skill effects
-        foreach (var aSkill in behavior.appliedSkillParams)
-            yield return aSkill.GenerateEvent(SimContext, ev.performerCardId, ev.targetCardId, ev.skill);
-
-        // do damage with add on hit
-        foreach (var dParams in behavior.damageParams) {
-            // damage event must be the first
-            var dEvents = dParams.GenerateEvents(SimContext, ev.performerCardId, ev.targetCardId, ev.skill);
-            foreach (var dEvent in dEvents)
-                yield return dEvent;
-            // do delayed events after damage event
-            while( delayedEvents.Count > 0) {
-                var eventHolder = delayedEvents.First();
-                if (eventHolder.delay == 0) {
-                    // do not delay
-                    foreach (var de in eventHolder.events)
-                        yield return de;
-                    delayedEvents.RemoveAt(0);
-                    continue;
-                }
-                var waiter = Wait(eventHolder.delay);
-                yield return waiter;
-                // do delayed effects
-                foreach (var de in eventHolder.events)
-                    yield return de;
-                // remove events from process
-                delayedEvents.RemoveAt(0);
-            }
+        // The dagger strikes daggerDamageDelay seconds after the activation, the gun
+        // gunDamageDelay seconds after it (never before the dagger); the target's death ends both.
+        var daggerTicks = TickHelpers.SecondsToTicks(behavior.daggerDamageDelay);
+        var gunTicks = MathfExt.ClampToZero(TickHelpers.SecondsToTicks(behavior.gunDamageDelay) - daggerTicks);
+        foreach (var strike in new[] { new { ticks = daggerTicks, parameters = behavior.daggerParams }, new { ticks = gunTicks, parameters = behavior.gunParams } }) {
+            var waiter = Wait(strike.ticks);
+            waiter.AddHandlerTerminator<DeathEvent>(evc => evc.targetCardId == ev.targetCardId);
+            yield return waiter;
+            foreach (var param in strike.parameters)
+                yield return param.GenerateEvent(SimContext, ev.performerCardId, ev.targetCardId, ev.skill);
         }
     }
 

@@ -5,6 +5,7 @@ using Thrift.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 using SocialNetworks;
+using static NetworkProtocol.Server.Social.SocialTokenExt;
 
 public class ProfileWindow: ControlModal
 {
@@ -228,7 +229,7 @@ public class ProfileWindow: ControlModal
         LogModule<LogModuleConfigs.Social>.d(tryLinkProfileCall.Result);
 
         // OK covers a new link and linking the profile already linked.
-        if (tryLinkProfileCall.Result.Status == TryLinkProfileResult.OK)
+        if (tryLinkProfileCall.Result.Status == TryLinkProfileStatus.OK)
         {
             LogModule<LogModuleConfigs.Social>.i("Link successful or trying to link same profile");
             R.sessionController.UpdateSocialFriends(true);

@@ -17,7 +17,7 @@ public class RewardGenerator
     private int maxCount;
     private readonly bool randomStackAmount;
 
-    public RewardGenerator(System.Random rnd, Balance.RewardProbability[] rewards, int minAmount, int maxCount, bool randomStackAmount)
+    public RewardGenerator(System.Random rnd, Balance.RewardProbability[] rewards, int minAmount, int maxCount, bool randomStackAmount = false)
     {
         this.maxCount = maxCount;
         minCount = minAmount;

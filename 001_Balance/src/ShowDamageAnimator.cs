@@ -61,7 +61,7 @@ public class ShowDamageAnimator : BattleEventAnimator
 	{
 		Coroutine bangCoroutine = null;
 		Coroutine critCoroutine = null;
-		if (ev.type == OnRecieveDamageEvent.Type.Normal)
+		if (ev.type == DamageType.Common)
 		{
 			BattleHero target = PlayerSimContext.cards[ev.targetCardId];
 			bangCoroutine = bangEffectPrefab.Animate(target, bangEffectTime);

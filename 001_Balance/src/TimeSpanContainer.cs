@@ -12,4 +12,9 @@ public class TimeSpanContainer
 	public int seconds;
 
 	public TimeSpan timeSpan { get { return new TimeSpan(days, hours, minutes, seconds); } }
+
+	public static implicit operator TimeSpan(TimeSpanContainer container)
+	{
+		return container.timeSpan;
+	}
 }

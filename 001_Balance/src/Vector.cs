@@ -26,6 +26,8 @@ public struct Vector
 	public static Vector operator *(Vector a, double d) { return new Vector(a.x * d, a.y * d); }
 	public static Vector operator *(double d, Vector a) { return new Vector(a.x * d, a.y * d); }
 	public static Vector operator /(Vector a, double d) { return new Vector(a.x / d, a.y / d); }
+	public static implicit operator Vector(Vector2Int v) { return new Vector(v.x, v.y); }
+
 	public static bool operator ==(Vector a, Vector b) { return a.x == b.x && a.y == b.y; }
 	public static bool operator !=(Vector a, Vector b) { return !(a == b); }
 

@@ -120,7 +120,7 @@ public class WhereToFindItemInfoControl : MonoBehaviour
 		return founds.Count;
 	}
 
-	private void Init(LevelInfo levelInfo, Stage stageObj, MapEntry levelObj, Action onGoToAction)
+	private void Init(LevelInfo levelInfo, Balance.Stage stageObj, MapEntry levelObj, Action onGoToAction)
 	{
 		initialized = true;
 		this.levelInfo = levelInfo;

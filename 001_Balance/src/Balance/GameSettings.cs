@@ -110,7 +110,7 @@ namespace Balance
 			{
 				// Stage and level are 0-based in the ref and 1-based in the formula, so both get 1
 				// added. Elite and any other mode use the elite table.
-				if(level.Mode == CampaignMode.Normal)
+				if(level.Mode == Mode.Normal)
 					return cardExpByStageLevel.GetValue(level.Stage + 1, level.Level + 1);
 				return cardExpByStageLevelElite.GetValue(level.Stage + 1, level.Level + 1);
 			}

@@ -282,9 +282,9 @@ namespace Balance
         CompleteNBattlesCondition CompleteNLevel(BattleTypeEx type)
         {
             var result = new CompleteNBattlesCondition();
-            // BattleTypeEx values up to PvPRoyalTournament match BattleType one-to-one and are
+            // BattleTypeEx values up to Challenge match BattleType one-to-one and are
             // cast directly. Values above it stand for campaign modes.
-            if (type <= BattleTypeEx.PvPRoyalTournament)
+            if (type <= BattleTypeEx.Challenge)
             {
                 result.battleType = (BattleType) type;
                 result.campaignMode = CampaignModeEx.Normal;
@@ -755,7 +755,7 @@ namespace Balance
                 {
                     // Only quests that do not repeat count. Once set to 1, the amount is never
                     // reset.
-                    if (instance.quest.repeatType == QuestRepeatType.kNone)
+                    if (instance.quest.repeatType == Quest.RepeatType.Once)
                     {
                         this.CurrentAmount = 1;
                         break;

@@ -46,15 +46,15 @@ namespace Balance
 	}
 
 	/// <summary>
-	/// Battle stats of a hero, or a bonus to them. hp is the current health and maxHp its cap;
-	/// dodge is in percent.
+	/// Battle stats of a hero, or a bonus to them. hp is the current health and maxHp its cap,
+	/// both whole points (fractions are dropped); dodge is in percent.
 	/// </summary>
 	[Serializable]
 	public class Stats
 	{
 		public BaseStats primary = new BaseStats();
-		public double hp;
-		public double maxHp;
+		public int hp;
+		public int maxHp;
 		public double accuracy;
 		public double dodge;
 		public double attackSpeed;
@@ -76,7 +76,7 @@ namespace Balance
 		/// <summary>
 		/// Share of health left, from 0 to 1; 0 when maxHp is 0.
 		/// </summary>
-		public double hpPercent { get { return maxHp > 0 ? hp / maxHp : 0; } }
+		public double hpPercent { get { return maxHp > 0 ? (double)hp / maxHp : 0; } }
 
 		/// <summary>
 		/// Chance to dodge a hit, from 0 to 1.
@@ -94,6 +94,14 @@ namespace Balance
 				return (int)Math.Round(primary.agility + primary.strength + primary.intelligence + maxHp / 10
 					+ physDamage + magicDamage + physArmor + magicResist);
 			}
+		}
+
+		/// <summary>
+		/// A copy a battle can change without touching the card's own stats.
+		/// </summary>
+		public Stats Clone()
+		{
+			return this * 1;
 		}
 
 		public void AddStat(StatType type, double value)
@@ -166,7 +174,7 @@ namespace Balance
 				case StatType.Agility: primary.agility = value; break;
 				case StatType.Strength: primary.strength = value; break;
 				case StatType.Intelligence: primary.intelligence = value; break;
-				case StatType.Hp: hp = value; break;
+				case StatType.Hp: hp = (int)value; break;
 				case StatType.Accuracy: accuracy = value; break;
 				case StatType.Dodge: dodge = value; break;
 				case StatType.AttackSpeed: attackSpeed = value; break;
@@ -180,7 +188,7 @@ namespace Balance
 				case StatType.ManaRenegeration: manaRegeneration = value; break;
 				case StatType.Vampirism: vampirism = value; break;
 				case StatType.HealthBuff: healthBuff = value; break;
-				case StatType.MaxHp: maxHp = value; break;
+				case StatType.MaxHp: maxHp = (int)value; break;
 				case StatType.PhysPenetration: physPenetraion = value; break;
 				case StatType.MagicPenetration: magicPenetraion = value; break;
 				case StatType.MagicCritMultExt: magicCritMultExt = value; break;
@@ -194,7 +202,7 @@ namespace Balance
 		{
 			a = a ?? new Stats();
 			b = b ?? new Stats();
-			var result = new Stats { primary = a.primary + b.primary };
+			var result = new Stats { primary = a.primary + b.primary, interruptProbabilty = a.interruptProbabilty + b.interruptProbabilty };
 			foreach (var type in otherStatTypes)
 				result.SetStat(type, a.GetStat(type) + b.GetStat(type));
 			return result;
@@ -203,7 +211,7 @@ namespace Balance
 		public static Stats operator *(Stats a, double k)
 		{
 			a = a ?? new Stats();
-			var result = new Stats { primary = a.primary * k };
+			var result = new Stats { primary = a.primary * k, interruptProbabilty = a.interruptProbabilty * k };
 			foreach (var type in otherStatTypes)
 				result.SetStat(type, a.GetStat(type) * k);
 			return result;

@@ -11,8 +11,8 @@ namespace NetworkProtocol
   public partial class Currency : TAbstractBase, TBase
   {
     private CurrencyType _type;
-    private int _free;
-    private int _paid;
+    private long _free;
+    private long _paid;
 
     [UnityEngine.SerializeField]
     public CurrencyType Type
@@ -29,7 +29,7 @@ namespace NetworkProtocol
     }
 
     [UnityEngine.SerializeField]
-    public int Free
+    public long Free
     {
       get
       {
@@ -43,7 +43,7 @@ namespace NetworkProtocol
     }
 
     [UnityEngine.SerializeField]
-    public int Paid
+    public long Paid
     {
       get
       {
@@ -95,15 +95,15 @@ namespace NetworkProtocol
             }
             break;
           case 2:
-            if (field.Type == TType.I32) {
-              Free = iprot.ReadI32();
+            if (field.Type == TType.I64) {
+              Free = iprot.ReadI64();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
           case 3:
-            if (field.Type == TType.I32) {
-              Paid = iprot.ReadI32();
+            if (field.Type == TType.I64) {
+              Paid = iprot.ReadI64();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -131,18 +131,18 @@ namespace NetworkProtocol
       }
       if (__isset.free) {
         field.Name = "free";
-        field.Type = TType.I32;
+        field.Type = TType.I64;
         field.ID = 2;
         oprot.WriteFieldBegin(field);
-        oprot.WriteI32(Free);
+        oprot.WriteI64(Free);
         oprot.WriteFieldEnd();
       }
       if (__isset.paid) {
         field.Name = "paid";
-        field.Type = TType.I32;
+        field.Type = TType.I64;
         field.ID = 3;
         oprot.WriteFieldBegin(field);
-        oprot.WriteI32(Paid);
+        oprot.WriteI64(Paid);
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();

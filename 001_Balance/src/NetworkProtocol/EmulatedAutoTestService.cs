@@ -25,7 +25,7 @@ namespace NetworkProtocol
             CrusadeAutoTestResponse result = new CrusadeAutoTestResponse();
             // Range takes the max field as its lower bound, so maxDeckRank is expected to be the
             // smaller number; with ints the upper bound is excluded.
-            result.Decks = MasterClient.MasterProfileService.CreateArenaDeckMessage( UnityEngine.Random.Range(settings.maxDeckRank, settings.minDeckRank)).ArenaDeck;
+            result.Decks = global::MasterClient.MasterProfileService.CreateArenaDeckMessage( UnityEngine.Random.Range(settings.maxDeckRank, settings.minDeckRank)).ArenaDeck;
             result.Rivals = new List<CrusadeRival>();
 
             // The rivals list is created twice; only the second one is used.
@@ -35,7 +35,7 @@ namespace NetworkProtocol
             for (int i=0; i < B.gameSettings.crusade.travelOpponentsCount; ++i)
             {
                 CrusadeRival rival = new CrusadeRival();
-                rival.BattleDeck = MasterClient.MasterProfileService.CreateArenaDeckMessage( UnityEngine.Random.Range(settings.maxCrusadeRivalsRank, settings.minCrusadeRivalsRank)).ArenaDeck;
+                rival.BattleDeck = global::MasterClient.MasterProfileService.CreateArenaDeckMessage( UnityEngine.Random.Range(settings.maxCrusadeRivalsRank, settings.minCrusadeRivalsRank)).ArenaDeck;
                 result.Rivals.Add(rival);
             }
 

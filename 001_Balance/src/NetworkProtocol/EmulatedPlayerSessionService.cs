@@ -1,4 +1,5 @@
 using Balance;
+using Balance.EmulatedServer;
 using BenchMark;
 using LogModuleConfigs;
 using MasterClient;

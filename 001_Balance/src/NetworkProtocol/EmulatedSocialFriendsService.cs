@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NetworkProtocol.Server;
+using Balance.EmulatedServer;
 
 namespace NetworkProtocol
 {

@@ -11,7 +11,7 @@ namespace NetworkProtocol
   public partial class FriendInfo : TAbstractBase, TBase
   {
     private PublicPlayerInfo _playerInfo;
-    private int _vipStatus;
+    private VipStatus _vipStatus;
     private int _expirience;
 
     [UnityEngine.SerializeField]
@@ -29,7 +29,7 @@ namespace NetworkProtocol
     }
 
     [UnityEngine.SerializeField]
-    public int VipStatus
+    public VipStatus VipStatus
     {
       get
       {
@@ -96,8 +96,9 @@ namespace NetworkProtocol
             }
             break;
           case 2:
-            if (field.Type == TType.I32) {
-              VipStatus = iprot.ReadI32();
+            if (field.Type == TType.Struct) {
+              VipStatus = new VipStatus();
+              VipStatus.Read(iprot);
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -130,12 +131,12 @@ namespace NetworkProtocol
         PlayerInfo.Write(oprot);
         oprot.WriteFieldEnd();
       }
-      if (__isset.vipStatus) {
+      if (VipStatus != null && __isset.vipStatus) {
         field.Name = "vipStatus";
-        field.Type = TType.I32;
+        field.Type = TType.Struct;
         field.ID = 2;
         oprot.WriteFieldBegin(field);
-        oprot.WriteI32(VipStatus);
+        VipStatus.Write(oprot);
         oprot.WriteFieldEnd();
       }
       if (__isset.expirience) {
@@ -163,7 +164,7 @@ namespace NetworkProtocol
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ ((__isset.playerInfo && PlayerInfo != null) ? PlayerInfo.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ ((__isset.vipStatus) ? VipStatus.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.vipStatus && VipStatus != null) ? VipStatus.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ ((__isset.expirience) ? Expirience.GetHashCode() : 0);
       }
       return hashcode;
@@ -178,11 +179,11 @@ namespace NetworkProtocol
         __sb.Append("PlayerInfo: ");
         __sb.Append(PlayerInfo.ToString());
       }
-      if (__isset.vipStatus) {
+      if (VipStatus != null && __isset.vipStatus) {
         if(!__first) { __sb.Append(", "); }
         __first = false;
         __sb.Append("VipStatus: ");
-        __sb.Append(VipStatus);
+        __sb.Append(VipStatus.ToString());
       }
       if (__isset.expirience) {
         if(!__first) { __sb.Append(", "); }

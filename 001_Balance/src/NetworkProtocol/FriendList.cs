@@ -59,13 +59,13 @@ namespace NetworkProtocol
             if (field.Type == TType.List) {
               {
                 Friends = new List<FriendInfo>();
-                TList _list53 = iprot.ReadListBegin();
-                for( int _i53 = 0; _i53 < _list53.Count; ++_i53)
+                TList _list51 = iprot.ReadListBegin();
+                for( int _i51 = 0; _i51 < _list51.Count; ++_i51)
                 {
-                  FriendInfo _elem53;
-                  _elem53 = new FriendInfo();
-                  _elem53.Read(iprot);
-                  Friends.Add(_elem53);
+                  FriendInfo _elem51;
+                  _elem51 = new FriendInfo();
+                  _elem51.Read(iprot);
+                  Friends.Add(_elem51);
                 }
                 iprot.ReadListEnd();
               }
@@ -93,9 +93,9 @@ namespace NetworkProtocol
         oprot.WriteFieldBegin(field);
         {
           oprot.WriteListBegin(new TList(TType.Struct, Friends.Count));
-          foreach (FriendInfo _iter54 in Friends)
+          foreach (FriendInfo _iter52 in Friends)
           {
-            _iter54.Write(oprot);
+            _iter52.Write(oprot);
           }
           oprot.WriteListEnd();
         }

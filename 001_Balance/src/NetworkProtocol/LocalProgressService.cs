@@ -27,7 +27,7 @@ namespace NetworkProtocol
         /// </summary>
         public void Login(LoginData data)
         {
-            MasterClient.ProfileUpdateManager.UpdateProfile(env.Profile);
+            global::MasterClient.ProfileUpdateManager.UpdateProfile(env.Profile);
             if (data != null && data.AppsFlyerId != null)
             {
                 env.Profile.Statistics.AppsFlyerId = data.AppsFlyerId;

@@ -72,11 +72,11 @@ namespace NetworkProtocol
 		/// </summary>
 		public void Retention2DWindowShown(string windowName)
 		{
-			if (windowName == Controllers.Retention.Action2D.Retention2DStartWindowProvider.StartActionWindowName)
+			if (windowName == Retention2DStartWindowProvider.StartActionWindowName)
 			{
 				env.Profile.DailyRewards.Retention2D.StartActionWindowShown = true;
 			}
-			else if (windowName == Controllers.Retention.Action2D.Retention2DStartWindowProvider.EndActionWindowName)
+			else if (windowName == Retention2DStartWindowProvider.EndActionWindowName)
 			{
 				env.Profile.DailyRewards.Retention2D.EndActionWindowShown = true;
 			}

@@ -48,7 +48,7 @@ namespace NetworkProtocol
 
 			// The first chest in a pack is generated as guaranteed, followed by packSize - 1
 			// normal ones.
-			var result = env.ChestShopManager.GenerateBronzeChest(1, isGuarranted: true);
+			var result = env.ChestShopManager.GenerateBronzeChest(1, assured: true);
 
 			result.AddRange(env.ChestShopManager.GenerateBronzeChest(B.gameSettings.chestShop.bronzeChestPackSize - 1));
 
@@ -89,7 +89,7 @@ namespace NetworkProtocol
 		{
 			env.MoneyManager.Spend(B.gameSettings.chestShop.goldChestPackPrice, "BuyGoldChestPack");
 
-			var result = env.ChestShopManager.GenerateGoldChest(1, isGuarranted: true);
+			var result = env.ChestShopManager.GenerateGoldChest(1, assured: true);
 
 			result.AddRange(env.ChestShopManager.GenerateGoldChest(B.gameSettings.chestShop.goldChestPackSize - 1));
 			

@@ -104,7 +104,7 @@ namespace NetworkProtocol
 		//------------------------------------------------------------------------
 		// Add a conditions list
 		//------------------------------------------------------------------------
-		public void AddActions(QuestInstance q, AchievementInstance a, TutorialInstance t, List<ConditionInstance> cis, bool isTrigger)
+		public void AddActions(QuestInstance q, AchievementInstance a, TutorialInstance t, List<ConditionInstance> cis, bool isTrigger = false)
 		{
 			foreach (ConditionInstance ci in cis)
 			{
@@ -115,7 +115,7 @@ namespace NetworkProtocol
 		//------------------------------------------------------------------------
 		// Add a condition action
 		//------------------------------------------------------------------------
-		public void AddAction(QuestInstance q, AchievementInstance a, TutorialInstance t, ConditionInstance ci, bool isTrigger)
+		public void AddAction(QuestInstance q, AchievementInstance a, TutorialInstance t, ConditionInstance ci, bool isTrigger = false)
 		{
 			// A null entry is logged and skipped, so one bad item in a list does not stop the
 			// others from being registered.

@@ -9,7 +9,7 @@ namespace NetworkProtocol
 	/// <summary>
 	/// Кэш для ускорения получения информации о требуемых для улучшений предметов и карт.
 	/// </summary>
-	public class RequirementsCache
+	public partial class RequirementsCache
 	{
 		private ILocalServicesEnvironment env;
 		private EquipmentDictionary cache = new EquipmentDictionary();

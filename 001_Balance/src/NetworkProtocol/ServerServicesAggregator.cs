@@ -31,6 +31,8 @@ namespace NetworkProtocol
 		private EmulatedSocialFriendsService emulatedSocialFriendsService;
 		public SocialFriendsService.ClientIface socialFriendsService { get; private set; }
 
+		public TransactionService transactionService { get; private set; }
+
 		private TWWWClient serverTransport;
 
 		private bool initialized = false;
@@ -45,7 +47,7 @@ namespace NetworkProtocol
 			public ProfileHelpers profileHelpers;
 			public SessionId sessionId;
 			public ServerProfile serverProfile;
-			public LocalServicesAggregator.MultiplexedDirectServicesProcessor services = new LocalServicesAggregator.MultiplexedDirectServicesProcessor(emulateNetworkTransport: true);
+			public LocalServicesAggregator.MultiplexedDirectServicesProcessor services = new LocalServicesAggregator.MultiplexedDirectServicesProcessor(isServer: true);
 			private List<MessageToClient> newClientMessages = new List<MessageToClient>();
 	
 			public PlayerProfile profile
@@ -182,6 +184,7 @@ namespace NetworkProtocol
 				socialFriendsTransport.Open();
 			}
 
+			transactionService = new TransactionService(playerSessionService);
 			initialized = true;
 		}
 

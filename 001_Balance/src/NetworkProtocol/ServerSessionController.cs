@@ -732,7 +732,8 @@ namespace NetworkProtocol
                     TransactionsBatch batch = new TransactionsBatch()
                     {
                         SessionId = R.session.SessionId,
-                        Transactions = new List<StoredTransaction>(),
+                        ClientVersion = NetworkProtocol.Server.ClientVersion.Generate(),
+                        Transactions = new List<Transaction>(),
                     };
 
                     foreach (var transaction in batchTransaction)
@@ -784,6 +785,10 @@ namespace NetworkProtocol
                                 });
                         }
                         yield break;
+                    }
+                    else
+                    {
+                        HandleServerMessages(batchCall.Result);
                     }
                 }
             }

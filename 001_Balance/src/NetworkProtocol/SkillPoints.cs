@@ -19,6 +19,10 @@ namespace NetworkProtocol
 
 		private long _timestamp;
 
+		private int _resetAttempts;
+
+		private bool _isFullyUsedBefore;
+
 		[NonSerialized]
 		public Isset __isset;
 
@@ -81,6 +85,34 @@ namespace NetworkProtocol
 			}
 		}
 
+		[UnityEngine.SerializeField]
+		public int ResetAttempts
+		{
+			get
+			{
+				return _resetAttempts;
+			}
+			set
+			{
+				__isset.resetAttempts = true;
+				this._resetAttempts = value;
+			}
+		}
+
+		[UnityEngine.SerializeField]
+		public bool IsFullyUsedBefore
+		{
+			get
+			{
+				return _isFullyUsedBefore;
+			}
+			set
+			{
+				__isset.isFullyUsedBefore = true;
+				this._isFullyUsedBefore = value;
+			}
+		}
+
 		/// <summary>
 		/// Records which fields were assigned; only these are written, compared and hashed.
 		/// </summary>
@@ -89,6 +121,8 @@ namespace NetworkProtocol
 		{
 			public bool value;
 			public bool timestamp;
+			public bool resetAttempts;
+			public bool isFullyUsedBefore;
 		}
 
 		public SkillPoints Copy()
@@ -118,11 +152,31 @@ namespace NetworkProtocol
 							TProtocolUtil.Skip(iprot, field.Type);
 						}
 						break;
+					case 2:
+						if (field.Type == TType.I32)
+						{
+							ResetAttempts = iprot.ReadI32();
+						}
+						else
+						{
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
 					// The timestamp is field 3, not 2; the ids must match the Write side.
 					case 3:
 						if (field.Type == TType.I64)
 						{
 							Timestamp = iprot.ReadI64();
+						}
+						else
+						{
+							TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 4:
+						if (field.Type == TType.Bool)
+						{
+							IsFullyUsedBefore = iprot.ReadBool();
 						}
 						else
 						{
@@ -162,6 +216,24 @@ namespace NetworkProtocol
 				oprot.WriteI64(Timestamp);
 				oprot.WriteFieldEnd();
 			}
+			if (__isset.resetAttempts)
+			{
+				field.Name = "resetAttempts";
+				field.Type = TType.I32;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32(ResetAttempts);
+				oprot.WriteFieldEnd();
+			}
+			if (__isset.isFullyUsedBefore)
+			{
+				field.Name = "isFullyUsedBefore";
+				field.Type = TType.Bool;
+				field.ID = 4;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteBool(IsFullyUsedBefore);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -174,7 +246,9 @@ namespace NetworkProtocol
 			// Two instances are equal only if the same fields are set and those fields match;
 			// fields that are not set are ignored.
 			return ((__isset.value == other.__isset.value) && ((!__isset.value) || (System.Object.Equals(Value, other.Value))))
-				&& ((__isset.timestamp == other.__isset.timestamp) && ((!__isset.timestamp) || (System.Object.Equals(Timestamp, other.Timestamp))));
+				&& ((__isset.timestamp == other.__isset.timestamp) && ((!__isset.timestamp) || (System.Object.Equals(Timestamp, other.Timestamp))))
+				&& ((__isset.resetAttempts == other.__isset.resetAttempts) && ((!__isset.resetAttempts) || (System.Object.Equals(ResetAttempts, other.ResetAttempts))))
+				&& ((__isset.isFullyUsedBefore == other.__isset.isFullyUsedBefore) && ((!__isset.isFullyUsedBefore) || (System.Object.Equals(IsFullyUsedBefore, other.IsFullyUsedBefore))));
 		}
 
 		public override int GetHashCode()
@@ -186,6 +260,8 @@ namespace NetworkProtocol
 				// with Equals.
 				hashcode = (hashcode * 397) ^ ((!__isset.value) ? (0) : (Value.GetHashCode()));
 				hashcode = (hashcode * 397) ^ ((!__isset.timestamp) ? (0) : (Timestamp.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.resetAttempts) ? (0) : (ResetAttempts.GetHashCode()));
+				hashcode = (hashcode * 397) ^ ((!__isset.isFullyUsedBefore) ? (0) : (IsFullyUsedBefore.GetHashCode()));
 			}
 			return hashcode;
 		}
@@ -207,6 +283,20 @@ namespace NetworkProtocol
 				__first = false;
 				__sb.Append("Timestamp: ");
 				__sb.Append(Timestamp);
+			}
+			if (__isset.resetAttempts)
+			{
+				if (!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("ResetAttempts: ");
+				__sb.Append(ResetAttempts);
+			}
+			if (__isset.isFullyUsedBefore)
+			{
+				if (!__first) { __sb.Append(", "); }
+				__first = false;
+				__sb.Append("IsFullyUsedBefore: ");
+				__sb.Append(IsFullyUsedBefore);
 			}
 			__sb.Append(")");
 			return __sb.ToString();

@@ -3,7 +3,9 @@ using System.Linq;
 
 namespace NetworkProtocol
 {
+    using Inventory;
     using Server;
+    using ServerMessages;
 
     public class SocialFriendsManager : ManagerBase
     {

@@ -1,11 +1,9 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using Thrift;
 using Thrift.Protocol;
 using Thrift.Unity;
-using UnityEngine;
 
 namespace NetworkProtocol
 {

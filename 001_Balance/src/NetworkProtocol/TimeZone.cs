@@ -11,7 +11,7 @@ namespace NetworkProtocol
   public partial class TimeZone : TAbstractBase, TBase
   {
     private string _name;
-    private int _offset;
+    private long _offset;
     private bool _isSet;
     private long _manualSetTimestampUtc;
 
@@ -30,7 +30,7 @@ namespace NetworkProtocol
     }
 
     [UnityEngine.SerializeField]
-    public int Offset
+    public long Offset
     {
       get
       {
@@ -111,8 +111,8 @@ namespace NetworkProtocol
             }
             break;
           case 2:
-            if (field.Type == TType.I32) {
-              Offset = iprot.ReadI32();
+            if (field.Type == TType.I64) {
+              Offset = iprot.ReadI64();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -154,10 +154,10 @@ namespace NetworkProtocol
       }
       if (__isset.offset) {
         field.Name = "offset";
-        field.Type = TType.I32;
+        field.Type = TType.I64;
         field.ID = 2;
         oprot.WriteFieldBegin(field);
-        oprot.WriteI32(Offset);
+        oprot.WriteI64(Offset);
         oprot.WriteFieldEnd();
       }
       if (__isset.isSet) {

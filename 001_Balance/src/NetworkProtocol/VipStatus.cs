@@ -17,6 +17,7 @@ namespace NetworkProtocol
     private long _subsriptionTimestamp;
     private int _upgradeLevel;
     private List<string> _boughtOneTimeOffers;
+    private bool _showNotification;
 
     [UnityEngine.SerializeField]
     public int Status
@@ -116,6 +117,20 @@ namespace NetworkProtocol
       }
     }
 
+    [UnityEngine.SerializeField]
+    public bool ShowNotification
+    {
+      get
+      {
+        return _showNotification;
+      }
+      set
+      {
+        __isset.showNotification = true;
+        this._showNotification = value;
+      }
+    }
+
 
     [NonSerialized]
     public Isset __isset;
@@ -129,6 +144,7 @@ namespace NetworkProtocol
       public bool subsriptionTimestamp;
       public bool upgradeLevel;
       public bool boughtOneTimeOffers;
+      public bool showNotification;
     }
 
     public VipStatus() {
@@ -210,6 +226,13 @@ namespace NetworkProtocol
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 8:
+            if (field.Type == TType.Bool) {
+              ShowNotification = iprot.ReadBool();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -286,6 +309,14 @@ namespace NetworkProtocol
         }
         oprot.WriteFieldEnd();
       }
+      if (__isset.showNotification) {
+        field.Name = "showNotification";
+        field.Type = TType.Bool;
+        field.ID = 8;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(ShowNotification);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -300,7 +331,8 @@ namespace NetworkProtocol
         && System.Object.Equals(HasSubscription, other.HasSubscription)
         && System.Object.Equals(SubsriptionTimestamp, other.SubsriptionTimestamp)
         && System.Object.Equals(UpgradeLevel, other.UpgradeLevel)
-        && TCollections.Equals(BoughtOneTimeOffers, other.BoughtOneTimeOffers);
+        && TCollections.Equals(BoughtOneTimeOffers, other.BoughtOneTimeOffers)
+        && System.Object.Equals(ShowNotification, other.ShowNotification);
     }
 
     public override int GetHashCode() {
@@ -313,6 +345,7 @@ namespace NetworkProtocol
         hashcode = (hashcode * 397) ^ ((__isset.subsriptionTimestamp) ? SubsriptionTimestamp.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ ((__isset.upgradeLevel) ? UpgradeLevel.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ ((__isset.boughtOneTimeOffers && BoughtOneTimeOffers != null) ? TCollections.GetHashCode(BoughtOneTimeOffers) : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.showNotification) ? ShowNotification.GetHashCode() : 0);
       }
       return hashcode;
     }
@@ -361,6 +394,12 @@ namespace NetworkProtocol
         __first = false;
         __sb.Append("BoughtOneTimeOffers: ");
         TCollections.ToStringAppend(BoughtOneTimeOffers, __sb);
+      }
+      if (__isset.showNotification) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("ShowNotification: ");
+        __sb.Append(ShowNotification);
       }
       __sb.Append(")");
       return __sb.ToString();

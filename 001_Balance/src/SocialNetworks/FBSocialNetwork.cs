@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Facebook.Unity;
 
-namespace SocialNetworks
+namespace SocialNetworks.Legacy
 {
 /// <summary>
 /// Facebook version; only init, login, logout and group join call the SDK, and the remaining

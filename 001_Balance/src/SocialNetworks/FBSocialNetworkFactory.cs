@@ -1,4 +1,4 @@
-namespace SocialNetworks
+namespace SocialNetworks.Legacy
 {
 public class FBSocialNetworkFactory
 {

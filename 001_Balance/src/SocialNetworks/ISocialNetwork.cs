@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 
+namespace SocialNetworks.Legacy {
 /// <summary>
 /// The order of names sets their integer values, which matters if these are stored or compared as
 /// numbers.
@@ -12,8 +13,9 @@ public enum SocialNetworkType
 
     OK
 }
+}
 
-namespace SocialNetworks
+namespace SocialNetworks.Legacy
 {
     /// <summary>
     /// Common operations for each social network; results come back through callbacks with a

@@ -351,67 +351,27 @@ namespace Balance.SkillActions
 		
 		protected override System.Collections.Generic.IEnumerable<BattleEvent> DoHandle(SkillActionContext context) {
 
-			var projectiles = new System.Collections.Generic.List<LaunchDetachedProjectileEvent> ();
-			
+			// One projectile per target; DetachedProjectileHandler flies it and applies the
+			// target actions on arrival. Unless dontWaitProjectile is set, each launch waits
+			// until its projectile has landed before the next one.
 			foreach ( var targetCard in context.targets ) {
-				var projectileEvt = new LaunchDetachedProjectileEvent ();
 				var projectileContext = new ProjectileContext () {
 					context   = context,
 					targetCard = targetCard,
 					targetActions = targetActions,
 				};
 
-				// Absolute pause marks the projectile context finished while paused; otherwise the
-				// view is paused. The projectile context is passed as the listener owner.
-				context.simContext.onPause.AddListener ( 
-					projectile.IsPauseAbsolute ? () => projectileContext.IsFinished = true 
-						: ( System.Action )( () => projectileEvt.viewHolder.SimulationPaused () ), projectileContext );
-				context.simContext.onStart.AddListener ( 
-					projectile.IsPauseAbsolute ? () => projectileContext.IsFinished = false 
-						: ( System.Action )( () => projectileEvt.viewHolder.SimulationStarted () ), projectileContext );
-
-				projectileEvt.projectile          = projectile.prefab;
-				projectileEvt.performer           = context.performerCardId;
-				projectileEvt.target              = targetCard.id;
-				projectileEvt.projectileSpeed     = projectile.projectileSpeed;
-				projectileEvt.projectileOrigin    = projectile.projectileSpawnPosition;
-				projectileEvt.projectileTarget    = projectile.projectileMovingLogic;
-				projectileEvt.movementType        = projectile.projectileMovementType;
-				projectileEvt.constantSpawn       = projectile.constantSpawn;
-				projectileEvt.constantSpawnPeriod = projectile.constantSpawnPeriod;
-				projectileEvt.constantSpawnTotal  = projectile.constantSpawnTotal;
-				projectileEvt.spreadSplash        = projectile.useSpreadSplash;
-				projectileEvt.splashCount         = projectile.splashCount;
-				projectileEvt.splashRadius        = projectile.splashRadius;
-				projectileEvt.splashDistribution  = projectile.splashDistribution;
-				// A missing kill effect becomes an empty asset ref instead of null.
-				projectileEvt.onKill              = projectile.onKillEvent ?? default ( AssetRef<BattleHeroEffect> );
-				projectileEvt.onKillColor         = projectile.onKillEventColor;
-				projectileEvt.pauseAnimator       = ! projectile.IsPauseAbsolute;
-				projectileEvt.trackWithCamera     = projectile.trackWithCamera;
-				projectileEvt.works               = context.simContext.works;
-				projectileEvt.detachedProjectileContext = projectileContext;
-
-				projectiles.Add ( projectileEvt );
-
-				// Looks up the context's target card, not the loop target, so every projectile in
-				// a multi-target cast is gated by the same card.
-				var playerCard = context.simContext.FindCard ( context.targetCard.id );
-				if (playerCard == null)
-					context.simContext.LogWarning($"projectile.prefab = {projectile.prefab.ToString()} context.simContext.FindCard( context.targetCard.id ) == default ( BattleCard ) ! ");
-				else 
-					if (! playerCard.IsDead)
-						yield return projectileEvt;
-			}
-
-			// Every projectile, including ones already emitted above or skipped for a dead target,
-			// is emitted again here, each followed by its own wait unless dontWaitProjectile is
-			// set.
-			foreach ( var projectileEvent in projectiles ) {
-				yield return projectileEvent;
+				yield return new LaunchDetachedProjectileEvent () {
+					launcherCardId  = context.performerCardId,
+					targetCardId    = targetCard.id,
+					projectile      = projectile.prefab,
+					projectileSpeed = projectile.speed,
+					ignoreTimeScale = context.waitIgnoreTimeScale,
+					context         = projectileContext,
+				};
 				if ( ! dontWaitProjectile ) {
-					yield return new BattleWaitForProjectile () {
-						projectileId = projectileEvent.viewHolder
+					yield return new BattleWaitEvent () {
+						Waiter = () => projectileContext.IsFinished
 					};
 				}
 			}

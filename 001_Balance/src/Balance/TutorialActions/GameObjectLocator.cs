@@ -37,7 +37,7 @@ namespace Balance.TutorialActions
         [SerializeField]
         public string path;
 
-        public override GameObject Locate(bool warningIfNotFound)
+        public override GameObject Locate(bool warningIfNotFound = true)
         {
             // GameObject.Find only returns active objects.
             var go = GameObject.Find(path);

@@ -13,7 +13,7 @@ namespace NetworkProtocol.Battle {
   /// sets exactly one.
   /// </summary>
   [Serializable]
-  public class BattleContext : TAbstractBase {
+  public class BattleContext : TAbstractBase, TBase {
     private TestBattleContext _testContext;
     private CampaignBattleContext _campaignContext;
     private ArenaBattleContext _arenaBattleContext;

@@ -13,7 +13,7 @@ namespace NetworkProtocol.Battle
     /// which member of Context and Source the helpers below read, so those members must match it.
     /// </summary>
     [Serializable]
-    public class BattleInfo : TAbstractBase
+    public class BattleInfo : TAbstractBase, TBase
     {
         private class Log : LogModule<LogModuleConfigs.Services>
         {

@@ -107,13 +107,13 @@ namespace NetworkProtocol.Leaderboards
             if (field.Type == TType.List) {
               {
                 Entries = new List<Entry>();
-                TList _list55 = iprot.ReadListBegin();
-                for( int _i55 = 0; _i55 < _list55.Count; ++_i55)
+                TList _list53 = iprot.ReadListBegin();
+                for( int _i53 = 0; _i53 < _list53.Count; ++_i53)
                 {
-                  Entry _elem55;
-                  _elem55 = new Entry();
-                  _elem55.Read(iprot);
-                  Entries.Add(_elem55);
+                  Entry _elem53;
+                  _elem53 = new Entry();
+                  _elem53.Read(iprot);
+                  Entries.Add(_elem53);
                 }
                 iprot.ReadListEnd();
               }
@@ -162,9 +162,9 @@ namespace NetworkProtocol.Leaderboards
         oprot.WriteFieldBegin(field);
         {
           oprot.WriteListBegin(new TList(TType.Struct, Entries.Count));
-          foreach (Entry _iter56 in Entries)
+          foreach (Entry _iter54 in Entries)
           {
-            _iter56.Write(oprot);
+            _iter54.Write(oprot);
           }
           oprot.WriteListEnd();
         }

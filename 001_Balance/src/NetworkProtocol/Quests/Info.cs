@@ -86,7 +86,7 @@ namespace NetworkProtocol.Quests
 		{
 			get
 			{
-				return this.Quests.Find(x => x.quest.repeatType == Balance.Quest.RepeatType.OneTime && x.State == QuestState.Completed) != null;
+				return this.Quests.Find(x => x.quest.repeatType == Balance.Quest.RepeatType.Once && x.State == QuestState.Completed) != null;
 			}
 		}
 

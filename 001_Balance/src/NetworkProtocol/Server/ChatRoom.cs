@@ -10,36 +10,6 @@ namespace NetworkProtocol.Server
   [Serializable]
   public partial class ChatRoom : TAbstractBase, TBase
   {
-    private string _id;
-    private string _name;
-
-    [UnityEngine.SerializeField]
-    public string Id
-    {
-      get
-      {
-        return _id;
-      }
-      set
-      {
-        __isset.id = true;
-        this._id = value;
-      }
-    }
-
-    [UnityEngine.SerializeField]
-    public string Name
-    {
-      get
-      {
-        return _name;
-      }
-      set
-      {
-        __isset.name = true;
-        this._name = value;
-      }
-    }
 
 
     [NonSerialized]
@@ -47,8 +17,6 @@ namespace NetworkProtocol.Server
     [Serializable]
     public struct Isset
     {
-      public bool id;
-      public bool name;
     }
 
     public ChatRoom() {
@@ -71,20 +39,6 @@ namespace NetworkProtocol.Server
         }
         switch (field.ID)
         {
-          case 1:
-            if (field.Type == TType.String) {
-              Id = iprot.ReadString();
-            } else { 
-              TProtocolUtil.Skip(iprot, field.Type);
-            }
-            break;
-          case 2:
-            if (field.Type == TType.String) {
-              Name = iprot.ReadString();
-            } else { 
-              TProtocolUtil.Skip(iprot, field.Type);
-            }
-            break;
           default: 
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -98,22 +52,6 @@ namespace NetworkProtocol.Server
       TStruct struc = new TStruct("ChatRoom");
       oprot.WriteStructBegin(struc);
       TField field = new TField();
-      if (Id != null && __isset.id) {
-        field.Name = "id";
-        field.Type = TType.String;
-        field.ID = 1;
-        oprot.WriteFieldBegin(field);
-        oprot.WriteString(Id);
-        oprot.WriteFieldEnd();
-      }
-      if (Name != null && __isset.name) {
-        field.Name = "name";
-        field.Type = TType.String;
-        field.ID = 2;
-        oprot.WriteFieldBegin(field);
-        oprot.WriteString(Name);
-        oprot.WriteFieldEnd();
-      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -122,15 +60,12 @@ namespace NetworkProtocol.Server
       var other = that as ChatRoom;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      return System.Object.Equals(Id, other.Id)
-        && System.Object.Equals(Name, other.Name);
+      return true;
     }
 
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ ((__isset.id && Id != null) ? Id.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ ((__isset.name && Name != null) ? Name.GetHashCode() : 0);
       }
       return hashcode;
     }
@@ -138,18 +73,6 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("ChatRoom(");
       bool __first = true;
-      if (Id != null && __isset.id) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Id: ");
-        __sb.Append(Id);
-      }
-      if (Name != null && __isset.name) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Name: ");
-        __sb.Append(Name);
-      }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -10,21 +10,6 @@ namespace NetworkProtocol.Server
   [Serializable]
   public partial class ServerError : TException, TAbstractBase, TBase
   {
-    private string _err;
-
-    [UnityEngine.SerializeField]
-    public string Err
-    {
-      get
-      {
-        return _err;
-      }
-      set
-      {
-        __isset.err = true;
-        this._err = value;
-      }
-    }
 
 
     [NonSerialized]
@@ -32,7 +17,6 @@ namespace NetworkProtocol.Server
     [Serializable]
     public struct Isset
     {
-      public bool err;
     }
 
     public ServerError() {
@@ -55,13 +39,6 @@ namespace NetworkProtocol.Server
         }
         switch (field.ID)
         {
-          case 1:
-            if (field.Type == TType.String) {
-              Err = iprot.ReadString();
-            } else { 
-              TProtocolUtil.Skip(iprot, field.Type);
-            }
-            break;
           default: 
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -75,14 +52,6 @@ namespace NetworkProtocol.Server
       TStruct struc = new TStruct("ServerError");
       oprot.WriteStructBegin(struc);
       TField field = new TField();
-      if (Err != null && __isset.err) {
-        field.Name = "err";
-        field.Type = TType.String;
-        field.ID = 1;
-        oprot.WriteFieldBegin(field);
-        oprot.WriteString(Err);
-        oprot.WriteFieldEnd();
-      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -91,13 +60,12 @@ namespace NetworkProtocol.Server
       var other = that as ServerError;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      return System.Object.Equals(Err, other.Err);
+      return true;
     }
 
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ ((__isset.err && Err != null) ? Err.GetHashCode() : 0);
       }
       return hashcode;
     }
@@ -105,12 +73,6 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("ServerError(");
       bool __first = true;
-      if (Err != null && __isset.err) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Err: ");
-        __sb.Append(Err);
-      }
       __sb.Append(")");
       return __sb.ToString();
     }

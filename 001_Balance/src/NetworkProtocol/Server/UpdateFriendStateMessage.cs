@@ -13,6 +13,7 @@ namespace NetworkProtocol.Server
     private FriendMessageState _state;
     private FriendInfo _friendInfo;
     private PublicPlayerInfo _receiver;
+    private PublicPlayerInfo _sender;
 
     [UnityEngine.SerializeField]
     public FriendMessageState State
@@ -56,6 +57,20 @@ namespace NetworkProtocol.Server
       }
     }
 
+    [UnityEngine.SerializeField]
+    public PublicPlayerInfo Sender
+    {
+      get
+      {
+        return _sender;
+      }
+      set
+      {
+        __isset.sender = true;
+        this._sender = value;
+      }
+    }
+
 
     [NonSerialized]
     public Isset __isset;
@@ -65,6 +80,7 @@ namespace NetworkProtocol.Server
       public bool state;
       public bool friendInfo;
       public bool receiver;
+      public bool sender;
     }
 
     public UpdateFriendStateMessage() {
@@ -110,6 +126,14 @@ namespace NetworkProtocol.Server
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 4:
+            if (field.Type == TType.Struct) {
+              Sender = new PublicPlayerInfo();
+              Sender.Read(iprot);
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -147,6 +171,14 @@ namespace NetworkProtocol.Server
         Receiver.Write(oprot);
         oprot.WriteFieldEnd();
       }
+      if (Sender != null && __isset.sender) {
+        field.Name = "sender";
+        field.Type = TType.Struct;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        Sender.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -157,7 +189,8 @@ namespace NetworkProtocol.Server
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(State, other.State)
         && System.Object.Equals(FriendInfo, other.FriendInfo)
-        && System.Object.Equals(Receiver, other.Receiver);
+        && System.Object.Equals(Receiver, other.Receiver)
+        && System.Object.Equals(Sender, other.Sender);
     }
 
     public override int GetHashCode() {
@@ -166,6 +199,7 @@ namespace NetworkProtocol.Server
         hashcode = (hashcode * 397) ^ ((__isset.state) ? State.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ ((__isset.friendInfo && FriendInfo != null) ? FriendInfo.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ ((__isset.receiver && Receiver != null) ? Receiver.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.sender && Sender != null) ? Sender.GetHashCode() : 0);
       }
       return hashcode;
     }
@@ -190,6 +224,12 @@ namespace NetworkProtocol.Server
         __first = false;
         __sb.Append("Receiver: ");
         __sb.Append(Receiver.ToString());
+      }
+      if (Sender != null && __isset.sender) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("Sender: ");
+        __sb.Append(Sender.ToString());
       }
       __sb.Append(")");
       return __sb.ToString();

@@ -129,7 +129,7 @@ namespace Thrift.Unity.Transport
         {
             TWWWClient r = Root;
             int startGeneration = r.generation;
-            float start = Time.realtimeSinceStartup;
+            float start = UnityEngine.Time.realtimeSinceStartup;
             var headers = new Dictionary<string, string> { { "Content-Type", "application/x-thrift" } };
             while (true)
             {
@@ -143,13 +143,13 @@ namespace Thrift.Unity.Transport
                     }
                     if (r.WWWExecutingHandler != null)
                     {
-                        r.WWWExecutingHandler(Time.realtimeSinceStartup - start, false);
+                        r.WWWExecutingHandler(UnityEngine.Time.realtimeSinceStartup - start, false);
                     }
                     yield return null;
                 }
                 if (r.WWWExecutingHandler != null)
                 {
-                    r.WWWExecutingHandler(Time.realtimeSinceStartup - start, true);
+                    r.WWWExecutingHandler(UnityEngine.Time.realtimeSinceStartup - start, true);
                 }
                 if (string.IsNullOrEmpty(www.error))
                 {

@@ -5,39 +5,43 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 
-namespace NetworkProtocol
+namespace NetworkProtocol.Server
 {
+  /// <summary>
+  /// Sent with the session's server calls: the session and the last client message the client has
+  /// seen.
+  /// </summary>
   [Serializable]
-  public partial class EventTimestampInstance : TAbstractBase, TBase
+  public partial class SessionContext : TAbstractBase, TBase
   {
-    private string _name;
-    private long _timestamp;
+    private SessionId _sessionId;
+    private long _lastSeenClientMessageId;
 
     [UnityEngine.SerializeField]
-    public string Name
+    public SessionId SessionId
     {
       get
       {
-        return _name;
+        return _sessionId;
       }
       set
       {
-        __isset.name = true;
-        this._name = value;
+        __isset.sessionId = true;
+        this._sessionId = value;
       }
     }
 
     [UnityEngine.SerializeField]
-    public long Timestamp
+    public long LastSeenClientMessageId
     {
       get
       {
-        return _timestamp;
+        return _lastSeenClientMessageId;
       }
       set
       {
-        __isset.timestamp = true;
-        this._timestamp = value;
+        __isset.lastSeenClientMessageId = true;
+        this._lastSeenClientMessageId = value;
       }
     }
 
@@ -47,16 +51,16 @@ namespace NetworkProtocol
     [Serializable]
     public struct Isset
     {
-      public bool name;
-      public bool timestamp;
+      public bool sessionId;
+      public bool lastSeenClientMessageId;
     }
 
-    public EventTimestampInstance() {
+    public SessionContext() {
     }
 
-    public EventTimestampInstance Copy()
+    public SessionContext Copy()
     {
-      return Thrift.Unity.Transport.TSerializer.Copy<EventTimestampInstance>(this);
+      return Thrift.Unity.Transport.TSerializer.Copy<SessionContext>(this);
     }
 
     public void Read (TProtocol iprot)
@@ -72,15 +76,16 @@ namespace NetworkProtocol
         switch (field.ID)
         {
           case 1:
-            if (field.Type == TType.String) {
-              Name = iprot.ReadString();
+            if (field.Type == TType.Struct) {
+              SessionId = new SessionId();
+              SessionId.Read(iprot);
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
           case 2:
             if (field.Type == TType.I64) {
-              Timestamp = iprot.ReadI64();
+              LastSeenClientMessageId = iprot.ReadI64();
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -95,23 +100,23 @@ namespace NetworkProtocol
     }
 
     public void Write(TProtocol oprot) {
-      TStruct struc = new TStruct("EventTimestampInstance");
+      TStruct struc = new TStruct("SessionContext");
       oprot.WriteStructBegin(struc);
       TField field = new TField();
-      if (Name != null && __isset.name) {
-        field.Name = "name";
-        field.Type = TType.String;
+      if (SessionId != null && __isset.sessionId) {
+        field.Name = "sessionId";
+        field.Type = TType.Struct;
         field.ID = 1;
         oprot.WriteFieldBegin(field);
-        oprot.WriteString(Name);
+        SessionId.Write(oprot);
         oprot.WriteFieldEnd();
       }
-      if (__isset.timestamp) {
-        field.Name = "timestamp";
+      if (__isset.lastSeenClientMessageId) {
+        field.Name = "lastSeenClientMessageId";
         field.Type = TType.I64;
         field.ID = 2;
         oprot.WriteFieldBegin(field);
-        oprot.WriteI64(Timestamp);
+        oprot.WriteI64(LastSeenClientMessageId);
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();
@@ -119,36 +124,36 @@ namespace NetworkProtocol
     }
 
     public override bool Equals(object that) {
-      var other = that as EventTimestampInstance;
+      var other = that as SessionContext;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      return System.Object.Equals(Name, other.Name)
-        && System.Object.Equals(Timestamp, other.Timestamp);
+      return System.Object.Equals(SessionId, other.SessionId)
+        && System.Object.Equals(LastSeenClientMessageId, other.LastSeenClientMessageId);
     }
 
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ ((__isset.name && Name != null) ? Name.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ ((__isset.timestamp) ? Timestamp.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.sessionId && SessionId != null) ? SessionId.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ (__isset.lastSeenClientMessageId ? LastSeenClientMessageId.GetHashCode() : 0);
       }
       return hashcode;
     }
 
     public override string ToString() {
-      var __sb = new StringBuilder("EventTimestampInstance(");
+      var __sb = new StringBuilder("SessionContext(");
       bool __first = true;
-      if (Name != null && __isset.name) {
+      if (SessionId != null && __isset.sessionId) {
         if(!__first) { __sb.Append(", "); }
         __first = false;
-        __sb.Append("Name: ");
-        __sb.Append(Name);
+        __sb.Append("SessionId: ");
+        __sb.Append(SessionId.ToString());
       }
-      if (__isset.timestamp) {
+      if (__isset.lastSeenClientMessageId) {
         if(!__first) { __sb.Append(", "); }
         __first = false;
-        __sb.Append("Timestamp: ");
-        __sb.Append(Timestamp);
+        __sb.Append("LastSeenClientMessageId: ");
+        __sb.Append(LastSeenClientMessageId);
       }
       __sb.Append(")");
       return __sb.ToString();

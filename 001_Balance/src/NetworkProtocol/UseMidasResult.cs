@@ -5,7 +5,7 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 
-namespace NetworkProtocol.Midas
+namespace NetworkProtocol
 {
   [Serializable]
   public partial class UseMidasResult : TAbstractBase, TBase

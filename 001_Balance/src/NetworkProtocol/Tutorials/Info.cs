@@ -5,10 +5,10 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 
-namespace NetworkProtocol.Profiles
+namespace NetworkProtocol.Tutorials
 {
   [Serializable]
-  public partial class Tutorials : TAbstractBase, TBase
+  public partial class Info : TAbstractBase, TBase
   {
     private int _freeSummonAttemps;
     private int _freeSkillPoints;
@@ -67,12 +67,12 @@ namespace NetworkProtocol.Profiles
       public bool freeEnchantAttempts;
     }
 
-    public Tutorials() {
+    public Info() {
     }
 
-    public Tutorials Copy()
+    public Info Copy()
     {
-      return Thrift.Unity.Transport.TSerializer.Copy<Tutorials>(this);
+      return Thrift.Unity.Transport.TSerializer.Copy<Info>(this);
     }
 
     public void Read (TProtocol iprot)
@@ -118,7 +118,7 @@ namespace NetworkProtocol.Profiles
     }
 
     public void Write(TProtocol oprot) {
-      TStruct struc = new TStruct("Tutorials");
+      TStruct struc = new TStruct("Info");
       oprot.WriteStructBegin(struc);
       TField field = new TField();
       if (__isset.freeSummonAttemps) {
@@ -150,7 +150,7 @@ namespace NetworkProtocol.Profiles
     }
 
     public override bool Equals(object that) {
-      var other = that as Tutorials;
+      var other = that as Info;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(FreeSummonAttemps, other.FreeSummonAttemps)
@@ -169,7 +169,7 @@ namespace NetworkProtocol.Profiles
     }
 
     public override string ToString() {
-      var __sb = new StringBuilder("Tutorials(");
+      var __sb = new StringBuilder("Info(");
       bool __first = true;
       if (__isset.freeSummonAttemps) {
         if(!__first) { __sb.Append(", "); }

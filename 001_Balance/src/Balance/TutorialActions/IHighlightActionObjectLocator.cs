@@ -1,0 +1,7 @@
+namespace Balance.TutorialActions {
+	/// <summary>
+	/// What a highlight action points at (see UIButtonLocator).
+	/// </summary>
+	public interface IHighlightActionObjectLocator {
+	}
+}

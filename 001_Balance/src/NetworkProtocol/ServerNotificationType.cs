@@ -1,0 +1,6 @@
+namespace NetworkProtocol
+{
+  public enum ServerNotificationType
+  {
+  }
+}

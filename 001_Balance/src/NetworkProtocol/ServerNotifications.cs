@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+
+namespace NetworkProtocol
+{
+  [Serializable]
+  public partial class ServerNotifications : TAbstractBase, TBase
+  {
+    private List<ServerNotification> _notifications;
+
+    [UnityEngine.SerializeField]
+    public List<ServerNotification> Notifications
+    {
+      get
+      {
+        return _notifications;
+      }
+      set
+      {
+        __isset.notifications = true;
+        this._notifications = value;
+      }
+    }
+
+
+    [NonSerialized]
+    public Isset __isset;
+    [Serializable]
+    public struct Isset
+    {
+      public bool notifications;
+    }
+
+    public ServerNotifications() {
+    }
+
+    public ServerNotifications Copy()
+    {
+      return Thrift.Unity.Transport.TSerializer.Copy<ServerNotifications>(this);
+    }
+
+    public void Read (TProtocol iprot)
+    {
+      TField field;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        field = iprot.ReadFieldBegin();
+        if (field.Type == TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == TType.List) {
+              {
+                Notifications = new List<ServerNotification>();
+                TList _list35 = iprot.ReadListBegin();
+                for( int _i35 = 0; _i35 < _list35.Count; ++_i35)
+                {
+                  ServerNotification _elem35;
+                  _elem35 = new ServerNotification();
+                  _elem35.Read(iprot);
+                  Notifications.Add(_elem35);
+                }
+                iprot.ReadListEnd();
+              }
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(TProtocol oprot) {
+      TStruct struc = new TStruct("ServerNotifications");
+      oprot.WriteStructBegin(struc);
+      TField field = new TField();
+      if (Notifications != null && __isset.notifications) {
+        field.Name = "notifications";
+        field.Type = TType.List;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        {
+          oprot.WriteListBegin(new TList(TType.Struct, Notifications.Count));
+          foreach (ServerNotification _iter36 in Notifications)
+          {
+            _iter36.Write(oprot);
+          }
+          oprot.WriteListEnd();
+        }
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override bool Equals(object that) {
+      var other = that as ServerNotifications;
+      if (other == null) return false;
+      if (ReferenceEquals(this, other)) return true;
+      return TCollections.Equals(Notifications, other.Notifications);
+    }
+
+    public override int GetHashCode() {
+      int hashcode = 0;
+      unchecked {
+        hashcode = (hashcode * 397) ^ ((__isset.notifications && Notifications != null) ? TCollections.GetHashCode(Notifications) : 0);
+      }
+      return hashcode;
+    }
+
+    public override string ToString() {
+      var __sb = new StringBuilder("ServerNotifications(");
+      bool __first = true;
+      if (Notifications != null && __isset.notifications) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("Notifications: ");
+        TCollections.ToStringAppend(Notifications, __sb);
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+
+  }
+
+}

@@ -1,0 +1,7 @@
+namespace NetworkProtocol
+{
+  public enum SkillAttackType
+  {
+    Melee = 0,
+  }
+}
