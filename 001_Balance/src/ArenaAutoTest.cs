@@ -215,9 +215,9 @@ public class ArenaAutoTest : BaseBehavior
         int networkId = 0;
         foreach (Card card in cards)
         {
-            int level = (!this.useRank) ? this.cardLevel : MathfExt.RoundToInt(this.bots.cardLevelFromRank.GetModifier((double)rank));
-            int rarity = (!this.useRank) ? this.cardRank : MathfExt.ClampToZero(MathfExt.RoundToInt(this.bots.rarityFromRank.GetModifier((double)rank)));
-            int stars = (!this.useRank) ? this.cardStars : Mathf.Clamp(MathfExt.RoundToInt(this.bots.starsFromRank.GetModifier((double)rank)), 1, 5);
+            int level = (!this.useRank) ? this.cardLevel : MathfExt.RoundToInt(this.bots.cardLevelFromRank.GetModifier(rank));
+            int rarity = (!this.useRank) ? this.cardRank : MathfExt.ClampToZero(MathfExt.RoundToInt(this.bots.rarityFromRank.GetModifier(rank)));
+            int stars = (!this.useRank) ? this.cardStars : Mathf.Clamp(MathfExt.RoundToInt(this.bots.starsFromRank.GetModifier(rank)), 1, 5);
             CardInstance cardInstance = new CardInstance(networkId, card, level);
             // A card cannot go below its base stars, so it may end up stronger than the target.
             cardInstance.Stars = Mathf.Max(card.baseStars, stars);

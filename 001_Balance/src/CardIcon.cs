@@ -2,6 +2,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using Balance;
 using NetworkProtocol.Cards;
+using static NetworkProtocol.Cards.Deck;
 using NetworkProtocol.Inventory;
 using NetworkProtocol.Shops;
 

@@ -45,7 +45,7 @@ public class CheatManager : SingletonComponent<CheatManager>
                         new Background()
                         {
                             type = (BattleBackgroundType)rnd.Next(19),
-                            mirrrored = rnd.NextBool()
+                            mirrrored = rnd.Next(2) == 1
                         });
                 });
         }
@@ -62,19 +62,19 @@ public class CheatManager : SingletonComponent<CheatManager>
     {
         if (Input.GetKeyDown(KeyCode.Alpha0))
         {
-            ActivateSkill = SkillId.Tesla;
+            ActivateSkill = 0;
         }
         else if (Input.GetKeyDown(KeyCode.Alpha1))
         {
-            ActivateSkill = SkillId.Heal;
+            ActivateSkill = 1;
         }
         else if (Input.GetKeyDown(KeyCode.Alpha2))
         {
-            ActivateSkill = SkillId.Punch;
+            ActivateSkill = 2;
         }
         else if (Input.GetKeyDown(KeyCode.Alpha3))
         {
-            ActivateSkill = SkillId.Smash;
+            ActivateSkill = 3;
         }
 
         if (Input.GetKeyDown(KeyCode.Plus))

@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using I2.Loc;
 
 /// <summary>
 /// Adds nothing to Control; it exists as a distinct type for dialogs to derive from.

@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Linq;
 using Balance;
+using L = LogModule<LogModuleConfigs.UISystem>;
 
 /// <summary>
 /// Slot button for one of the selected hero's equipment slots; itemIndex is the slot position the

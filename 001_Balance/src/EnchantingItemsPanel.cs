@@ -3,6 +3,7 @@ using Balance;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
+using L = LogModule<LogModuleConfigs.UISystem>;
 
 public class EnchantingItemsPanel : MonoBehaviour {
 	[SerializeField] protected EnchantingItemButton[] equipments;

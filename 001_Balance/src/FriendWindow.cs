@@ -236,7 +236,7 @@ public class FriendWindow : ControlModal, IEnhancedScrollerDelegate
 
         foreach (var m in msgs) 
         {
-            if (m.m.State == UpdateFriendStateMessage.Type.New)
+            if (m.m.State == FriendMessageState.Invite)
             {
                 if (m.m.Receiver.Uuid == R.playerUuid)
                 {

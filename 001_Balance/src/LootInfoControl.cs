@@ -1,5 +1,4 @@
 using Balance;
-using Skill5;
 using UnityEngine;
 using UnityEngine.UI;
 using NetworkProtocol.Inventory;

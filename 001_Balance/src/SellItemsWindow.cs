@@ -1,5 +1,6 @@
 using Balance;
 using NetworkProtocol;
+using NetworkProtocol.Inventory;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System;
 using Balance;
-using Skill5;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -10,7 +10,7 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    public static class Input
+    public sealed class Input
     {
         public static bool multiTouchEnabled { get; set; } = true;
         public static Touch[] touches { get { return new Touch[0]; } }

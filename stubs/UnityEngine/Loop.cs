@@ -17,6 +17,9 @@ namespace UnityEngine
         public static int FrameCount { get; private set; }
         public static bool QuitRequested { get; internal set; }
 
+        // True while a coroutine or an Invoke is still to run: the host waits on it for a start whose work then ends.
+        public static bool Busy { get { return behaviours.OfType<MonoBehaviour>().Any(m => m.coroutines.Any(c => Runs(m, c))); } }
+
         internal static void Register(Behaviour b) { behaviours.Add(b); }
 
         internal static void ScheduleDestroy(Object obj, float delay) { toDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + delay)); }

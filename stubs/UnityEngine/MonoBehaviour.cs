@@ -19,10 +19,13 @@ namespace UnityEngine
         }
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine((IEnumerator)GetType().GetMethod(methodName, Loop.Flags, null, Type.EmptyTypes, null).Invoke(this, null));
+            var c = StartCoroutine((IEnumerator)GetType().GetMethod(methodName, Loop.Flags, null, Type.EmptyTypes, null).Invoke(this, null));
+            c.methodName = methodName;
+            return c;
         }
         public void StopCoroutine(IEnumerator routine) { foreach (var c in coroutines.Where(c => c.routine == routine).ToArray()) c.Stop(); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
+        public void StopCoroutine(string methodName) { foreach (var c in coroutines.Where(c => c.methodName == methodName).ToArray()) c.Stop(); }
         public void StopAllCoroutines() { foreach (var c in coroutines.Where(c => c.invokeName == null).ToArray()) c.Stop(); }
 
         public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
@@ -98,7 +101,7 @@ namespace UnityEngine
         object waitingFor;
         float waitUntil;
         int frame = -1;
-        internal string invokeName;
+        internal string invokeName, methodName;
         internal bool done;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)

@@ -60,7 +60,7 @@ namespace UnityEngine
         }
     }
 
-    public static class Screen
+    public sealed class Screen
     {
         public static int width { get { return 1280; } }
         public static int height { get { return 720; } }
@@ -98,7 +98,7 @@ namespace UnityEngine
 
     public enum NPOTSupport { None = 0, Restricted = 1, Full = 2 }
 
-    public static class SystemInfo
+    public sealed class SystemInfo
     {
         public static string deviceName { get { return Environment.MachineName; } }
         // Stable for this machine and user.

@@ -26,7 +26,7 @@ namespace BenchMark
 
         public float frequency = 0.5f;
 
-        private List<BenchmarkGroup> groups;
+        private List<BenchmarkGroup> groups { get { return SingletonScriptableObject<BenchMarkSettings>.Instance.groups.groups; } }
         private float accumulated;
         private bool initialized;
 

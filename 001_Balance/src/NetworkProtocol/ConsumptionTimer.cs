@@ -17,43 +17,22 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public int Value
     {
-      get
-      {
-        return _value;
-      }
-      set
-      {
-        __isset.value = true;
-        this._value = value;
-      }
+      get { return _value; }
+      set { __isset.value = true; _value = value; }
     }
 
     [UnityEngine.SerializeField]
     public long Timestamp
     {
-      get
-      {
-        return _timestamp;
-      }
-      set
-      {
-        __isset.timestamp = true;
-        this._timestamp = value;
-      }
+      get { return _timestamp; }
+      set { __isset.timestamp = true; _timestamp = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Consumed
     {
-      get
-      {
-        return _consumed;
-      }
-      set
-      {
-        __isset.consumed = true;
-        this._consumed = value;
-      }
+      get { return _consumed; }
+      set { __isset.consumed = true; _consumed = value; }
     }
 
 
@@ -171,24 +150,9 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("ConsumptionTimer(");
       bool __first = true;
-      if (__isset.value) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Value: ");
-        __sb.Append(Value);
-      }
-      if (__isset.timestamp) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Timestamp: ");
-        __sb.Append(Timestamp);
-      }
-      if (__isset.consumed) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Consumed: ");
-        __sb.Append(Consumed);
-      }
+      if (__isset.value) { __sb.Append(__first ? "" : ", ").Append("Value: "); __sb.Append(Value); __first = false; }
+      if (__isset.timestamp) { __sb.Append(__first ? "" : ", ").Append("Timestamp: "); __sb.Append(Timestamp); __first = false; }
+      if (__isset.consumed) { __sb.Append(__first ? "" : ", ").Append("Consumed: "); __sb.Append(Consumed); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

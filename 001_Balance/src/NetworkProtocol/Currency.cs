@@ -17,43 +17,22 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public CurrencyType Type
     {
-      get
-      {
-        return _type;
-      }
-      set
-      {
-        __isset.@type = true;
-        this._type = value;
-      }
+      get { return _type; }
+      set { __isset.@type = true; _type = value; }
     }
 
     [UnityEngine.SerializeField]
     public long Free
     {
-      get
-      {
-        return _free;
-      }
-      set
-      {
-        __isset.free = true;
-        this._free = value;
-      }
+      get { return _free; }
+      set { __isset.free = true; _free = value; }
     }
 
     [UnityEngine.SerializeField]
     public long Paid
     {
-      get
-      {
-        return _paid;
-      }
-      set
-      {
-        __isset.paid = true;
-        this._paid = value;
-      }
+      get { return _paid; }
+      set { __isset.paid = true; _paid = value; }
     }
 
 
@@ -171,24 +150,9 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("Currency(");
       bool __first = true;
-      if (__isset.@type) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Type: ");
-        __sb.Append(Type);
-      }
-      if (__isset.free) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Free: ");
-        __sb.Append(Free);
-      }
-      if (__isset.paid) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Paid: ");
-        __sb.Append(Paid);
-      }
+      if (__isset.@type) { __sb.Append(__first ? "" : ", ").Append("Type: "); __sb.Append(Type); __first = false; }
+      if (__isset.free) { __sb.Append(__first ? "" : ", ").Append("Free: "); __sb.Append(Free); __first = false; }
+      if (__isset.paid) { __sb.Append(__first ? "" : ", ").Append("Paid: "); __sb.Append(Paid); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

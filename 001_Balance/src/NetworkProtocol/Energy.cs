@@ -16,29 +16,15 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public int Value
     {
-      get
-      {
-        return _value;
-      }
-      set
-      {
-        __isset.value = true;
-        this._value = value;
-      }
+      get { return _value; }
+      set { __isset.value = true; _value = value; }
     }
 
     [UnityEngine.SerializeField]
     public long Timestamp
     {
-      get
-      {
-        return _timestamp;
-      }
-      set
-      {
-        __isset.timestamp = true;
-        this._timestamp = value;
-      }
+      get { return _timestamp; }
+      set { __isset.timestamp = true; _timestamp = value; }
     }
 
 
@@ -138,18 +124,8 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("Energy(");
       bool __first = true;
-      if (__isset.value) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Value: ");
-        __sb.Append(Value);
-      }
-      if (__isset.timestamp) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Timestamp: ");
-        __sb.Append(Timestamp);
-      }
+      if (__isset.value) { __sb.Append(__first ? "" : ", ").Append("Value: "); __sb.Append(Value); __first = false; }
+      if (__isset.timestamp) { __sb.Append(__first ? "" : ", ").Append("Timestamp: "); __sb.Append(Timestamp); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -17,43 +17,22 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public PublicPlayerInfo PlayerInfo
     {
-      get
-      {
-        return _playerInfo;
-      }
-      set
-      {
-        __isset.playerInfo = true;
-        this._playerInfo = value;
-      }
+      get { return _playerInfo; }
+      set { __isset.playerInfo = true; _playerInfo = value; }
     }
 
     [UnityEngine.SerializeField]
     public VipStatus VipStatus
     {
-      get
-      {
-        return _vipStatus;
-      }
-      set
-      {
-        __isset.vipStatus = true;
-        this._vipStatus = value;
-      }
+      get { return _vipStatus; }
+      set { __isset.vipStatus = true; _vipStatus = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Expirience
     {
-      get
-      {
-        return _expirience;
-      }
-      set
-      {
-        __isset.expirience = true;
-        this._expirience = value;
-      }
+      get { return _expirience; }
+      set { __isset.expirience = true; _expirience = value; }
     }
 
 
@@ -173,24 +152,9 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("FriendInfo(");
       bool __first = true;
-      if (PlayerInfo != null && __isset.playerInfo) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("PlayerInfo: ");
-        __sb.Append(PlayerInfo.ToString());
-      }
-      if (VipStatus != null && __isset.vipStatus) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("VipStatus: ");
-        __sb.Append(VipStatus.ToString());
-      }
-      if (__isset.expirience) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Expirience: ");
-        __sb.Append(Expirience);
-      }
+      if (PlayerInfo != null && __isset.playerInfo) { __sb.Append(__first ? "" : ", ").Append("PlayerInfo: "); __sb.Append(PlayerInfo); __first = false; }
+      if (VipStatus != null && __isset.vipStatus) { __sb.Append(__first ? "" : ", ").Append("VipStatus: "); __sb.Append(VipStatus); __first = false; }
+      if (__isset.expirience) { __sb.Append(__first ? "" : ", ").Append("Expirience: "); __sb.Append(Expirience); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -15,15 +15,8 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public List<FriendInfo> Friends
     {
-      get
-      {
-        return _friends;
-      }
-      set
-      {
-        __isset.friends = true;
-        this._friends = value;
-      }
+      get { return _friends; }
+      set { __isset.friends = true; _friends = value; }
     }
 
 
@@ -123,12 +116,7 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("FriendList(");
       bool __first = true;
-      if (Friends != null && __isset.friends) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Friends: ");
-        TCollections.ToStringAppend(Friends, __sb);
-      }
+      if (Friends != null && __isset.friends) { __sb.Append(__first ? "" : ", ").Append("Friends: "); TCollections.ToStringAppend(Friends, __sb); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -2,8 +2,12 @@ namespace NetworkProtocol
 {
   public enum LocalNotificationType
   {
-    FullStamina = 0,
-    FullSkillPoins = 1,
-    ShopUpdated = 2,
+    FreeStamina1 = 0,
+    FreeStamina2 = 1,
+    FreeStamina3 = 2,
+    FreeStamina4 = 3,
+    FullStamina = 4,
+    FullSkillPoins = 5,
+    ShopUpdated = 6,
   }
 }

@@ -15,15 +15,8 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public List<LocalNotification> Notifications
     {
-      get
-      {
-        return _notifications;
-      }
-      set
-      {
-        __isset.notifications = true;
-        this._notifications = value;
-      }
+      get { return _notifications; }
+      set { __isset.notifications = true; _notifications = value; }
     }
 
 
@@ -123,12 +116,7 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("LocalNotifications(");
       bool __first = true;
-      if (Notifications != null && __isset.notifications) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Notifications: ");
-        TCollections.ToStringAppend(Notifications, __sb);
-      }
+      if (Notifications != null && __isset.notifications) { __sb.Append(__first ? "" : ", ").Append("Notifications: "); TCollections.ToStringAppend(Notifications, __sb); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

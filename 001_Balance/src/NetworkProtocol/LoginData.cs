@@ -15,15 +15,8 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public string AppsFlyerId
     {
-      get
-      {
-        return _appsFlyerId;
-      }
-      set
-      {
-        __isset.appsFlyerId = true;
-        this._appsFlyerId = value;
-      }
+      get { return _appsFlyerId; }
+      set { __isset.appsFlyerId = true; _appsFlyerId = value; }
     }
 
 
@@ -105,12 +98,7 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("LoginData(");
       bool __first = true;
-      if (AppsFlyerId != null && __isset.appsFlyerId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("AppsFlyerId: ");
-        __sb.Append(AppsFlyerId);
-      }
+      if (AppsFlyerId != null && __isset.appsFlyerId) { __sb.Append(__first ? "" : ", ").Append("AppsFlyerId: "); __sb.Append(AppsFlyerId); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -17,43 +17,22 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public string Name
     {
-      get
-      {
-        return _name;
-      }
-      set
-      {
-        __isset.name = true;
-        this._name = value;
-      }
+      get { return _name; }
+      set { __isset.name = true; _name = value; }
     }
 
     [UnityEngine.SerializeField]
     public int AvatarId
     {
-      get
-      {
-        return _avatarId;
-      }
-      set
-      {
-        __isset.avatarId = true;
-        this._avatarId = value;
-      }
+      get { return _avatarId; }
+      set { __isset.avatarId = true; _avatarId = value; }
     }
 
     [UnityEngine.SerializeField]
     public string Localization
     {
-      get
-      {
-        return _localization;
-      }
-      set
-      {
-        __isset.localization = true;
-        this._localization = value;
-      }
+      get { return _localization; }
+      set { __isset.localization = true; _localization = value; }
     }
 
 
@@ -171,24 +150,9 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("PlayerInfo(");
       bool __first = true;
-      if (Name != null && __isset.name) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Name: ");
-        __sb.Append(Name);
-      }
-      if (__isset.avatarId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("AvatarId: ");
-        __sb.Append(AvatarId);
-      }
-      if (Localization != null && __isset.localization) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Localization: ");
-        __sb.Append(Localization);
-      }
+      if (Name != null && __isset.name) { __sb.Append(__first ? "" : ", ").Append("Name: "); __sb.Append(Name); __first = false; }
+      if (__isset.avatarId) { __sb.Append(__first ? "" : ", ").Append("AvatarId: "); __sb.Append(AvatarId); __first = false; }
+      if (Localization != null && __isset.localization) { __sb.Append(__first ? "" : ", ").Append("Localization: "); __sb.Append(Localization); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -17,43 +17,22 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public string Uuid
     {
-      get
-      {
-        return _uuid;
-      }
-      set
-      {
-        __isset.uuid = true;
-        this._uuid = value;
-      }
+      get { return _uuid; }
+      set { __isset.uuid = true; _uuid = value; }
     }
 
     [UnityEngine.SerializeField]
     public PlayerInfo Info
     {
-      get
-      {
-        return _info;
-      }
-      set
-      {
-        __isset.info = true;
-        this._info = value;
-      }
+      get { return _info; }
+      set { __isset.info = true; _info = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Level
     {
-      get
-      {
-        return _level;
-      }
-      set
-      {
-        __isset.level = true;
-        this._level = value;
-      }
+      get { return _level; }
+      set { __isset.level = true; _level = value; }
     }
 
 
@@ -172,24 +151,9 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("PublicPlayerInfo(");
       bool __first = true;
-      if (Uuid != null && __isset.uuid) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Uuid: ");
-        __sb.Append(Uuid);
-      }
-      if (Info != null && __isset.info) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Info: ");
-        __sb.Append(Info.ToString());
-      }
-      if (__isset.level) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Level: ");
-        __sb.Append(Level);
-      }
+      if (Uuid != null && __isset.uuid) { __sb.Append(__first ? "" : ", ").Append("Uuid: "); __sb.Append(Uuid); __first = false; }
+      if (Info != null && __isset.info) { __sb.Append(__first ? "" : ", ").Append("Info: "); __sb.Append(Info); __first = false; }
+      if (__isset.level) { __sb.Append(__first ? "" : ", ").Append("Level: "); __sb.Append(Level); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

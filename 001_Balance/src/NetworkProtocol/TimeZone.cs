@@ -18,57 +18,29 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public string Name
     {
-      get
-      {
-        return _name;
-      }
-      set
-      {
-        __isset.name = true;
-        this._name = value;
-      }
+      get { return _name; }
+      set { __isset.name = true; _name = value; }
     }
 
     [UnityEngine.SerializeField]
     public long Offset
     {
-      get
-      {
-        return _offset;
-      }
-      set
-      {
-        __isset.offset = true;
-        this._offset = value;
-      }
+      get { return _offset; }
+      set { __isset.offset = true; _offset = value; }
     }
 
     [UnityEngine.SerializeField]
     public bool IsSet
     {
-      get
-      {
-        return _isSet;
-      }
-      set
-      {
-        __isset.isSet = true;
-        this._isSet = value;
-      }
+      get { return _isSet; }
+      set { __isset.isSet = true; _isSet = value; }
     }
 
     [UnityEngine.SerializeField]
     public long ManualSetTimestampUtc
     {
-      get
-      {
-        return _manualSetTimestampUtc;
-      }
-      set
-      {
-        __isset.manualSetTimestampUtc = true;
-        this._manualSetTimestampUtc = value;
-      }
+      get { return _manualSetTimestampUtc; }
+      set { __isset.manualSetTimestampUtc = true; _manualSetTimestampUtc = value; }
     }
 
 
@@ -204,30 +176,10 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("TimeZone(");
       bool __first = true;
-      if (Name != null && __isset.name) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Name: ");
-        __sb.Append(Name);
-      }
-      if (__isset.offset) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Offset: ");
-        __sb.Append(Offset);
-      }
-      if (__isset.isSet) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("IsSet: ");
-        __sb.Append(IsSet);
-      }
-      if (__isset.manualSetTimestampUtc) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("ManualSetTimestampUtc: ");
-        __sb.Append(ManualSetTimestampUtc);
-      }
+      if (Name != null && __isset.name) { __sb.Append(__first ? "" : ", ").Append("Name: "); __sb.Append(Name); __first = false; }
+      if (__isset.offset) { __sb.Append(__first ? "" : ", ").Append("Offset: "); __sb.Append(Offset); __first = false; }
+      if (__isset.isSet) { __sb.Append(__first ? "" : ", ").Append("IsSet: "); __sb.Append(IsSet); __first = false; }
+      if (__isset.manualSetTimestampUtc) { __sb.Append(__first ? "" : ", ").Append("ManualSetTimestampUtc: "); __sb.Append(ManualSetTimestampUtc); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -16,29 +16,15 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public int AddedCoinsCount
     {
-      get
-      {
-        return _addedCoinsCount;
-      }
-      set
-      {
-        __isset.addedCoinsCount = true;
-        this._addedCoinsCount = value;
-      }
+      get { return _addedCoinsCount; }
+      set { __isset.addedCoinsCount = true; _addedCoinsCount = value; }
     }
 
     [UnityEngine.SerializeField]
     public int CritModifier
     {
-      get
-      {
-        return _critModifier;
-      }
-      set
-      {
-        __isset.critModifier = true;
-        this._critModifier = value;
-      }
+      get { return _critModifier; }
+      set { __isset.critModifier = true; _critModifier = value; }
     }
 
 
@@ -138,18 +124,8 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("UseMidasResult(");
       bool __first = true;
-      if (__isset.addedCoinsCount) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("AddedCoinsCount: ");
-        __sb.Append(AddedCoinsCount);
-      }
-      if (__isset.critModifier) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("CritModifier: ");
-        __sb.Append(CritModifier);
-      }
+      if (__isset.addedCoinsCount) { __sb.Append(__first ? "" : ", ").Append("AddedCoinsCount: "); __sb.Append(AddedCoinsCount); __first = false; }
+      if (__isset.critModifier) { __sb.Append(__first ? "" : ", ").Append("CritModifier: "); __sb.Append(CritModifier); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

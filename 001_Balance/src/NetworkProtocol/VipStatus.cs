@@ -22,113 +22,57 @@ namespace NetworkProtocol
     [UnityEngine.SerializeField]
     public int Status
     {
-      get
-      {
-        return _status;
-      }
-      set
-      {
-        __isset.status = true;
-        this._status = value;
-      }
+      get { return _status; }
+      set { __isset.status = true; _status = value; }
     }
 
     [UnityEngine.SerializeField]
     public int FreeVipPointsAmount
     {
-      get
-      {
-        return _freeVipPointsAmount;
-      }
-      set
-      {
-        __isset.freeVipPointsAmount = true;
-        this._freeVipPointsAmount = value;
-      }
+      get { return _freeVipPointsAmount; }
+      set { __isset.freeVipPointsAmount = true; _freeVipPointsAmount = value; }
     }
 
     [UnityEngine.SerializeField]
     public int HardCurrencyAmount
     {
-      get
-      {
-        return _hardCurrencyAmount;
-      }
-      set
-      {
-        __isset.hardCurrencyAmount = true;
-        this._hardCurrencyAmount = value;
-      }
+      get { return _hardCurrencyAmount; }
+      set { __isset.hardCurrencyAmount = true; _hardCurrencyAmount = value; }
     }
 
     [UnityEngine.SerializeField]
     public bool HasSubscription
     {
-      get
-      {
-        return _hasSubscription;
-      }
-      set
-      {
-        __isset.hasSubscription = true;
-        this._hasSubscription = value;
-      }
+      get { return _hasSubscription; }
+      set { __isset.hasSubscription = true; _hasSubscription = value; }
     }
 
     [UnityEngine.SerializeField]
     public long SubsriptionTimestamp
     {
-      get
-      {
-        return _subsriptionTimestamp;
-      }
-      set
-      {
-        __isset.subsriptionTimestamp = true;
-        this._subsriptionTimestamp = value;
-      }
+      get { return _subsriptionTimestamp; }
+      set { __isset.subsriptionTimestamp = true; _subsriptionTimestamp = value; }
     }
 
     [UnityEngine.SerializeField]
     public int UpgradeLevel
     {
-      get
-      {
-        return _upgradeLevel;
-      }
-      set
-      {
-        __isset.upgradeLevel = true;
-        this._upgradeLevel = value;
-      }
+      get { return _upgradeLevel; }
+      set { __isset.upgradeLevel = true; _upgradeLevel = value; }
     }
 
     [UnityEngine.SerializeField]
     public List<string> BoughtOneTimeOffers
     {
-      get
-      {
-        return _boughtOneTimeOffers;
-      }
-      set
-      {
-        __isset.boughtOneTimeOffers = true;
-        this._boughtOneTimeOffers = value;
-      }
+      get { return _boughtOneTimeOffers; }
+      set { __isset.boughtOneTimeOffers = true; _boughtOneTimeOffers = value; }
     }
 
     [UnityEngine.SerializeField]
     public bool ShowNotification
     {
-      get
-      {
-        return _showNotification;
-      }
-      set
-      {
-        __isset.showNotification = true;
-        this._showNotification = value;
-      }
+      get { return _showNotification; }
+      set { __isset.showNotification = true; _showNotification = value; }
     }
 
 
@@ -353,54 +297,14 @@ namespace NetworkProtocol
     public override string ToString() {
       var __sb = new StringBuilder("VipStatus(");
       bool __first = true;
-      if (__isset.status) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Status: ");
-        __sb.Append(Status);
-      }
-      if (__isset.freeVipPointsAmount) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("FreeVipPointsAmount: ");
-        __sb.Append(FreeVipPointsAmount);
-      }
-      if (__isset.hardCurrencyAmount) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("HardCurrencyAmount: ");
-        __sb.Append(HardCurrencyAmount);
-      }
-      if (__isset.hasSubscription) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("HasSubscription: ");
-        __sb.Append(HasSubscription);
-      }
-      if (__isset.subsriptionTimestamp) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("SubsriptionTimestamp: ");
-        __sb.Append(SubsriptionTimestamp);
-      }
-      if (__isset.upgradeLevel) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("UpgradeLevel: ");
-        __sb.Append(UpgradeLevel);
-      }
-      if (BoughtOneTimeOffers != null && __isset.boughtOneTimeOffers) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("BoughtOneTimeOffers: ");
-        TCollections.ToStringAppend(BoughtOneTimeOffers, __sb);
-      }
-      if (__isset.showNotification) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("ShowNotification: ");
-        __sb.Append(ShowNotification);
-      }
+      if (__isset.status) { __sb.Append(__first ? "" : ", ").Append("Status: "); __sb.Append(Status); __first = false; }
+      if (__isset.freeVipPointsAmount) { __sb.Append(__first ? "" : ", ").Append("FreeVipPointsAmount: "); __sb.Append(FreeVipPointsAmount); __first = false; }
+      if (__isset.hardCurrencyAmount) { __sb.Append(__first ? "" : ", ").Append("HardCurrencyAmount: "); __sb.Append(HardCurrencyAmount); __first = false; }
+      if (__isset.hasSubscription) { __sb.Append(__first ? "" : ", ").Append("HasSubscription: "); __sb.Append(HasSubscription); __first = false; }
+      if (__isset.subsriptionTimestamp) { __sb.Append(__first ? "" : ", ").Append("SubsriptionTimestamp: "); __sb.Append(SubsriptionTimestamp); __first = false; }
+      if (__isset.upgradeLevel) { __sb.Append(__first ? "" : ", ").Append("UpgradeLevel: "); __sb.Append(UpgradeLevel); __first = false; }
+      if (BoughtOneTimeOffers != null && __isset.boughtOneTimeOffers) { __sb.Append(__first ? "" : ", ").Append("BoughtOneTimeOffers: "); TCollections.ToStringAppend(BoughtOneTimeOffers, __sb); __first = false; }
+      if (__isset.showNotification) { __sb.Append(__first ? "" : ", ").Append("ShowNotification: "); __sb.Append(ShowNotification); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

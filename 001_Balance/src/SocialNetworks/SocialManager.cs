@@ -92,7 +92,7 @@ namespace SocialNetworks {
         /// <summary>
         /// Login the user
         /// </summary>
-        public Coroutine Login(SocialNetworkType socialNetworkType, out Ref<bool> success, bool allowUI) {
+        public Coroutine Login(SocialNetworkType socialNetworkType, out Ref<bool> success, bool allowUI = false) {
             success = new Ref<bool>();
             return StartCoroutine(LoginRoutine(socialNetworkType, success, allowUI));
         }

@@ -17,43 +17,22 @@ namespace NetworkProtocol.Battle
     [UnityEngine.SerializeField]
     public List<int> PlayerSquad
     {
-      get
-      {
-        return _playerSquad;
-      }
-      set
-      {
-        __isset.playerSquad = true;
-        this._playerSquad = value;
-      }
+      get { return _playerSquad; }
+      set { __isset.playerSquad = true; _playerSquad = value; }
     }
 
     [UnityEngine.SerializeField]
     public string Name
     {
-      get
-      {
-        return _name;
-      }
-      set
-      {
-        __isset.name = true;
-        this._name = value;
-      }
+      get { return _name; }
+      set { __isset.name = true; _name = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Level
     {
-      get
-      {
-        return _level;
-      }
-      set
-      {
-        __isset.level = true;
-        this._level = value;
-      }
+      get { return _level; }
+      set { __isset.level = true; _level = value; }
     }
 
 
@@ -188,24 +167,9 @@ namespace NetworkProtocol.Battle
     public override string ToString() {
       var __sb = new StringBuilder("ChallengeBattle(");
       bool __first = true;
-      if (PlayerSquad != null && __isset.playerSquad) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("PlayerSquad: ");
-        TCollections.ToStringAppend(PlayerSquad, __sb);
-      }
-      if (Name != null && __isset.name) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Name: ");
-        __sb.Append(Name);
-      }
-      if (__isset.level) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Level: ");
-        __sb.Append(Level);
-      }
+      if (PlayerSquad != null && __isset.playerSquad) { __sb.Append(__first ? "" : ", ").Append("PlayerSquad: "); TCollections.ToStringAppend(PlayerSquad, __sb); __first = false; }
+      if (Name != null && __isset.name) { __sb.Append(__first ? "" : ", ").Append("Name: "); __sb.Append(Name); __first = false; }
+      if (__isset.level) { __sb.Append(__first ? "" : ", ").Append("Level: "); __sb.Append(Level); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -17,6 +17,7 @@ namespace NetworkProtocol.Battle
     private NetworkProtocol.Cards.Deck _playerDeck;
     private NetworkProtocol.Cards.Deck _enemyDeck;
     private int _testRandomSeed;
+    private double _hpRegenerationCoeff;
 
     [UnityEngine.SerializeField]
     public NetworkProtocol.Cards.Deck PlayerDeck
@@ -62,6 +63,20 @@ namespace NetworkProtocol.Battle
       }
     }
 
+    [UnityEngine.SerializeField]
+    public double HpRegenerationCoeff
+    {
+      get
+      {
+        return _hpRegenerationCoeff;
+      }
+      set
+      {
+        __isset.hpRegenerationCoeff = true;
+        this._hpRegenerationCoeff = value;
+      }
+    }
+
 
     /// <summary>
     /// Unity and .NET serialization skip these flags. An object restored that way has every flag
@@ -74,9 +89,12 @@ namespace NetworkProtocol.Battle
       public bool playerDeck;
       public bool enemyDeck;
       public bool testRandomSeed;
+      public bool hpRegenerationCoeff;
     }
 
     public TestBattle() {
+      // The hp share restored between waves; by default full.
+      this._hpRegenerationCoeff = 1.0;
     }
 
     public TestBattle Copy() {
@@ -123,6 +141,13 @@ namespace NetworkProtocol.Battle
               TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 4:
+            if (field.Type == TType.Double) {
+              HpRegenerationCoeff = iprot.ReadDouble();
+            } else { 
+              TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           // Unknown IDs, and known IDs with the wrong type, are skipped so that newer or older
           // peers still parse.
           default: 
@@ -165,6 +190,14 @@ namespace NetworkProtocol.Battle
         oprot.WriteI32(TestRandomSeed);
         oprot.WriteFieldEnd();
       }
+      if (__isset.hpRegenerationCoeff) {
+        field.Name = "hpRegenerationCoeff";
+        field.Type = TType.Double;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteDouble(HpRegenerationCoeff);
+        oprot.WriteFieldEnd();
+      }
       oprot.WriteFieldStop();
       oprot.WriteStructEnd();
     }
@@ -176,7 +209,8 @@ namespace NetworkProtocol.Battle
       // This compares values only and ignores the isset flags.
       return System.Object.Equals(PlayerDeck, other.PlayerDeck)
         && System.Object.Equals(EnemyDeck, other.EnemyDeck)
-        && System.Object.Equals(TestRandomSeed, other.TestRandomSeed);
+        && System.Object.Equals(TestRandomSeed, other.TestRandomSeed)
+        && System.Object.Equals(HpRegenerationCoeff, other.HpRegenerationCoeff);
     }
 
     public override int GetHashCode() {
@@ -186,6 +220,7 @@ namespace NetworkProtocol.Battle
         hashcode = (hashcode * 397) ^ (__isset.playerDeck ? ((PlayerDeck != null) ? PlayerDeck.GetHashCode() : 0) : 0);
         hashcode = (hashcode * 397) ^ (__isset.enemyDeck ? ((EnemyDeck != null) ? EnemyDeck.GetHashCode() : 0) : 0);
         hashcode = (hashcode * 397) ^ (__isset.testRandomSeed ? TestRandomSeed.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ (__isset.hpRegenerationCoeff ? HpRegenerationCoeff.GetHashCode() : 0);
       }
       return hashcode;
     }
@@ -210,6 +245,12 @@ namespace NetworkProtocol.Battle
         __first = false;
         sb.Append("TestRandomSeed: ");
         sb.Append(TestRandomSeed);
+      }
+      if (__isset.hpRegenerationCoeff) {
+        if(!__first) { sb.Append(", "); }
+        __first = false;
+        sb.Append("HpRegenerationCoeff: ");
+        sb.Append(HpRegenerationCoeff);
       }
       sb.Append(")");
       return sb.ToString();

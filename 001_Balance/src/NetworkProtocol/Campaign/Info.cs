@@ -18,57 +18,29 @@ namespace NetworkProtocol.Campaign
     [UnityEngine.SerializeField]
     public List<StageLevel> Levels
     {
-      get
-      {
-        return _levels;
-      }
-      set
-      {
-        __isset.levels = true;
-        this._levels = value;
-      }
+      get { return _levels; }
+      set { __isset.levels = true; _levels = value; }
     }
 
     [UnityEngine.SerializeField]
     public int CurrentStage
     {
-      get
-      {
-        return _currentStage;
-      }
-      set
-      {
-        __isset.currentStage = true;
-        this._currentStage = value;
-      }
+      get { return _currentStage; }
+      set { __isset.currentStage = true; _currentStage = value; }
     }
 
     [UnityEngine.SerializeField]
     public List<int> LastBattleSquad
     {
-      get
-      {
-        return _lastBattleSquad;
-      }
-      set
-      {
-        __isset.lastBattleSquad = true;
-        this._lastBattleSquad = value;
-      }
+      get { return _lastBattleSquad; }
+      set { __isset.lastBattleSquad = true; _lastBattleSquad = value; }
     }
 
     [UnityEngine.SerializeField]
     public bool Changed
     {
-      get
-      {
-        return _changed;
-      }
-      set
-      {
-        __isset.changed = true;
-        this._changed = value;
-      }
+      get { return _changed; }
+      set { __isset.changed = true; _changed = value; }
     }
 
 
@@ -239,30 +211,10 @@ namespace NetworkProtocol.Campaign
     public override string ToString() {
       var __sb = new StringBuilder("Info(");
       bool __first = true;
-      if (Levels != null && __isset.levels) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Levels: ");
-        TCollections.ToStringAppend(Levels, __sb);
-      }
-      if (__isset.currentStage) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("CurrentStage: ");
-        __sb.Append(CurrentStage);
-      }
-      if (LastBattleSquad != null && __isset.lastBattleSquad) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("LastBattleSquad: ");
-        TCollections.ToStringAppend(LastBattleSquad, __sb);
-      }
-      if (__isset.changed) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Changed: ");
-        __sb.Append(Changed);
-      }
+      if (Levels != null && __isset.levels) { __sb.Append(__first ? "" : ", ").Append("Levels: "); TCollections.ToStringAppend(Levels, __sb); __first = false; }
+      if (__isset.currentStage) { __sb.Append(__first ? "" : ", ").Append("CurrentStage: "); __sb.Append(CurrentStage); __first = false; }
+      if (LastBattleSquad != null && __isset.lastBattleSquad) { __sb.Append(__first ? "" : ", ").Append("LastBattleSquad: "); TCollections.ToStringAppend(LastBattleSquad, __sb); __first = false; }
+      if (__isset.changed) { __sb.Append(__first ? "" : ", ").Append("Changed: "); __sb.Append(Changed); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -17,43 +17,22 @@ namespace NetworkProtocol.Campaign
     [UnityEngine.SerializeField]
     public int Stage
     {
-      get
-      {
-        return _stage;
-      }
-      set
-      {
-        __isset.stage = true;
-        this._stage = value;
-      }
+      get { return _stage; }
+      set { __isset.stage = true; _stage = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Level
     {
-      get
-      {
-        return _level;
-      }
-      set
-      {
-        __isset.level = true;
-        this._level = value;
-      }
+      get { return _level; }
+      set { __isset.level = true; _level = value; }
     }
 
     [UnityEngine.SerializeField]
     public Mode Mode
     {
-      get
-      {
-        return _mode;
-      }
-      set
-      {
-        __isset.mode = true;
-        this._mode = value;
-      }
+      get { return _mode; }
+      set { __isset.mode = true; _mode = value; }
     }
 
 
@@ -171,24 +150,9 @@ namespace NetworkProtocol.Campaign
     public override string ToString() {
       var __sb = new StringBuilder("LevelBalanceRef(");
       bool __first = true;
-      if (__isset.stage) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Stage: ");
-        __sb.Append(Stage);
-      }
-      if (__isset.level) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Level: ");
-        __sb.Append(Level);
-      }
-      if (__isset.mode) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Mode: ");
-        __sb.Append(Mode);
-      }
+      if (__isset.stage) { __sb.Append(__first ? "" : ", ").Append("Stage: "); __sb.Append(Stage); __first = false; }
+      if (__isset.level) { __sb.Append(__first ? "" : ", ").Append("Level: "); __sb.Append(Level); __first = false; }
+      if (__isset.mode) { __sb.Append(__first ? "" : ", ").Append("Mode: "); __sb.Append(Mode); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -18,57 +18,29 @@ namespace NetworkProtocol.Cards
     [UnityEngine.SerializeField]
     public int NetworkId
     {
-      get
-      {
-        return _networkId;
-      }
-      set
-      {
-        __isset.networkId = true;
-        this._networkId = value;
-      }
+      get { return _networkId; }
+      set { __isset.networkId = true; _networkId = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Hp
     {
-      get
-      {
-        return _hp;
-      }
-      set
-      {
-        __isset.hp = true;
-        this._hp = value;
-      }
+      get { return _hp; }
+      set { __isset.hp = true; _hp = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Mana
     {
-      get
-      {
-        return _mana;
-      }
-      set
-      {
-        __isset.mana = true;
-        this._mana = value;
-      }
+      get { return _mana; }
+      set { __isset.mana = true; _mana = value; }
     }
 
     [UnityEngine.SerializeField]
     public bool Boss
     {
-      get
-      {
-        return _boss;
-      }
-      set
-      {
-        __isset.boss = true;
-        this._boss = value;
-      }
+      get { return _boss; }
+      set { __isset.boss = true; _boss = value; }
     }
 
 
@@ -204,30 +176,10 @@ namespace NetworkProtocol.Cards
     public override string ToString() {
       var __sb = new StringBuilder("CardState(");
       bool __first = true;
-      if (__isset.networkId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("NetworkId: ");
-        __sb.Append(NetworkId);
-      }
-      if (__isset.hp) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Hp: ");
-        __sb.Append(Hp);
-      }
-      if (__isset.mana) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Mana: ");
-        __sb.Append(Mana);
-      }
-      if (__isset.boss) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Boss: ");
-        __sb.Append(Boss);
-      }
+      if (__isset.networkId) { __sb.Append(__first ? "" : ", ").Append("NetworkId: "); __sb.Append(NetworkId); __first = false; }
+      if (__isset.hp) { __sb.Append(__first ? "" : ", ").Append("Hp: "); __sb.Append(Hp); __first = false; }
+      if (__isset.mana) { __sb.Append(__first ? "" : ", ").Append("Mana: "); __sb.Append(Mana); __first = false; }
+      if (__isset.boss) { __sb.Append(__first ? "" : ", ").Append("Boss: "); __sb.Append(Boss); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

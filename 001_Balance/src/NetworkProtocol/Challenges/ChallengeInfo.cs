@@ -17,43 +17,22 @@ namespace NetworkProtocol.Challenges
     [UnityEngine.SerializeField]
     public string Name
     {
-      get
-      {
-        return _name;
-      }
-      set
-      {
-        __isset.name = true;
-        this._name = value;
-      }
+      get { return _name; }
+      set { __isset.name = true; _name = value; }
     }
 
     [UnityEngine.SerializeField]
     public List<int> LastBattleSquad
     {
-      get
-      {
-        return _lastBattleSquad;
-      }
-      set
-      {
-        __isset.lastBattleSquad = true;
-        this._lastBattleSquad = value;
-      }
+      get { return _lastBattleSquad; }
+      set { __isset.lastBattleSquad = true; _lastBattleSquad = value; }
     }
 
     [UnityEngine.SerializeField]
     public ConsumptionTimer Timer
     {
-      get
-      {
-        return _timer;
-      }
-      set
-      {
-        __isset.timer = true;
-        this._timer = value;
-      }
+      get { return _timer; }
+      set { __isset.timer = true; _timer = value; }
     }
 
 
@@ -189,24 +168,9 @@ namespace NetworkProtocol.Challenges
     public override string ToString() {
       var __sb = new StringBuilder("ChallengeInfo(");
       bool __first = true;
-      if (Name != null && __isset.name) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Name: ");
-        __sb.Append(Name);
-      }
-      if (LastBattleSquad != null && __isset.lastBattleSquad) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("LastBattleSquad: ");
-        TCollections.ToStringAppend(LastBattleSquad, __sb);
-      }
-      if (Timer != null && __isset.timer) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Timer: ");
-        __sb.Append(Timer.ToString());
-      }
+      if (Name != null && __isset.name) { __sb.Append(__first ? "" : ", ").Append("Name: "); __sb.Append(Name); __first = false; }
+      if (LastBattleSquad != null && __isset.lastBattleSquad) { __sb.Append(__first ? "" : ", ").Append("LastBattleSquad: "); TCollections.ToStringAppend(LastBattleSquad, __sb); __first = false; }
+      if (Timer != null && __isset.timer) { __sb.Append(__first ? "" : ", ").Append("Timer: "); __sb.Append(Timer); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

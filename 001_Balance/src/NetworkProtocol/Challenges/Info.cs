@@ -15,15 +15,8 @@ namespace NetworkProtocol.Challenges
     [UnityEngine.SerializeField]
     public List<ChallengeInfo> Challenges
     {
-      get
-      {
-        return _challenges;
-      }
-      set
-      {
-        __isset.challenges = true;
-        this._challenges = value;
-      }
+      get { return _challenges; }
+      set { __isset.challenges = true; _challenges = value; }
     }
 
 
@@ -123,12 +116,7 @@ namespace NetworkProtocol.Challenges
     public override string ToString() {
       var __sb = new StringBuilder("Info(");
       bool __first = true;
-      if (Challenges != null && __isset.challenges) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Challenges: ");
-        TCollections.ToStringAppend(Challenges, __sb);
-      }
+      if (Challenges != null && __isset.challenges) { __sb.Append(__first ? "" : ", ").Append("Challenges: "); TCollections.ToStringAppend(Challenges, __sb); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

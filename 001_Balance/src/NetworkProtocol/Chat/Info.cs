@@ -17,43 +17,22 @@ namespace NetworkProtocol.Chat
     [UnityEngine.SerializeField]
     public int MessagesLeft
     {
-      get
-      {
-        return _messagesLeft;
-      }
-      set
-      {
-        __isset.messagesLeft = true;
-        this._messagesLeft = value;
-      }
+      get { return _messagesLeft; }
+      set { __isset.messagesLeft = true; _messagesLeft = value; }
     }
 
     [UnityEngine.SerializeField]
     public List<PublicPlayerInfo> BlockList
     {
-      get
-      {
-        return _blockList;
-      }
-      set
-      {
-        __isset.blockList = true;
-        this._blockList = value;
-      }
+      get { return _blockList; }
+      set { __isset.blockList = true; _blockList = value; }
     }
 
     [UnityEngine.SerializeField]
     public long LastReadPrivateMessageId
     {
-      get
-      {
-        return _lastReadPrivateMessageId;
-      }
-      set
-      {
-        __isset.lastReadPrivateMessageId = true;
-        this._lastReadPrivateMessageId = value;
-      }
+      get { return _lastReadPrivateMessageId; }
+      set { __isset.lastReadPrivateMessageId = true; _lastReadPrivateMessageId = value; }
     }
 
 
@@ -189,24 +168,9 @@ namespace NetworkProtocol.Chat
     public override string ToString() {
       var __sb = new StringBuilder("Info(");
       bool __first = true;
-      if (__isset.messagesLeft) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("MessagesLeft: ");
-        __sb.Append(MessagesLeft);
-      }
-      if (BlockList != null && __isset.blockList) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("BlockList: ");
-        TCollections.ToStringAppend(BlockList, __sb);
-      }
-      if (__isset.lastReadPrivateMessageId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("LastReadPrivateMessageId: ");
-        __sb.Append(LastReadPrivateMessageId);
-      }
+      if (__isset.messagesLeft) { __sb.Append(__first ? "" : ", ").Append("MessagesLeft: "); __sb.Append(MessagesLeft); __first = false; }
+      if (BlockList != null && __isset.blockList) { __sb.Append(__first ? "" : ", ").Append("BlockList: "); TCollections.ToStringAppend(BlockList, __sb); __first = false; }
+      if (__isset.lastReadPrivateMessageId) { __sb.Append(__first ? "" : ", ").Append("LastReadPrivateMessageId: "); __sb.Append(LastReadPrivateMessageId); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -17,43 +17,22 @@ namespace NetworkProtocol.Leaderboards
     [UnityEngine.SerializeField]
     public PublicPlayerInfo PlayerInfo
     {
-      get
-      {
-        return _playerInfo;
-      }
-      set
-      {
-        __isset.playerInfo = true;
-        this._playerInfo = value;
-      }
+      get { return _playerInfo; }
+      set { __isset.playerInfo = true; _playerInfo = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Rank
     {
-      get
-      {
-        return _rank;
-      }
-      set
-      {
-        __isset.rank = true;
-        this._rank = value;
-      }
+      get { return _rank; }
+      set { __isset.rank = true; _rank = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Score
     {
-      get
-      {
-        return _score;
-      }
-      set
-      {
-        __isset.score = true;
-        this._score = value;
-      }
+      get { return _score; }
+      set { __isset.score = true; _score = value; }
     }
 
 
@@ -172,24 +151,9 @@ namespace NetworkProtocol.Leaderboards
     public override string ToString() {
       var __sb = new StringBuilder("Entry(");
       bool __first = true;
-      if (PlayerInfo != null && __isset.playerInfo) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("PlayerInfo: ");
-        __sb.Append(PlayerInfo.ToString());
-      }
-      if (__isset.rank) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Rank: ");
-        __sb.Append(Rank);
-      }
-      if (__isset.score) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Score: ");
-        __sb.Append(Score);
-      }
+      if (PlayerInfo != null && __isset.playerInfo) { __sb.Append(__first ? "" : ", ").Append("PlayerInfo: "); __sb.Append(PlayerInfo); __first = false; }
+      if (__isset.rank) { __sb.Append(__first ? "" : ", ").Append("Rank: "); __sb.Append(Rank); __first = false; }
+      if (__isset.score) { __sb.Append(__first ? "" : ", ").Append("Score: "); __sb.Append(Score); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

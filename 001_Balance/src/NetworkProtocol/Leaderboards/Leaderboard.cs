@@ -18,57 +18,29 @@ namespace NetworkProtocol.Leaderboards
     [UnityEngine.SerializeField]
     public List<Entry> Entries
     {
-      get
-      {
-        return _entries;
-      }
-      set
-      {
-        __isset.entries = true;
-        this._entries = value;
-      }
+      get { return _entries; }
+      set { __isset.entries = true; _entries = value; }
     }
 
     [UnityEngine.SerializeField]
     public int MyRank
     {
-      get
-      {
-        return _myRank;
-      }
-      set
-      {
-        __isset.myRank = true;
-        this._myRank = value;
-      }
+      get { return _myRank; }
+      set { __isset.myRank = true; _myRank = value; }
     }
 
     [UnityEngine.SerializeField]
     public int MyScore
     {
-      get
-      {
-        return _myScore;
-      }
-      set
-      {
-        __isset.myScore = true;
-        this._myScore = value;
-      }
+      get { return _myScore; }
+      set { __isset.myScore = true; _myScore = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Tendency
     {
-      get
-      {
-        return _tendency;
-      }
-      set
-      {
-        __isset.tendency = true;
-        this._tendency = value;
-      }
+      get { return _tendency; }
+      set { __isset.tendency = true; _tendency = value; }
     }
 
 
@@ -222,30 +194,10 @@ namespace NetworkProtocol.Leaderboards
     public override string ToString() {
       var __sb = new StringBuilder("Leaderboard(");
       bool __first = true;
-      if (Entries != null && __isset.entries) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Entries: ");
-        TCollections.ToStringAppend(Entries, __sb);
-      }
-      if (__isset.myRank) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("MyRank: ");
-        __sb.Append(MyRank);
-      }
-      if (__isset.myScore) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("MyScore: ");
-        __sb.Append(MyScore);
-      }
-      if (__isset.tendency) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Tendency: ");
-        __sb.Append(Tendency);
-      }
+      if (Entries != null && __isset.entries) { __sb.Append(__first ? "" : ", ").Append("Entries: "); TCollections.ToStringAppend(Entries, __sb); __first = false; }
+      if (__isset.myRank) { __sb.Append(__first ? "" : ", ").Append("MyRank: "); __sb.Append(MyRank); __first = false; }
+      if (__isset.myScore) { __sb.Append(__first ? "" : ", ").Append("MyScore: "); __sb.Append(MyScore); __first = false; }
+      if (__isset.tendency) { __sb.Append(__first ? "" : ", ").Append("Tendency: "); __sb.Append(Tendency); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -18,57 +18,29 @@ namespace NetworkProtocol.News
     [UnityEngine.SerializeField]
     public string Caption
     {
-      get
-      {
-        return _caption;
-      }
-      set
-      {
-        __isset.caption = true;
-        this._caption = value;
-      }
+      get { return _caption; }
+      set { __isset.caption = true; _caption = value; }
     }
 
     [UnityEngine.SerializeField]
     public string DateDescription
     {
-      get
-      {
-        return _dateDescription;
-      }
-      set
-      {
-        __isset.dateDescription = true;
-        this._dateDescription = value;
-      }
+      get { return _dateDescription; }
+      set { __isset.dateDescription = true; _dateDescription = value; }
     }
 
     [UnityEngine.SerializeField]
     public string IconUrl
     {
-      get
-      {
-        return _iconUrl;
-      }
-      set
-      {
-        __isset.iconUrl = true;
-        this._iconUrl = value;
-      }
+      get { return _iconUrl; }
+      set { __isset.iconUrl = true; _iconUrl = value; }
     }
 
     [UnityEngine.SerializeField]
     public string Action
     {
-      get
-      {
-        return _action;
-      }
-      set
-      {
-        __isset.action = true;
-        this._action = value;
-      }
+      get { return _action; }
+      set { __isset.action = true; _action = value; }
     }
 
 
@@ -204,30 +176,10 @@ namespace NetworkProtocol.News
     public override string ToString() {
       var __sb = new StringBuilder("NewsEntry(");
       bool __first = true;
-      if (Caption != null && __isset.caption) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Caption: ");
-        __sb.Append(Caption);
-      }
-      if (DateDescription != null && __isset.dateDescription) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("DateDescription: ");
-        __sb.Append(DateDescription);
-      }
-      if (IconUrl != null && __isset.iconUrl) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("IconUrl: ");
-        __sb.Append(IconUrl);
-      }
-      if (Action != null && __isset.action) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Action: ");
-        __sb.Append(Action);
-      }
+      if (Caption != null && __isset.caption) { __sb.Append(__first ? "" : ", ").Append("Caption: "); __sb.Append(Caption); __first = false; }
+      if (DateDescription != null && __isset.dateDescription) { __sb.Append(__first ? "" : ", ").Append("DateDescription: "); __sb.Append(DateDescription); __first = false; }
+      if (IconUrl != null && __isset.iconUrl) { __sb.Append(__first ? "" : ", ").Append("IconUrl: "); __sb.Append(IconUrl); __first = false; }
+      if (Action != null && __isset.action) { __sb.Append(__first ? "" : ", ").Append("Action: "); __sb.Append(Action); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

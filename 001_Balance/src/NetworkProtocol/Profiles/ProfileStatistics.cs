@@ -18,57 +18,29 @@ namespace NetworkProtocol.Profiles
     [UnityEngine.SerializeField]
     public int LoginCount
     {
-      get
-      {
-        return _loginCount;
-      }
-      set
-      {
-        __isset.loginCount = true;
-        this._loginCount = value;
-      }
+      get { return _loginCount; }
+      set { __isset.loginCount = true; _loginCount = value; }
     }
 
     [UnityEngine.SerializeField]
     public long StartGameTimestamp
     {
-      get
-      {
-        return _startGameTimestamp;
-      }
-      set
-      {
-        __isset.startGameTimestamp = true;
-        this._startGameTimestamp = value;
-      }
+      get { return _startGameTimestamp; }
+      set { __isset.startGameTimestamp = true; _startGameTimestamp = value; }
     }
 
     [UnityEngine.SerializeField]
     public long LastLevelUpTimestamp
     {
-      get
-      {
-        return _lastLevelUpTimestamp;
-      }
-      set
-      {
-        __isset.lastLevelUpTimestamp = true;
-        this._lastLevelUpTimestamp = value;
-      }
+      get { return _lastLevelUpTimestamp; }
+      set { __isset.lastLevelUpTimestamp = true; _lastLevelUpTimestamp = value; }
     }
 
     [UnityEngine.SerializeField]
     public string AppsFlyerId
     {
-      get
-      {
-        return _appsFlyerId;
-      }
-      set
-      {
-        __isset.appsFlyerId = true;
-        this._appsFlyerId = value;
-      }
+      get { return _appsFlyerId; }
+      set { __isset.appsFlyerId = true; _appsFlyerId = value; }
     }
 
 
@@ -204,30 +176,10 @@ namespace NetworkProtocol.Profiles
     public override string ToString() {
       var __sb = new StringBuilder("ProfileStatistics(");
       bool __first = true;
-      if (__isset.loginCount) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("LoginCount: ");
-        __sb.Append(LoginCount);
-      }
-      if (__isset.startGameTimestamp) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("StartGameTimestamp: ");
-        __sb.Append(StartGameTimestamp);
-      }
-      if (__isset.lastLevelUpTimestamp) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("LastLevelUpTimestamp: ");
-        __sb.Append(LastLevelUpTimestamp);
-      }
-      if (AppsFlyerId != null && __isset.appsFlyerId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("AppsFlyerId: ");
-        __sb.Append(AppsFlyerId);
-      }
+      if (__isset.loginCount) { __sb.Append(__first ? "" : ", ").Append("LoginCount: "); __sb.Append(LoginCount); __first = false; }
+      if (__isset.startGameTimestamp) { __sb.Append(__first ? "" : ", ").Append("StartGameTimestamp: "); __sb.Append(StartGameTimestamp); __first = false; }
+      if (__isset.lastLevelUpTimestamp) { __sb.Append(__first ? "" : ", ").Append("LastLevelUpTimestamp: "); __sb.Append(LastLevelUpTimestamp); __first = false; }
+      if (AppsFlyerId != null && __isset.appsFlyerId) { __sb.Append(__first ? "" : ", ").Append("AppsFlyerId: "); __sb.Append(AppsFlyerId); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

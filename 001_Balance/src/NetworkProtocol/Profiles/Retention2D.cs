@@ -19,71 +19,36 @@ namespace NetworkProtocol.Profiles
     [UnityEngine.SerializeField]
     public bool StartActionWindowShown
     {
-      get
-      {
-        return _startActionWindowShown;
-      }
-      set
-      {
-        __isset.startActionWindowShown = true;
-        this._startActionWindowShown = value;
-      }
+      get { return _startActionWindowShown; }
+      set { __isset.startActionWindowShown = true; _startActionWindowShown = value; }
     }
 
     [UnityEngine.SerializeField]
     public bool EndActionWindowShown
     {
-      get
-      {
-        return _endActionWindowShown;
-      }
-      set
-      {
-        __isset.endActionWindowShown = true;
-        this._endActionWindowShown = value;
-      }
+      get { return _endActionWindowShown; }
+      set { __isset.endActionWindowShown = true; _endActionWindowShown = value; }
     }
 
     [UnityEngine.SerializeField]
     public bool ConditionMet
     {
-      get
-      {
-        return _conditionMet;
-      }
-      set
-      {
-        __isset.conditionMet = true;
-        this._conditionMet = value;
-      }
+      get { return _conditionMet; }
+      set { __isset.conditionMet = true; _conditionMet = value; }
     }
 
     [UnityEngine.SerializeField]
     public bool CanGiveReward
     {
-      get
-      {
-        return _canGiveReward;
-      }
-      set
-      {
-        __isset.canGiveReward = true;
-        this._canGiveReward = value;
-      }
+      get { return _canGiveReward; }
+      set { __isset.canGiveReward = true; _canGiveReward = value; }
     }
 
     [UnityEngine.SerializeField]
     public bool RewardReceived
     {
-      get
-      {
-        return _rewardReceived;
-      }
-      set
-      {
-        __isset.rewardReceived = true;
-        this._rewardReceived = value;
-      }
+      get { return _rewardReceived; }
+      set { __isset.rewardReceived = true; _rewardReceived = value; }
     }
 
 
@@ -237,36 +202,11 @@ namespace NetworkProtocol.Profiles
     public override string ToString() {
       var __sb = new StringBuilder("Retention2D(");
       bool __first = true;
-      if (__isset.startActionWindowShown) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("StartActionWindowShown: ");
-        __sb.Append(StartActionWindowShown);
-      }
-      if (__isset.endActionWindowShown) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("EndActionWindowShown: ");
-        __sb.Append(EndActionWindowShown);
-      }
-      if (__isset.conditionMet) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("ConditionMet: ");
-        __sb.Append(ConditionMet);
-      }
-      if (__isset.canGiveReward) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("CanGiveReward: ");
-        __sb.Append(CanGiveReward);
-      }
-      if (__isset.rewardReceived) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("RewardReceived: ");
-        __sb.Append(RewardReceived);
-      }
+      if (__isset.startActionWindowShown) { __sb.Append(__first ? "" : ", ").Append("StartActionWindowShown: "); __sb.Append(StartActionWindowShown); __first = false; }
+      if (__isset.endActionWindowShown) { __sb.Append(__first ? "" : ", ").Append("EndActionWindowShown: "); __sb.Append(EndActionWindowShown); __first = false; }
+      if (__isset.conditionMet) { __sb.Append(__first ? "" : ", ").Append("ConditionMet: "); __sb.Append(ConditionMet); __first = false; }
+      if (__isset.canGiveReward) { __sb.Append(__first ? "" : ", ").Append("CanGiveReward: "); __sb.Append(CanGiveReward); __first = false; }
+      if (__isset.rewardReceived) { __sb.Append(__first ? "" : ", ").Append("RewardReceived: "); __sb.Append(RewardReceived); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

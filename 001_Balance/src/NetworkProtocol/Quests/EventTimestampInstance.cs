@@ -16,29 +16,15 @@ namespace NetworkProtocol.Quests
     [UnityEngine.SerializeField]
     public string Name
     {
-      get
-      {
-        return _name;
-      }
-      set
-      {
-        __isset.name = true;
-        this._name = value;
-      }
+      get { return _name; }
+      set { __isset.name = true; _name = value; }
     }
 
     [UnityEngine.SerializeField]
     public long Timestamp
     {
-      get
-      {
-        return _timestamp;
-      }
-      set
-      {
-        __isset.timestamp = true;
-        this._timestamp = value;
-      }
+      get { return _timestamp; }
+      set { __isset.timestamp = true; _timestamp = value; }
     }
 
 
@@ -138,18 +124,8 @@ namespace NetworkProtocol.Quests
     public override string ToString() {
       var __sb = new StringBuilder("EventTimestampInstance(");
       bool __first = true;
-      if (Name != null && __isset.name) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Name: ");
-        __sb.Append(Name);
-      }
-      if (__isset.timestamp) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Timestamp: ");
-        __sb.Append(Timestamp);
-      }
+      if (Name != null && __isset.name) { __sb.Append(__first ? "" : ", ").Append("Name: "); __sb.Append(Name); __first = false; }
+      if (__isset.timestamp) { __sb.Append(__first ? "" : ", ").Append("Timestamp: "); __sb.Append(Timestamp); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

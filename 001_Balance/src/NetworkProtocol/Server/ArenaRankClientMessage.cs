@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public int Rank
     {
-      get
-      {
-        return _rank;
-      }
-      set
-      {
-        __isset.rank = true;
-        this._rank = value;
-      }
+      get { return _rank; }
+      set { __isset.rank = true; _rank = value; }
     }
 
 
@@ -105,12 +98,7 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("ArenaRankClientMessage(");
       bool __first = true;
-      if (__isset.rank) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Rank: ");
-        __sb.Append(Rank);
-      }
+      if (__isset.rank) { __sb.Append(__first ? "" : ", ").Append("Rank: "); __sb.Append(Rank); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public PublicPlayerInfo PlayerInfo
     {
-      get
-      {
-        return _playerInfo;
-      }
-      set
-      {
-        __isset.playerInfo = true;
-        this._playerInfo = value;
-      }
+      get { return _playerInfo; }
+      set { __isset.playerInfo = true; _playerInfo = value; }
     }
 
 
@@ -106,12 +99,7 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("ArenaSuccessfulDefendClientMessage(");
       bool __first = true;
-      if (PlayerInfo != null && __isset.playerInfo) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("PlayerInfo: ");
-        __sb.Append(PlayerInfo.ToString());
-      }
+      if (PlayerInfo != null && __isset.playerInfo) { __sb.Append(__first ? "" : ", ").Append("PlayerInfo: "); __sb.Append(PlayerInfo); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

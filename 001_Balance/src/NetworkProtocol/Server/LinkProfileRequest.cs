@@ -17,43 +17,22 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public SessionId SessionId
     {
-      get
-      {
-        return _sessionId;
-      }
-      set
-      {
-        __isset.sessionId = true;
-        this._sessionId = value;
-      }
+      get { return _sessionId; }
+      set { __isset.sessionId = true; _sessionId = value; }
     }
 
     [UnityEngine.SerializeField]
     public Social.SocialToken SocialToken
     {
-      get
-      {
-        return _socialToken;
-      }
-      set
-      {
-        __isset.socialToken = true;
-        this._socialToken = value;
-      }
+      get { return _socialToken; }
+      set { __isset.socialToken = true; _socialToken = value; }
     }
 
     [UnityEngine.SerializeField]
     public string PlayerUuid
     {
-      get
-      {
-        return _playerUuid;
-      }
-      set
-      {
-        __isset.playerUuid = true;
-        this._playerUuid = value;
-      }
+      get { return _playerUuid; }
+      set { __isset.playerUuid = true; _playerUuid = value; }
     }
 
 
@@ -173,24 +152,9 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("LinkProfileRequest(");
       bool __first = true;
-      if (SessionId != null && __isset.sessionId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("SessionId: ");
-        __sb.Append(SessionId.ToString());
-      }
-      if (SocialToken != null && __isset.socialToken) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("SocialToken: ");
-        __sb.Append(SocialToken.ToString());
-      }
-      if (PlayerUuid != null && __isset.playerUuid) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("PlayerUuid: ");
-        __sb.Append(PlayerUuid);
-      }
+      if (SessionId != null && __isset.sessionId) { __sb.Append(__first ? "" : ", ").Append("SessionId: "); __sb.Append(SessionId); __first = false; }
+      if (SocialToken != null && __isset.socialToken) { __sb.Append(__first ? "" : ", ").Append("SocialToken: "); __sb.Append(SocialToken); __first = false; }
+      if (PlayerUuid != null && __isset.playerUuid) { __sb.Append(__first ? "" : ", ").Append("PlayerUuid: "); __sb.Append(PlayerUuid); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public AccessToken AccessToken
     {
-      get
-      {
-        return _accessToken;
-      }
-      set
-      {
-        __isset.accessToken = true;
-        this._accessToken = value;
-      }
+      get { return _accessToken; }
+      set { __isset.accessToken = true; _accessToken = value; }
     }
 
 
@@ -106,12 +99,7 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("LinkProfileResponse(");
       bool __first = true;
-      if (AccessToken != null && __isset.accessToken) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("AccessToken: ");
-        __sb.Append(AccessToken.ToString());
-      }
+      if (AccessToken != null && __isset.accessToken) { __sb.Append(__first ? "" : ", ").Append("AccessToken: "); __sb.Append(AccessToken); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

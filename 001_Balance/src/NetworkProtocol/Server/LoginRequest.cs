@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public string DeviceId
     {
-      get
-      {
-        return _deviceId;
-      }
-      set
-      {
-        __isset.deviceId = true;
-        this._deviceId = value;
-      }
+      get { return _deviceId; }
+      set { __isset.deviceId = true; _deviceId = value; }
     }
 
 
@@ -105,12 +98,7 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("LoginRequest(");
       bool __first = true;
-      if (DeviceId != null && __isset.deviceId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("DeviceId: ");
-        __sb.Append(DeviceId);
-      }
+      if (DeviceId != null && __isset.deviceId) { __sb.Append(__first ? "" : ", ").Append("DeviceId: "); __sb.Append(DeviceId); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -16,29 +16,15 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public Purchase.Purchase Purchase
     {
-      get
-      {
-        return _purchase;
-      }
-      set
-      {
-        __isset.purchase = true;
-        this._purchase = value;
-      }
+      get { return _purchase; }
+      set { __isset.purchase = true; _purchase = value; }
     }
 
     [UnityEngine.SerializeField]
     public PurchaseValidationResult ValidationResult
     {
-      get
-      {
-        return _validationResult;
-      }
-      set
-      {
-        __isset.validationResult = true;
-        this._validationResult = value;
-      }
+      get { return _validationResult; }
+      set { __isset.validationResult = true; _validationResult = value; }
     }
 
 
@@ -139,18 +125,8 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("PurchaseClientMessage(");
       bool __first = true;
-      if (Purchase != null && __isset.purchase) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Purchase: ");
-        __sb.Append(Purchase.ToString());
-      }
-      if (__isset.validationResult) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("ValidationResult: ");
-        __sb.Append(ValidationResult);
-      }
+      if (Purchase != null && __isset.purchase) { __sb.Append(__first ? "" : ", ").Append("Purchase: "); __sb.Append(Purchase); __first = false; }
+      if (__isset.validationResult) { __sb.Append(__first ? "" : ", ").Append("ValidationResult: "); __sb.Append(ValidationResult); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

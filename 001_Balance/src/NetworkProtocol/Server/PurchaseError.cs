@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public string Err
     {
-      get
-      {
-        return _err;
-      }
-      set
-      {
-        __isset.err = true;
-        this._err = value;
-      }
+      get { return _err; }
+      set { __isset.err = true; _err = value; }
     }
 
 
@@ -105,12 +98,7 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("PurchaseError(");
       bool __first = true;
-      if (Err != null && __isset.err) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Err: ");
-        __sb.Append(Err);
-      }
+      if (Err != null && __isset.err) { __sb.Append(__first ? "" : ", ").Append("Err: "); __sb.Append(Err); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

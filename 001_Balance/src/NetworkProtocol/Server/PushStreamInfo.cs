@@ -16,29 +16,15 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public string Url
     {
-      get
-      {
-        return _url;
-      }
-      set
-      {
-        __isset.url = true;
-        this._url = value;
-      }
+      get { return _url; }
+      set { __isset.url = true; _url = value; }
     }
 
     [UnityEngine.SerializeField]
     public string ChannelsPrefix
     {
-      get
-      {
-        return _channelsPrefix;
-      }
-      set
-      {
-        __isset.channelsPrefix = true;
-        this._channelsPrefix = value;
-      }
+      get { return _channelsPrefix; }
+      set { __isset.channelsPrefix = true; _channelsPrefix = value; }
     }
 
 
@@ -138,18 +124,8 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("PushStreamInfo(");
       bool __first = true;
-      if (Url != null && __isset.url) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Url: ");
-        __sb.Append(Url);
-      }
-      if (ChannelsPrefix != null && __isset.channelsPrefix) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("ChannelsPrefix: ");
-        __sb.Append(ChannelsPrefix);
-      }
+      if (Url != null && __isset.url) { __sb.Append(__first ? "" : ", ").Append("Url: "); __sb.Append(Url); __first = false; }
+      if (ChannelsPrefix != null && __isset.channelsPrefix) { __sb.Append(__first ? "" : ", ").Append("ChannelsPrefix: "); __sb.Append(ChannelsPrefix); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public long Timestamp
     {
-      get
-      {
-        return _timestamp;
-      }
-      set
-      {
-        __isset.timestamp = true;
-        this._timestamp = value;
-      }
+      get { return _timestamp; }
+      set { __isset.timestamp = true; _timestamp = value; }
     }
 
 
@@ -105,12 +98,7 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("ServerTime(");
       bool __first = true;
-      if (__isset.timestamp) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Timestamp: ");
-        __sb.Append(Timestamp);
-      }
+      if (__isset.timestamp) { __sb.Append(__first ? "" : ", ").Append("Timestamp: "); __sb.Append(Timestamp); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public PushStreamInfo PushStreamInfo
     {
-      get
-      {
-        return _pushStreamInfo;
-      }
-      set
-      {
-        __isset.pushStreamInfo = true;
-        this._pushStreamInfo = value;
-      }
+      get { return _pushStreamInfo; }
+      set { __isset.pushStreamInfo = true; _pushStreamInfo = value; }
     }
 
 
@@ -106,12 +99,7 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("SessionEnvironment(");
       bool __first = true;
-      if (PushStreamInfo != null && __isset.pushStreamInfo) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("PushStreamInfo: ");
-        __sb.Append(PushStreamInfo.ToString());
-      }
+      if (PushStreamInfo != null && __isset.pushStreamInfo) { __sb.Append(__first ? "" : ", ").Append("PushStreamInfo: "); __sb.Append(PushStreamInfo); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

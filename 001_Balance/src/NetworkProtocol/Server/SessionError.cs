@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public SessionErrorCode ErrorCode
     {
-      get
-      {
-        return _errorCode;
-      }
-      set
-      {
-        __isset.errorCode = true;
-        this._errorCode = value;
-      }
+      get { return _errorCode; }
+      set { __isset.errorCode = true; _errorCode = value; }
     }
 
 
@@ -105,12 +98,7 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("SessionError(");
       bool __first = true;
-      if (__isset.errorCode) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("ErrorCode: ");
-        __sb.Append(ErrorCode);
-      }
+      if (__isset.errorCode) { __sb.Append(__first ? "" : ", ").Append("ErrorCode: "); __sb.Append(ErrorCode); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -16,29 +16,15 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public string PlayerUuid
     {
-      get
-      {
-        return _playerUuid;
-      }
-      set
-      {
-        __isset.playerUuid = true;
-        this._playerUuid = value;
-      }
+      get { return _playerUuid; }
+      set { __isset.playerUuid = true; _playerUuid = value; }
     }
 
     [UnityEngine.SerializeField]
     public string SessionToken
     {
-      get
-      {
-        return _sessionToken;
-      }
-      set
-      {
-        __isset.sessionToken = true;
-        this._sessionToken = value;
-      }
+      get { return _sessionToken; }
+      set { __isset.sessionToken = true; _sessionToken = value; }
     }
 
 
@@ -138,18 +124,8 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("SessionId(");
       bool __first = true;
-      if (PlayerUuid != null && __isset.playerUuid) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("PlayerUuid: ");
-        __sb.Append(PlayerUuid);
-      }
-      if (SessionToken != null && __isset.sessionToken) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("SessionToken: ");
-        __sb.Append(SessionToken);
-      }
+      if (PlayerUuid != null && __isset.playerUuid) { __sb.Append(__first ? "" : ", ").Append("PlayerUuid: "); __sb.Append(PlayerUuid); __first = false; }
+      if (SessionToken != null && __isset.sessionToken) { __sb.Append(__first ? "" : ", ").Append("SessionToken: "); __sb.Append(SessionToken); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

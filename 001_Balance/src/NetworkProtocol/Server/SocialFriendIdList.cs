@@ -16,29 +16,15 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public Social.SocialNetworkType NetworkType
     {
-      get
-      {
-        return _networkType;
-      }
-      set
-      {
-        __isset.networkType = true;
-        this._networkType = value;
-      }
+      get { return _networkType; }
+      set { __isset.networkType = true; _networkType = value; }
     }
 
     [UnityEngine.SerializeField]
     public List<string> Ids
     {
-      get
-      {
-        return _ids;
-      }
-      set
-      {
-        __isset.ids = true;
-        this._ids = value;
-      }
+      get { return _ids; }
+      set { __isset.ids = true; _ids = value; }
     }
 
 
@@ -155,18 +141,8 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("SocialFriendIdList(");
       bool __first = true;
-      if (__isset.networkType) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("NetworkType: ");
-        __sb.Append(NetworkType);
-      }
-      if (Ids != null && __isset.ids) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Ids: ");
-        TCollections.ToStringAppend(Ids, __sb);
-      }
+      if (__isset.networkType) { __sb.Append(__first ? "" : ", ").Append("NetworkType: "); __sb.Append(NetworkType); __first = false; }
+      if (Ids != null && __isset.ids) { __sb.Append(__first ? "" : ", ").Append("Ids: "); TCollections.ToStringAppend(Ids, __sb); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -16,29 +16,15 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public Social.SocialNetworkType NetworkType
     {
-      get
-      {
-        return _networkType;
-      }
-      set
-      {
-        __isset.networkType = true;
-        this._networkType = value;
-      }
+      get { return _networkType; }
+      set { __isset.networkType = true; _networkType = value; }
     }
 
     [UnityEngine.SerializeField]
     public Social.Request Request
     {
-      get
-      {
-        return _request;
-      }
-      set
-      {
-        __isset.request = true;
-        this._request = value;
-      }
+      get { return _request; }
+      set { __isset.request = true; _request = value; }
     }
 
 
@@ -139,18 +125,8 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("SocialFriendInvitationInfo(");
       bool __first = true;
-      if (__isset.networkType) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("NetworkType: ");
-        __sb.Append(NetworkType);
-      }
-      if (Request != null && __isset.request) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Request: ");
-        __sb.Append(Request.ToString());
-      }
+      if (__isset.networkType) { __sb.Append(__first ? "" : ", ").Append("NetworkType: "); __sb.Append(NetworkType); __first = false; }
+      if (Request != null && __isset.request) { __sb.Append(__first ? "" : ", ").Append("Request: "); __sb.Append(Request); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

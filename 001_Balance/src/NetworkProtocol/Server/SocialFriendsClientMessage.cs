@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public SocialFriendList Friends
     {
-      get
-      {
-        return _friends;
-      }
-      set
-      {
-        __isset.friends = true;
-        this._friends = value;
-      }
+      get { return _friends; }
+      set { __isset.friends = true; _friends = value; }
     }
 
 
@@ -106,12 +99,7 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("SocialFriendsClientMessage(");
       bool __first = true;
-      if (Friends != null && __isset.friends) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Friends: ");
-        __sb.Append(Friends.ToString());
-      }
+      if (Friends != null && __isset.friends) { __sb.Append(__first ? "" : ", ").Append("Friends: "); __sb.Append(Friends); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -18,57 +18,29 @@ namespace NetworkProtocol.Server
     [UnityEngine.SerializeField]
     public FriendMessageState State
     {
-      get
-      {
-        return _state;
-      }
-      set
-      {
-        __isset.state = true;
-        this._state = value;
-      }
+      get { return _state; }
+      set { __isset.state = true; _state = value; }
     }
 
     [UnityEngine.SerializeField]
     public FriendInfo FriendInfo
     {
-      get
-      {
-        return _friendInfo;
-      }
-      set
-      {
-        __isset.friendInfo = true;
-        this._friendInfo = value;
-      }
+      get { return _friendInfo; }
+      set { __isset.friendInfo = true; _friendInfo = value; }
     }
 
     [UnityEngine.SerializeField]
     public PublicPlayerInfo Receiver
     {
-      get
-      {
-        return _receiver;
-      }
-      set
-      {
-        __isset.receiver = true;
-        this._receiver = value;
-      }
+      get { return _receiver; }
+      set { __isset.receiver = true; _receiver = value; }
     }
 
     [UnityEngine.SerializeField]
     public PublicPlayerInfo Sender
     {
-      get
-      {
-        return _sender;
-      }
-      set
-      {
-        __isset.sender = true;
-        this._sender = value;
-      }
+      get { return _sender; }
+      set { __isset.sender = true; _sender = value; }
     }
 
 
@@ -207,30 +179,10 @@ namespace NetworkProtocol.Server
     public override string ToString() {
       var __sb = new StringBuilder("UpdateFriendStateMessage(");
       bool __first = true;
-      if (__isset.state) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("State: ");
-        __sb.Append(State);
-      }
-      if (FriendInfo != null && __isset.friendInfo) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("FriendInfo: ");
-        __sb.Append(FriendInfo.ToString());
-      }
-      if (Receiver != null && __isset.receiver) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Receiver: ");
-        __sb.Append(Receiver.ToString());
-      }
-      if (Sender != null && __isset.sender) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Sender: ");
-        __sb.Append(Sender.ToString());
-      }
+      if (__isset.state) { __sb.Append(__first ? "" : ", ").Append("State: "); __sb.Append(State); __first = false; }
+      if (FriendInfo != null && __isset.friendInfo) { __sb.Append(__first ? "" : ", ").Append("FriendInfo: "); __sb.Append(FriendInfo); __first = false; }
+      if (Receiver != null && __isset.receiver) { __sb.Append(__first ? "" : ", ").Append("Receiver: "); __sb.Append(Receiver); __first = false; }
+      if (Sender != null && __isset.sender) { __sb.Append(__first ? "" : ", ").Append("Sender: "); __sb.Append(Sender); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -16,29 +16,15 @@ namespace NetworkProtocol.ServerMessages
     [UnityEngine.SerializeField]
     public int AveragePower
     {
-      get
-      {
-        return _averagePower;
-      }
-      set
-      {
-        __isset.averagePower = true;
-        this._averagePower = value;
-      }
+      get { return _averagePower; }
+      set { __isset.averagePower = true; _averagePower = value; }
     }
 
     [UnityEngine.SerializeField]
     public int Count
     {
-      get
-      {
-        return _count;
-      }
-      set
-      {
-        __isset.count = true;
-        this._count = value;
-      }
+      get { return _count; }
+      set { __isset.count = true; _count = value; }
     }
 
 
@@ -138,18 +124,8 @@ namespace NetworkProtocol.ServerMessages
     public override string ToString() {
       var __sb = new StringBuilder("CardsAveragePower(");
       bool __first = true;
-      if (__isset.averagePower) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("AveragePower: ");
-        __sb.Append(AveragePower);
-      }
-      if (__isset.count) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Count: ");
-        __sb.Append(Count);
-      }
+      if (__isset.averagePower) { __sb.Append(__first ? "" : ", ").Append("AveragePower: "); __sb.Append(AveragePower); __first = false; }
+      if (__isset.count) { __sb.Append(__first ? "" : ", ").Append("Count: "); __sb.Append(Count); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -17,43 +17,22 @@ namespace NetworkProtocol.ServerMessages
     [UnityEngine.SerializeField]
     public int TotalPower
     {
-      get
-      {
-        return _totalPower;
-      }
-      set
-      {
-        __isset.totalPower = true;
-        this._totalPower = value;
-      }
+      get { return _totalPower; }
+      set { __isset.totalPower = true; _totalPower = value; }
     }
 
     [UnityEngine.SerializeField]
     public int TotalStars
     {
-      get
-      {
-        return _totalStars;
-      }
-      set
-      {
-        __isset.totalStars = true;
-        this._totalStars = value;
-      }
+      get { return _totalStars; }
+      set { __isset.totalStars = true; _totalStars = value; }
     }
 
     [UnityEngine.SerializeField]
     public List<CardsAveragePower> AveragePowers
     {
-      get
-      {
-        return _averagePowers;
-      }
-      set
-      {
-        __isset.averagePowers = true;
-        this._averagePowers = value;
-      }
+      get { return _averagePowers; }
+      set { __isset.averagePowers = true; _averagePowers = value; }
     }
 
 
@@ -189,24 +168,9 @@ namespace NetworkProtocol.ServerMessages
     public override string ToString() {
       var __sb = new StringBuilder("UpdateProfileDeckServerMessage(");
       bool __first = true;
-      if (__isset.totalPower) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("TotalPower: ");
-        __sb.Append(TotalPower);
-      }
-      if (__isset.totalStars) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("TotalStars: ");
-        __sb.Append(TotalStars);
-      }
-      if (AveragePowers != null && __isset.averagePowers) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("AveragePowers: ");
-        TCollections.ToStringAppend(AveragePowers, __sb);
-      }
+      if (__isset.totalPower) { __sb.Append(__first ? "" : ", ").Append("TotalPower: "); __sb.Append(TotalPower); __first = false; }
+      if (__isset.totalStars) { __sb.Append(__first ? "" : ", ").Append("TotalStars: "); __sb.Append(TotalStars); __first = false; }
+      if (AveragePowers != null && __isset.averagePowers) { __sb.Append(__first ? "" : ", ").Append("AveragePowers: "); TCollections.ToStringAppend(AveragePowers, __sb); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

@@ -17,43 +17,22 @@ namespace NetworkProtocol.Tutorials
     [UnityEngine.SerializeField]
     public int FreeSummonAttemps
     {
-      get
-      {
-        return _freeSummonAttemps;
-      }
-      set
-      {
-        __isset.freeSummonAttemps = true;
-        this._freeSummonAttemps = value;
-      }
+      get { return _freeSummonAttemps; }
+      set { __isset.freeSummonAttemps = true; _freeSummonAttemps = value; }
     }
 
     [UnityEngine.SerializeField]
     public int FreeSkillPoints
     {
-      get
-      {
-        return _freeSkillPoints;
-      }
-      set
-      {
-        __isset.freeSkillPoints = true;
-        this._freeSkillPoints = value;
-      }
+      get { return _freeSkillPoints; }
+      set { __isset.freeSkillPoints = true; _freeSkillPoints = value; }
     }
 
     [UnityEngine.SerializeField]
     public int FreeEnchantAttempts
     {
-      get
-      {
-        return _freeEnchantAttempts;
-      }
-      set
-      {
-        __isset.freeEnchantAttempts = true;
-        this._freeEnchantAttempts = value;
-      }
+      get { return _freeEnchantAttempts; }
+      set { __isset.freeEnchantAttempts = true; _freeEnchantAttempts = value; }
     }
 
 
@@ -171,24 +150,9 @@ namespace NetworkProtocol.Tutorials
     public override string ToString() {
       var __sb = new StringBuilder("Info(");
       bool __first = true;
-      if (__isset.freeSummonAttemps) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("FreeSummonAttemps: ");
-        __sb.Append(FreeSummonAttemps);
-      }
-      if (__isset.freeSkillPoints) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("FreeSkillPoints: ");
-        __sb.Append(FreeSkillPoints);
-      }
-      if (__isset.freeEnchantAttempts) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("FreeEnchantAttempts: ");
-        __sb.Append(FreeEnchantAttempts);
-      }
+      if (__isset.freeSummonAttemps) { __sb.Append(__first ? "" : ", ").Append("FreeSummonAttemps: "); __sb.Append(FreeSummonAttemps); __first = false; }
+      if (__isset.freeSkillPoints) { __sb.Append(__first ? "" : ", ").Append("FreeSkillPoints: "); __sb.Append(FreeSkillPoints); __first = false; }
+      if (__isset.freeEnchantAttempts) { __sb.Append(__first ? "" : ", ").Append("FreeEnchantAttempts: "); __sb.Append(FreeEnchantAttempts); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

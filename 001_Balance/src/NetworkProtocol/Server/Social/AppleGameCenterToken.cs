@@ -20,85 +20,43 @@ namespace NetworkProtocol.Server.Social
     [UnityEngine.SerializeField]
     public string UserId
     {
-      get
-      {
-        return _userId;
-      }
-      set
-      {
-        __isset.userId = true;
-        this._userId = value;
-      }
+      get { return _userId; }
+      set { __isset.userId = true; _userId = value; }
     }
 
     [UnityEngine.SerializeField]
     public string BundleId
     {
-      get
-      {
-        return _bundleId;
-      }
-      set
-      {
-        __isset.bundleId = true;
-        this._bundleId = value;
-      }
+      get { return _bundleId; }
+      set { __isset.bundleId = true; _bundleId = value; }
     }
 
     [UnityEngine.SerializeField]
     public long Timestamp
     {
-      get
-      {
-        return _timestamp;
-      }
-      set
-      {
-        __isset.timestamp = true;
-        this._timestamp = value;
-      }
+      get { return _timestamp; }
+      set { __isset.timestamp = true; _timestamp = value; }
     }
 
     [UnityEngine.SerializeField]
     public string Salt
     {
-      get
-      {
-        return _salt;
-      }
-      set
-      {
-        __isset.salt = true;
-        this._salt = value;
-      }
+      get { return _salt; }
+      set { __isset.salt = true; _salt = value; }
     }
 
     [UnityEngine.SerializeField]
     public string PublicKeyUrl
     {
-      get
-      {
-        return _publicKeyUrl;
-      }
-      set
-      {
-        __isset.publicKeyUrl = true;
-        this._publicKeyUrl = value;
-      }
+      get { return _publicKeyUrl; }
+      set { __isset.publicKeyUrl = true; _publicKeyUrl = value; }
     }
 
     [UnityEngine.SerializeField]
     public string Signature
     {
-      get
-      {
-        return _signature;
-      }
-      set
-      {
-        __isset.signature = true;
-        this._signature = value;
-      }
+      get { return _signature; }
+      set { __isset.signature = true; _signature = value; }
     }
 
 
@@ -270,42 +228,12 @@ namespace NetworkProtocol.Server.Social
     public override string ToString() {
       var __sb = new StringBuilder("AppleGameCenterToken(");
       bool __first = true;
-      if (UserId != null && __isset.userId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("UserId: ");
-        __sb.Append(UserId);
-      }
-      if (BundleId != null && __isset.bundleId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("BundleId: ");
-        __sb.Append(BundleId);
-      }
-      if (__isset.timestamp) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Timestamp: ");
-        __sb.Append(Timestamp);
-      }
-      if (Salt != null && __isset.salt) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Salt: ");
-        __sb.Append(Salt);
-      }
-      if (PublicKeyUrl != null && __isset.publicKeyUrl) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("PublicKeyUrl: ");
-        __sb.Append(PublicKeyUrl);
-      }
-      if (Signature != null && __isset.signature) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Signature: ");
-        __sb.Append(Signature);
-      }
+      if (UserId != null && __isset.userId) { __sb.Append(__first ? "" : ", ").Append("UserId: "); __sb.Append(UserId); __first = false; }
+      if (BundleId != null && __isset.bundleId) { __sb.Append(__first ? "" : ", ").Append("BundleId: "); __sb.Append(BundleId); __first = false; }
+      if (__isset.timestamp) { __sb.Append(__first ? "" : ", ").Append("Timestamp: "); __sb.Append(Timestamp); __first = false; }
+      if (Salt != null && __isset.salt) { __sb.Append(__first ? "" : ", ").Append("Salt: "); __sb.Append(Salt); __first = false; }
+      if (PublicKeyUrl != null && __isset.publicKeyUrl) { __sb.Append(__first ? "" : ", ").Append("PublicKeyUrl: "); __sb.Append(PublicKeyUrl); __first = false; }
+      if (Signature != null && __isset.signature) { __sb.Append(__first ? "" : ", ").Append("Signature: "); __sb.Append(Signature); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

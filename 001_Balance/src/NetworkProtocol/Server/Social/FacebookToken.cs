@@ -17,43 +17,22 @@ namespace NetworkProtocol.Server.Social
     [UnityEngine.SerializeField]
     public string UserId
     {
-      get
-      {
-        return _userId;
-      }
-      set
-      {
-        __isset.userId = true;
-        this._userId = value;
-      }
+      get { return _userId; }
+      set { __isset.userId = true; _userId = value; }
     }
 
     [UnityEngine.SerializeField]
     public string Token
     {
-      get
-      {
-        return _token;
-      }
-      set
-      {
-        __isset.token = true;
-        this._token = value;
-      }
+      get { return _token; }
+      set { __isset.token = true; _token = value; }
     }
 
     [UnityEngine.SerializeField]
     public List<Request> Requests
     {
-      get
-      {
-        return _requests;
-      }
-      set
-      {
-        __isset.requests = true;
-        this._requests = value;
-      }
+      get { return _requests; }
+      set { __isset.requests = true; _requests = value; }
     }
 
 
@@ -189,24 +168,9 @@ namespace NetworkProtocol.Server.Social
     public override string ToString() {
       var __sb = new StringBuilder("FacebookToken(");
       bool __first = true;
-      if (UserId != null && __isset.userId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("UserId: ");
-        __sb.Append(UserId);
-      }
-      if (Token != null && __isset.token) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Token: ");
-        __sb.Append(Token);
-      }
-      if (Requests != null && __isset.requests) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("Requests: ");
-        TCollections.ToStringAppend(Requests, __sb);
-      }
+      if (UserId != null && __isset.userId) { __sb.Append(__first ? "" : ", ").Append("UserId: "); __sb.Append(UserId); __first = false; }
+      if (Token != null && __isset.token) { __sb.Append(__first ? "" : ", ").Append("Token: "); __sb.Append(Token); __first = false; }
+      if (Requests != null && __isset.requests) { __sb.Append(__first ? "" : ", ").Append("Requests: "); TCollections.ToStringAppend(Requests, __sb); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }

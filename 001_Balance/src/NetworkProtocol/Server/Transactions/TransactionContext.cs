@@ -15,15 +15,8 @@ namespace NetworkProtocol.Server.Transactions
     [UnityEngine.SerializeField]
     public long LastClientMessageId
     {
-      get
-      {
-        return _lastClientMessageId;
-      }
-      set
-      {
-        __isset.lastClientMessageId = true;
-        this._lastClientMessageId = value;
-      }
+      get { return _lastClientMessageId; }
+      set { __isset.lastClientMessageId = true; _lastClientMessageId = value; }
     }
 
 
@@ -105,12 +98,7 @@ namespace NetworkProtocol.Server.Transactions
     public override string ToString() {
       var __sb = new StringBuilder("TransactionContext(");
       bool __first = true;
-      if (__isset.lastClientMessageId) {
-        if(!__first) { __sb.Append(", "); }
-        __first = false;
-        __sb.Append("LastClientMessageId: ");
-        __sb.Append(LastClientMessageId);
-      }
+      if (__isset.lastClientMessageId) { __sb.Append(__first ? "" : ", ").Append("LastClientMessageId: "); __sb.Append(LastClientMessageId); __first = false; }
       __sb.Append(")");
       return __sb.ToString();
     }
