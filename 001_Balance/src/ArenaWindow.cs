@@ -234,7 +234,7 @@ public class ArenaWindow : ControlModal
     {
         SquadSelectWindow selectSquadWindow = Scene.Instantiate(B.resources.windows.squadSelectWindowPrefab);
         selectSquadWindow.Init(R.profile.Deck, R.profile.Multiplayer.Arena.CurrentDefendersSquad,
-                               SquadSelectWindow.Options.ShowLocked | (initialSelect ? SquadSelectWindow.Options.Empty : 0));
+                               SquadSelectWindow.Options.SelectButton);
         selectSquadWindow.SetTitleText(LC.T("squad_window_select_arena_defenders"));
         selectSquadWindow.onSquadSelect += delegate(List<int> squad)
             {

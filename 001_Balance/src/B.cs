@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Balance;
 
 /// <summary>
@@ -35,6 +36,19 @@ public static class B
 	public static HardStoreSettings store
 	{
 		get { return gameSettings.hardCurrecnyStoreSettings; }
+	}
+
+	public static AudioClips audioClips
+	{
+		get { return SingletonBalanceObject<AudioClips>.Instance; }
+	}
+
+	/// <summary>
+	/// Items of one kind, looked up among the balance items.
+	/// </summary>
+	public static IList<T> GetAll<T>() where T : Item
+	{
+		return BalanceObject<Item>.GetAll<T>();
 	}
 
 }

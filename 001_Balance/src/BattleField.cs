@@ -140,7 +140,7 @@ public class BattleField : MonoBehaviour, IBattlePlayer, ITutorialBattleField {
 	}
 
 	/// <summary>
-	/// Backgrounds that are already instantiated go back to the pool and are fetched again, so
+	/// Backgrounds that are already instantiated are destroyed and instantiated again, so
 	/// every listed background ends up as a fresh, inactive instance. Unlisted ones stay in the
 	/// dictionary, hidden.
 	/// </summary>
@@ -157,11 +157,11 @@ public class BattleField : MonoBehaviour, IBattlePlayer, ITutorialBattleField {
 			var background = preloadContent.backgrounds[i];
 			if (instantiatedBackgrounds.ContainsKey(background)) {
 				var instantiatedBackground = instantiatedBackgrounds[background];
-				Scene.poolManager.Return(background.asset.gameObject, instantiatedBackground.gameObject);
+				Destroy(instantiatedBackground.gameObject);
 				instantiatedBackgrounds.Remove(background);
 			}
 
-			var instantiated = (BattleBackground)Scene.poolManager.Get(background.asset.gameObject).GetComponent<BattleBackground>();
+			var instantiated = B.battleSettings.InstantiateBackround(background);
 			instantiated.gameObject.SetActive(false);
 			instantiatedBackgrounds.Add(background, instantiated);
 		}

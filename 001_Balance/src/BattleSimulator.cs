@@ -30,6 +30,7 @@ public class BattleSimulator : Simulator<BattleSimContext, BattleEvent>
         SimEventHandlers.Add(new CardMover());
         SimEventHandlers.Add(new CardToRivalMover());
         SimEventHandlers.Add(new CardForceMover());
+        SimEventHandlers.Add(new InitialCardArranger());
         SimEventHandlers.Add(new CardCollideHandler());
         SimEventHandlers.Add(new SkillEnableOnStart());
         SimEventHandlers.Add(new CardAutoAttackPerformer());

@@ -139,4 +139,37 @@ public static class CollectionExtensions
 		}
 		return value;
 	}
+
+	/// <summary>
+	/// The index of the first item that matches, or -1.
+	/// </summary>
+	public static int FindIndex<T>(this IList<T> items, Predicate<T> match)
+	{
+		for (var i = 0; i < items.Count; i++)
+		{
+			if (match(items[i]))
+				return i;
+		}
+		return -1;
+	}
+
+	public static List<T> FindAll<T>(this IEnumerable<T> items, Predicate<T> match)
+	{
+		var result = new List<T>();
+		foreach (var item in items)
+		{
+			if (match(item))
+				result.Add(item);
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Puts every pair into the dictionary; a key it has already gets the new value.
+	/// </summary>
+	public static void AddRange<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IEnumerable<KeyValuePair<TKey, TValue>> items)
+	{
+		foreach (var item in items)
+			dictionary[item.Key] = item.Value;
+	}
 }

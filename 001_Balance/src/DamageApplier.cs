@@ -216,7 +216,8 @@ public class DamageApplier : BattleEventHandler
         magic = ev.magic ? (int)ev.value : 0,
         type = DamageType.AOE,
       };
-      yield return dmgEv;
+      if (dmgEv.targetCardId != CardId.none)
+        yield return dmgEv;
     }
   }
 

@@ -95,7 +95,7 @@ public class EnchantingItemsPanel : MonoBehaviour {
 				heroEquipmentItemWindow.Init(index, cardInstance, item, null, () => SelectItem(index));
 				heroEquipmentItemWindow.onClose += RefreshCardEquipment;
                 return;
-			} else if (itemInstance.item.rarity == ItemRarity.Normal) {
+			} else if (itemInstance.item.rarity == ItemRarity.Basic) {
                 GlobalTextTooltip.Show(LC.T("basic_items_cannot_be_enchanted"));
                 return;
             }

@@ -78,6 +78,24 @@ public class MemberListCardControl : EnhancedUI.EnhancedScroller.EnhancedScrolle
 
 	public Action<CardInstance> pressAction = null;
 
+	public CustomButton Button
+	{
+		get { return cardInstanceIcon.button; }
+	}
+
+	public int NetworkId
+	{
+		get { return cardInstance.NetworkId; }
+	}
+
+	/// <summary>
+	/// False once the hero is at the level cap for the team level with a full experience bar.
+	/// </summary>
+	public bool CanAddExperience(int teamLevel)
+	{
+		return cardInstance.Level < B.cardSettings.maxHeroLevel(teamLevel) || cardInstance.Exp < cardInstance.requiredExperience;
+	}
+
 	public void SetData(CardInstance card, bool expSlider = false)
 	{
 		this.expSlider = expSlider;

@@ -174,7 +174,7 @@ public class SquadSelectWindow : ControlModal {
 		}
 
 		foreach (CardIconToggle b in icons) {
-			b.gameObject.SetActive(index == -1 || b.card.card.range == (CardRange)index);
+			b.gameObject.SetActive(index == -1 || b.card.card.range == (Balance.Range)index);
 		}
 		// The layout is rebuilt before scrolling to the top, so hidden icons are taken into
 		// account.

@@ -155,7 +155,11 @@ namespace UnityEngine
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
         // Only rotation about z is kept, the one a 2-D game turns by.
-        public Vector3 eulerAngles { get { return new Vector3(0f, 0f, Mathf.Repeat(2f * Mathf.Atan2(z, w) * Mathf.Rad2Deg, 360f)); } }
+        public Vector3 eulerAngles
+        {
+            get { return new Vector3(0f, 0f, Mathf.Repeat(2f * Mathf.Atan2(z, w) * Mathf.Rad2Deg, 360f)); }
+            set { this = Euler(value); }
+        }
         public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
         public static Quaternion Euler(float x, float y, float z) { var h = z * Mathf.Deg2Rad / 2f; return new Quaternion(0f, 0f, Mathf.Sin(h), Mathf.Cos(h)); }
         public static Quaternion AngleAxis(float angle, Vector3 axis) { return Euler(0f, 0f, angle); }

@@ -34,6 +34,7 @@ namespace UnityEngine
         public int fullPathHash { get { return name == null ? 0 : Animator.StringToHash("Base Layer." + name); } }
         public int shortNameHash { get { return name == null ? 0 : Animator.StringToHash(name); } }
         public float normalizedTime { get { return time; } }
+        public float length { get { return 0f; } }
         public bool loop { get { return false; } }
         public bool IsName(string n) { return name != null && (n == name || n == "Base Layer." + name); }
     }

@@ -196,7 +196,7 @@ namespace Balance
 			{
 				// Reads through the global B.resources instance rather than this object, so it
 				// depends on that instance being loaded.
-				var anim = Instantiate(B.resources.prefabs.notificationAnimation.asset);
+				var anim = UnityEngine.Object.Instantiate(B.resources.prefabs.notificationAnimation.asset);
 				// A random normalized start time desynchronizes the idle loop across many
 				// notification icons.
 				anim.Play("notification_idle", 0, UnityEngine.Random.value);

@@ -13,7 +13,7 @@ namespace Balance
             return statType.ToString().FirstCharacterToLower();
         }
 
-        public static string StatValueToString(StatType statType, double statValue)
+        public static string StatValueToString(this StatType statType, double statValue)
         {
             switch (statType)
             {
@@ -27,7 +27,7 @@ namespace Balance
             }
         }
 
-        public static string BonusStatValueToString(StatType statType, double statValue)
+        public static string BonusStatValueToString(this StatType statType, double statValue)
         {
             switch (statType)
             {

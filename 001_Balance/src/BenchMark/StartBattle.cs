@@ -22,7 +22,7 @@ namespace BenchMark
         {
             foreach (var battleSettingName in battleSettingNames)
             {
-                var battleDetails = B.resources.battleSettingsRegistry.Get(battleSettingName);
+                var battleDetails = Balance.BattleDetailsTutorialObject.Get(battleSettingName).battleDetails;
                 foreach (var result in PerformBattle(battleDetails))
                 {
                     benchmarkResult = result;

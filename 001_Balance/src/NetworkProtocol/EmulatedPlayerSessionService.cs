@@ -95,7 +95,7 @@ namespace NetworkProtocol
 						CurrentTransactionHash = string.Empty,
 						Profile = ProfileUpdateManager.CreateProfileFromBalance()
 					},
-					ClientMessageBox = new ClientMessageBox
+					ClientMessageBox = new Server.ClientMessageBox
 					{
 						Messages = new List<MessageToClient>(EmulatedMessageBox.Instance.GetMessages())
 					},

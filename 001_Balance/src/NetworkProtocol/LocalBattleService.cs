@@ -198,9 +198,9 @@ namespace NetworkProtocol
 				foreach (var cardNetworkId in campaignBattle.PlayerSquad)
 					context.PlayerDeck.AddCard(env.Profile.Deck.GetCardInstance(cardNetworkId), null);
 			}
-			context.WaveEnemyDecks = level.campaignLevel.GenerateWavesDecks(firstCardNetworkId: 1000000, cardNetworkIdStep: 1000);
+			context.WaveEnemyDecks = level.campaignLevel.GenerateWavesDecks(generatedNetworkIdStart: 1000000, networkIdOffset: 1000);
 			
-			IList<RewardProbability> additionalRewardProbabilities = null;
+			List<RewardProbability> additionalRewardProbabilities = null;
 				
 			var eliteCampaignLevel = campaignBattle.LevelDetail.campaignLevel as EliteCampaignLevel;
 			if (eliteCampaignLevel != null)
@@ -444,7 +444,7 @@ namespace NetworkProtocol
 				context.PlayerDeck.AddCard(env.Profile.Deck.GetCardInstance(cardNetworkId), null);
 
 			if (!level.waves.First().infiniteCards) {
-				context.WaveEnemyDecks = level.GenerateWavesDecks(firstCardNetworkId: 1000000, cardNetworkIdStep: 1000);
+				context.WaveEnemyDecks = level.GenerateWavesDecks(generatedNetworkIdStart: 1000000, networkIdOffset: 1000);
 				var rnd = new System.Random(context.RandomSeed);
 				context.Rewards = GenerateCardDrop(context.WaveEnemyDecks,
 					level.rewardTable.GenerateRewards(rnd, env.Profile, challenge.dropCoeff, null),

@@ -343,7 +343,7 @@ namespace NetworkProtocol
                 Ref<bool> socialLoginSuccess;
                 // Silent login avoids showing social UI during startup; on failure the request
                 // goes out without a social token.
-                yield return SingletonComponent<SocialManager>.Instance.Login(deviceSocialNetwork, out socialLoginSuccess, silent: true);
+                yield return SingletonComponent<SocialManager>.Instance.Login(deviceSocialNetwork, out socialLoginSuccess, allowUI: false);
 
                 Log.i("Social Login result: {0}", socialLoginSuccess.value);                
 
@@ -547,7 +547,7 @@ namespace NetworkProtocol
         public void UpdateInvitedFriendsCount()
         {
             if (!IsInOnlineState) return;
-            var message = R.messageBox.GetLatest<NetworkProtocol.Server.SocialFriendsClientMessage>(quiet: false);
+            var message = R.messageBox.GetLatest<NetworkProtocol.Server.SocialFriendsClientMessage>(ensured: true);
             var newCount = 0;
             if (message != null)
                 newCount = message.m.Friends.Friends.Count(x => x.Invited);
@@ -555,7 +555,7 @@ namespace NetworkProtocol
             // Progress is updated only when the invited count grew or the friends list changed; a
             // drop in count alone updates nothing.
             if((R.profile.SocialFriends.TotalInvitedFriends < newCount)
-                || R.messageBox.GetLatest<NetworkProtocol.Server.SocialFriendsChangedMessage>(quiet: false) != null)
+                || R.messageBox.GetLatest<NetworkProtocol.Server.SocialFriendsChangedMessage>(ensured: true) != null)
             {
                 R.services.progressService.UpdateInvitedFriendsInfo();
             }

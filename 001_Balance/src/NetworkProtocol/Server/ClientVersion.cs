@@ -49,8 +49,8 @@ namespace NetworkProtocol.Server
     public static ClientVersion Generate () {
       if ( instance == null ) {
         instance = new ClientVersion();
-        instance.Platform = GameApplication.Platform;
-        instance.AppStore = GameApplication.AppStore;
+        instance.Platform = GameApplication.Platform.ToString();
+        instance.AppStore = GameApplication.AppStore.ToString();
         instance.Version = GameApplication.Version;
         instance.DevelopmentBuild = RuntimeSettings.Instance.IsDevelopmentBuild;
       }

@@ -1,0 +1,6 @@
+/// <summary>
+/// A window shown over a dark backdrop; it behaves as any other window.
+/// </summary>
+public class ControlWithDarkBack : ControlModal
+{
+}
