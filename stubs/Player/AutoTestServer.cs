@@ -24,7 +24,7 @@ static class AutoTestServer
         var reply = new MemoryStream();
         try
         {
-            if (context.Request.Url.AbsolutePath.TrimEnd('/') != "/auto_test") throw new FileNotFoundException(context.Request.Url.AbsolutePath);
+            if (!context.Request.Url.AbsolutePath.TrimEnd('/').EndsWith("/auto_test")) throw new FileNotFoundException(context.Request.Url.AbsolutePath);
             var protocol = new TBinaryProtocol(new TStreamTransport(context.Request.InputStream, reply));
             var call = protocol.ReadMessageBegin();
             var method = "NetworkProtocol.Server.AutoTestService+" + call.Name;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks events that the balance editor offers as skill parameters.
+/// </summary>
+public interface InspectableBattleEvent : BattleEvent
+{
+}
