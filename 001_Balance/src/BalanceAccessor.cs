@@ -58,10 +58,14 @@ public class BalanceAccessor : SingletonComponent<BalanceAccessor>, IBalanceAcce
 
     private BalanceInstance Current {
         get {
-            if (balanceInstance == null) {
-                SetBalanceInstance(BalanceLoader.LoadBuiltInBalanceImmediate());
-            }
+            EnsureLoaded();
             return balanceInstance;
+        }
+    }
+
+    private void EnsureLoaded() {
+        if (balanceInstance == null) {
+            SetBalanceInstance(BalanceLoader.LoadBuiltInBalanceImmediate());
         }
     }
 
@@ -76,7 +80,8 @@ public class BalanceAccessor : SingletonComponent<BalanceAccessor>, IBalanceAcce
     /// </summary>
     public BalanceObject GetBalanceObject(int id) {
         BalanceObject obj;
-        return Current != null && objectsById.TryGetValue(id, out obj) ? obj : null;
+        EnsureLoaded();
+        return objectsById.TryGetValue(id, out obj) ? obj : null;
     }
 
     /// <summary>
@@ -98,7 +103,8 @@ public class BalanceAccessor : SingletonComponent<BalanceAccessor>, IBalanceAcce
     public IList<TDerived> GetBalanceObjects<TDerived, T>() where TDerived : T where T : BalanceObject {
         var result = new List<TDerived>();
         List<BalanceObject> list;
-        if (Current != null && objectsByType.TryGetValue(typeof(T), out list)) {
+        EnsureLoaded();
+        if (objectsByType.TryGetValue(typeof(T), out list)) {
             foreach (var obj in list) {
                 if (obj is TDerived) {
                     result.Add((TDerived)obj);
@@ -111,7 +117,8 @@ public class BalanceAccessor : SingletonComponent<BalanceAccessor>, IBalanceAcce
     public bool GetBalanceObject(Type type, string balanceObjectName, out BalanceObject balanceObject) {
         Dictionary<string, BalanceObject> byName;
         balanceObject = null;
-        if (Current == null || balanceObjectName == null || !objectsByTypeAndName.TryGetValue(type, out byName)) {
+        EnsureLoaded();
+        if (balanceObjectName == null || !objectsByTypeAndName.TryGetValue(type, out byName)) {
             return false;
         }
         return byName.TryGetValue(balanceObjectName, out balanceObject);

@@ -102,6 +102,7 @@ namespace MasterClient
 			if (profile.Quests.Events == null) profile.Quests.Events = new List<NetworkProtocol.Quests.EventTimestampInstance>();
 			if (profile.DailyRewards == null) profile.DailyRewards = new NetworkProtocol.Profiles.DailyRewards();
 			if (profile.DailyRewards.ReceivedRewards == null) profile.DailyRewards.ReceivedRewards = new List<NetworkProtocol.Inventory.ItemInstance>();
+			if (profile.DailyRewards.Retention2D == null) profile.DailyRewards.Retention2D = new NetworkProtocol.Profiles.Retention2D();
 
 			if (profile.Multiplayer == null) profile.Multiplayer = new NetworkProtocol.Multiplayer.Info();
 			if (profile.Multiplayer.Arena == null) profile.Multiplayer.Arena = new NetworkProtocol.Multiplayer.Arena();
