@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NetworkProtocol;
 using NetworkProtocol.Battle;
 using NetworkProtocol.Cards;
 using NetworkProtocol.MasterClient;
@@ -58,5 +59,31 @@ public class ThriftTests
         var read = new BattleResult();
         read.Read(new TBinaryProtocol(buffer));
         Assert.Equal(next, read);
+    }
+
+    [Fact]
+    public void AProfileWithDeckInventoryAndWalletReadsBackEqual()
+    {
+        var profile = new PlayerProfile
+        {
+            PlayerInfo = new PlayerInfo { Name = "p", AvatarId = 2 },
+            Level = 5,
+            Experience = 120,
+            Deck = new Deck
+            {
+                Cards = new List<CardInstance> { new CardInstance { NetworkId = 1, Level = 3, Stars = 2, Rarity = 1, Exp = 7 } },
+                States = new List<CardState> { new CardState { NetworkId = 1, Hp = 50, Mana = 3 } },
+            },
+            Inventory = new NetworkProtocol.Inventory.Inventory
+            {
+                Items = new List<NetworkProtocol.Inventory.ItemInstance> { new NetworkProtocol.Inventory.ItemInstance { Amount = 4 } },
+            },
+            Wallet = new Wallet { Moneys = new List<Currency> { new Currency { Type = CurrencyType.Coins, Free = 100, Paid = 5 } } },
+        };
+        var read = new PlayerProfile();
+        read.Read(new TBinaryProtocol(new TMemoryBuffer(Bytes(profile))));
+        Assert.Equal(profile, read);
+        Assert.Equal(105, read.Wallet[CurrencyType.Coins].Amount);
+        Assert.Equal(50, read.Deck.GetCardState(1, false).Hp);
     }
 }
