@@ -147,6 +147,10 @@ namespace UnityEngine
                 foreach (var item in json.EnumerateArray()) list.Add(Value(item, type.GetGenericArguments()[0]));
                 return list;
             }
+            // An object held by a field of a base or interface type names its own type, as the engine's references do.
+            JsonElement named;
+            if (json.TryGetProperty("$type", out named))
+                type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(named.GetString())).First(t => t != null);
             var obj = Activator.CreateInstance(type, true);
             Fill(obj, json);
             return obj;

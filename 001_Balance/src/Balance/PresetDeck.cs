@@ -5,6 +5,6 @@ namespace Balance
 	/// </summary>
 	public class PresetDeck : BalanceObject<PresetDeck>
 	{
-		public BattleDetails.CardTemplate[] cards = new BattleDetails.CardTemplate[0];
+		public BattleTestAutoStart.CardTemplate[] cards = new BattleTestAutoStart.CardTemplate[0];
 	}
 }

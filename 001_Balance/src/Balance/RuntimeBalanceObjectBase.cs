@@ -15,11 +15,13 @@ namespace Balance
         /// <summary>
         /// 数据名字
         /// </summary>
+        [FullSerializer.fsIgnore] // written by BalanceObjectNameSetter as "!name"/"!id"
         public string name { get; set; }
 
         /// <summary>
         /// 唯一标识
         /// </summary>
+        [FullSerializer.fsIgnore]
         public int uniqueId { get; set; }
 
         /// <summary>

@@ -159,8 +159,9 @@ namespace FullSerializer {
         }
 
         /// <summary>
-        /// Public fields, fields and properties marked [SerializeField] or [fsProperty], minus
-        /// [NonSerialized] and [fsIgnore]; the type's own members before its base's.
+        /// Public fields, auto-properties with a public getter, fields and properties marked
+        /// [SerializeField] or [fsProperty], minus [NonSerialized] and [fsIgnore]; the type's own
+        /// members before its base's.
         /// </summary>
         public static fsMetaMember[] Get(Type type) { return Cache.GetOrAdd(type, Collect); }
 
@@ -169,7 +170,7 @@ namespace FullSerializer {
             List<fsMetaMember> members = new List<fsMetaMember>();
             for (Type t = type; t != null && t != typeof(object); t = t.BaseType) {
                 foreach (PropertyInfo p in t.GetProperties(flags)) {
-                    if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && IsMarked(p) && !IsIgnored(p)) {
+                    if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && (IsMarked(p) || IsPublicAuto(p)) && !IsIgnored(p)) {
                         members.Add(new fsMetaMember { JsonName = JsonNameOf(p), StorageType = p.PropertyType, property = p });
                     }
                 }
@@ -183,6 +184,7 @@ namespace FullSerializer {
         }
 
         private static bool IsMarked(MemberInfo member) { return member.IsDefined(typeof(UnityEngine.SerializeField), true) || member.IsDefined(typeof(fsPropertyAttribute), true); }
+        private static bool IsPublicAuto(PropertyInfo p) { return p.GetMethod.IsPublic && p.GetMethod.IsDefined(typeof(CompilerGeneratedAttribute), false); }
         private static bool IsIgnored(MemberInfo member) { return member.IsDefined(typeof(NonSerializedAttribute), true) || member.IsDefined(typeof(fsIgnoreAttribute), true); }
         private static string JsonNameOf(MemberInfo member) { return member.GetCustomAttribute<fsPropertyAttribute>(true)?.Name ?? member.Name; }
 

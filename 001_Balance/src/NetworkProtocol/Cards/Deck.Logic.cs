@@ -9,7 +9,7 @@ namespace NetworkProtocol.Cards
   public partial class Deck
   {
     /// <summary>
-    /// A hero paired with its state; the state is null when the deck holds none for it.
+    /// A hero paired with its state; a hero without one gets a default state, kept in the deck.
     /// </summary>
     public class Card
     {
@@ -25,7 +25,7 @@ namespace NetworkProtocol.Cards
         if (Cards == null)
           return list;
         foreach (var c in Cards)
-          list.Add(new Card { instance = c, state = GetCardState(c.NetworkId, false) });
+          list.Add(new Card { instance = c, state = GetCardState(c.NetworkId, true) });
         return list;
       }
     }
