@@ -27,7 +27,7 @@ public class BalanceRef : TAbstractBase, TBase {
     }
 
     public static implicit operator BalanceRef(BalanceObject obj) {
-        return obj == null ? null : new BalanceRef { obj = obj };
+        return new BalanceRef { obj = obj };
     }
 
     public void Read(TProtocol iprot) {

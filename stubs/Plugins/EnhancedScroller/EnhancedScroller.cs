@@ -18,6 +18,7 @@ namespace EnhancedUI.EnhancedScroller
         public string cellIdentifier;
     }
 
+    [RequireComponent(typeof(ScrollRect))]
     public class EnhancedScroller : MonoBehaviour
     {
         public enum CellViewPositionEnum { Before, After }
