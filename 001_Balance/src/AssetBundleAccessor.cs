@@ -17,6 +17,8 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 {
 	// Parts of parts are made down to this depth; deeper references stay empty.
 	const int kMaxPartsDepth = 3;
+	// Blank parts in a serialized array of parts.
+	const int kPartsInRow = 5;
 	// Where prefabs that other prefabs refer to are taken from.
 	public const string kPrefabsBundle = "main";
 	public const string kPrefabsPath = "Assets/ArtResources/BuiltIn/main/Prefabs/";
@@ -96,37 +98,70 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 		return (T)AddPart(prefab.gameObject, typeof(T), 0);
 	}
 
-	// Adds the component and fills its empty serialized references: a prefab (a window, or a field
-	// named so) is a placeholder of its own; another part becomes a child object.
+	// Adds the component and fills its empty serialized references.
 	Component AddPart(GameObject gameObject, Type type, int depth)
 	{
 		var component = gameObject.GetComponent(type) ?? gameObject.AddComponent(type);
-		if (depth >= kMaxPartsDepth)
-			return component;
-		for (var t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != null; t = t.BaseType)
+		if (depth < kMaxPartsDepth)
+			FillParts(component, gameObject, depth);
+		return component;
+	}
+
+	// A prefab (a window, or a field named so) is a placeholder of its own; another part becomes a
+	// child object; a serializable class, as the engine makes it, is there with its parts.
+	void FillParts(object target, GameObject gameObject, int depth)
+	{
+		for (var t = target.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != null; t = t.BaseType)
 		{
 			foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
 				if (field.IsDefined(typeof(NonSerializedAttribute), false) || !(field.IsPublic || field.IsDefined(typeof(SerializeField), true)))
 					continue;
-				if (field.GetValue(component) != null)
+				if (field.GetValue(target) != null)
 					continue;
 				var fieldType = field.FieldType;
-				if (fieldType.IsArray && typeof(Object).IsAssignableFrom(fieldType.GetElementType()))
-					field.SetValue(component, Array.CreateInstance(fieldType.GetElementType(), 0));
+				if (fieldType.IsArray && IsPart(fieldType.GetElementType()) && !field.Name.ToLowerInvariant().Contains("prefab"))
+					field.SetValue(target, Parts(gameObject, field.Name, fieldType.GetElementType(), depth));
+				else if (fieldType.IsArray && typeof(Object).IsAssignableFrom(fieldType.GetElementType()))
+					field.SetValue(target, Array.CreateInstance(fieldType.GetElementType(), 0));
+				else if (IsSerializableClass(fieldType))
+				{
+					var value = Activator.CreateInstance(fieldType);
+					field.SetValue(target, value);
+					if (depth + 1 < kMaxPartsDepth)
+						FillParts(value, gameObject, depth + 1);
+				}
 				else if (!IsPart(fieldType))
 					continue;
 				else if (typeof(Control).IsAssignableFrom(fieldType) || field.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0)
-					field.SetValue(component, Load(fieldType, kPrefabsBundle, kPrefabsPath + fieldType.Name + ".prefab", depth + 1));
+					field.SetValue(target, Load(fieldType, kPrefabsBundle, kPrefabsPath + fieldType.Name + ".prefab", depth + 1));
 				else
 				{
 					var child = new GameObject(field.Name);
 					child.transform.SetParent(gameObject.transform, false);
-					field.SetValue(component, fieldType == typeof(GameObject) ? (object)child : AddPart(child, fieldType, depth + 1));
+					field.SetValue(target, fieldType == typeof(GameObject) ? (object)child : AddPart(child, fieldType, depth + 1));
 				}
 			}
 		}
-		return component;
+	}
+
+	// A row of parts (tabs, stars, slots): as many blank ones as such a row mostly has.
+	Array Parts(GameObject gameObject, string name, Type type, int depth)
+	{
+		var parts = Array.CreateInstance(type, kPartsInRow);
+		for (int i = 0; i < kPartsInRow; i++)
+		{
+			var child = new GameObject(name + i);
+			child.transform.SetParent(gameObject.transform, false);
+			parts.SetValue(type == typeof(GameObject) ? (object)child : AddPart(child, type, depth + 1), i);
+		}
+		return parts;
+	}
+
+	static bool IsSerializableClass(Type type)
+	{
+		return type.IsClass && !type.IsAbstract && type.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(type)
+			&& (type.Namespace == null || !type.Namespace.StartsWith("System")) && type.GetConstructor(Type.EmptyTypes) != null;
 	}
 
 	static bool IsPart(Type type)

@@ -159,6 +159,13 @@ namespace MasterClient
 			if (profile.Statistics == null) profile.Statistics = new NetworkProtocol.Profiles.ProfileStatistics();
 			if (profile.LocalNotifications == null) profile.LocalNotifications = new NetworkProtocol.LocalNotifications();
 			if (profile.LocalNotifications.Notifications == null) profile.LocalNotifications.Notifications = new List<NetworkProtocol.LocalNotification>();
+			// Every type has its entry, on until the player turns it off (a missing one counts as off
+			// and gets no switch in the settings).
+			foreach (LocalNotificationType type in Enum.GetValues(typeof(LocalNotificationType)))
+			{
+				if (profile.LocalNotifications.Notifications.Find(x => x.Type == type) == null)
+					profile.LocalNotifications.Notifications.Add(new NetworkProtocol.LocalNotification { Type = type, Enabled = true });
+			}
 			if (profile.ServerNotifications == null) profile.ServerNotifications = new NetworkProtocol.ServerNotifications();
 			if (profile.ServerNotifications.Notifications == null) profile.ServerNotifications.Notifications = new List<NetworkProtocol.ServerNotification>();
 		}
