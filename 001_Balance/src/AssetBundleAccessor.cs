@@ -117,7 +117,8 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 			{
 				if (field.IsDefined(typeof(NonSerializedAttribute), false) || !(field.IsPublic || field.IsDefined(typeof(SerializeField), true)))
 					continue;
-				if (field.GetValue(target) != null)
+				var value = field.GetValue(target);
+				if (value != null && !(value is Array && ((Array)value).Length == 0))
 					continue;
 				var fieldType = field.FieldType;
 				if (fieldType.IsArray && IsPart(fieldType.GetElementType()) && !field.Name.ToLowerInvariant().Contains("prefab"))
@@ -126,7 +127,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 					field.SetValue(target, Array.CreateInstance(fieldType.GetElementType(), 0));
 				else if (IsSerializableClass(fieldType))
 				{
-					var value = Activator.CreateInstance(fieldType);
+					value = Activator.CreateInstance(fieldType);
 					field.SetValue(target, value);
 					if (depth + 1 < kMaxPartsDepth)
 						FillParts(value, gameObject, depth + 1);

@@ -34,8 +34,9 @@ public class GameApp : SingletonComponent<GameApp>
 			Scene.UnloadLatestScene();
 		foreach (Transform child in transform)
 			Destroy(child.gameObject);
-		// The old singletons go at the end of this frame; the new ones wake after that.
-		yield return null;
+		// The old singletons go at the end of the frame; the new ones wake once they are gone.
+		while (transform.childCount > 0)
+			yield return null;
 		yield return Initialize();
 	}
 
@@ -43,6 +44,8 @@ public class GameApp : SingletonComponent<GameApp>
 	{
 		Log.i("Starting {0} {1} on {2}", GameApplication.AppIdentifier, GameApplication.Version, GameApplication.Platform);
 		FromPrefab<ReporterUI>("ReporterUI");
+		// The reporter shows the bundles' version from its first frame on.
+		var assetBundleLoader = Add<AssetBundleLoader>();
 
 		Log.i("Loading the balance");
 		var balanceLoader = Add<BalanceLoader>();
@@ -51,7 +54,7 @@ public class GameApp : SingletonComponent<GameApp>
 		Add<GameBalanceSingletones>();
 		Log.i("Balance: {0}", BalanceAccessor.Instance.BalanceDescription);
 
-		yield return Add<AssetBundleLoader>().LoadAssetBundles();
+		yield return assetBundleLoader.LoadAssetBundles();
 		Add<AndroidBackButtonManager>();
 		Add<LoadingManager>();
 		Add<SoundManager>();
