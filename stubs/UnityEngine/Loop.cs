@@ -75,15 +75,19 @@ namespace UnityEngine
         static bool Runs(MonoBehaviour m, Coroutine c) { return !m.destroyed && (c.invokeName != null || m.gameObject.activeInHierarchy); }
 
         // Steps frames until Application.Quit is called, `until` answers true or maxFrames pass; then sends OnApplicationQuit.
-        public static void Run(Func<bool> until = null, int maxFrames = int.MaxValue, int sleepMs = 0)
+        // In real time (the player) a frame waits until the clock has caught up with the game time, as the engine's
+        // frame rate does; else (tests) frames follow each other at once.
+        public static void Run(Func<bool> until = null, int maxFrames = int.MaxValue, bool realTime = false)
         {
             for (int i = 0; i < maxFrames && !QuitRequested && (until == null || !until()); i++)
             {
                 Step();
-                if (sleepMs > 0) System.Threading.Thread.Sleep(sleepMs);
+                while (realTime && Time.realtimeSinceStartup - start < Time.unscaledTime) System.Threading.Thread.Sleep(1);
             }
             Quit();
         }
+
+        static readonly float start = Time.realtimeSinceStartup;
 
         public static void Quit()
         {
