@@ -28,15 +28,11 @@ namespace UnityEngine
 
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static string version { get { return "1.0"; } }
-        public static string unityVersion { get { return "5.6.0"; } }
         public static string bundleIdentifier { get { return "com.game"; } }
         public static string identifier { get { return bundleIdentifier; } }
-        public static int targetFrameRate { get; set; }
-        public static bool runInBackground { get; set; }
         public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
 
         // The folder that holds Resources/ (copied beside the program by the build).

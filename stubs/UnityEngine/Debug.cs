@@ -11,7 +11,6 @@ namespace UnityEngine
 
         public static void Log(object message) { Application.Send(Convert.ToString(message), Environment.StackTrace, LogType.Log); }
         public static void Log(object message, Object context) { Log(message); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
         public static void LogWarning(object message) { Application.Send(Convert.ToString(message), Environment.StackTrace, LogType.Warning); }
         public static void LogWarning(object message, Object context) { LogWarning(message); }
         public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }

@@ -47,7 +47,6 @@ namespace UnityEngine
         }
         public void CancelInvoke() { foreach (var c in coroutines.Where(c => c.invokeName != null).ToArray()) c.Stop(); }
         public void CancelInvoke(string methodName) { foreach (var c in coroutines.Where(c => c.invokeName == methodName).ToArray()) c.Stop(); }
-        public bool IsInvoking(string methodName) { return coroutines.Any(c => c.invokeName == methodName); }
 
         public static void print(object message) { Debug.Log(message); }
     }
@@ -151,6 +150,5 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; } = true;
         public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
     }
 }
