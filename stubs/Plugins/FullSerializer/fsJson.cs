@@ -55,12 +55,6 @@ namespace FullSerializer {
             return builder.ToString();
         }
 
-        public static string PrettyJson(fsData data) {
-            StringBuilder builder = new StringBuilder();
-            Build(builder, data, "    ", 0);
-            return builder.ToString();
-        }
-
         /// <summary>A null indent prints everything on one line.</summary>
         private static void Build(StringBuilder builder, fsData data, string indent, int depth) {
             switch (data.Type) {
