@@ -5,25 +5,27 @@ using System.IO;
 using System.Reflection;
 using Balance;
 using UnityEngine;
+using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
 /// <summary>
 /// Loads assets by bundle and path. No bundles ship with this build, so every asset is a blank
-/// placeholder made once per path and type: a prefab is an object with its component, whose parts
-/// (child objects, texts, buttons, ...) are blank too; a sprite, clip or texture is an empty one.
-/// Prefabs wait in an inactive holder, so only their clones wake.
+/// placeholder made once per path and type: a prefab is a UI object with its component, whose parts
+/// (child objects, texts, buttons, ...) are blank too, each in a holder of its own as a prefab lays
+/// them out; a sprite, clip or texture is an empty one. Prefabs wait in an inactive holder, so only
+/// their clones wake.
 /// </summary>
 public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleAccessor
 {
-	// Parts of parts are made down to this depth; deeper references stay empty.
-	const int kMaxPartsDepth = 3;
-	// Blank parts in a serialized array of parts.
-	const int kPartsInRow = 5;
+	// Blank parts in a serialized row of parts: as many as the longest of the balance's rows (a hero's six equipment slots).
+	const int kPartsInRow = 6;
 	// Where prefabs that other prefabs refer to are taken from.
 	public const string kPrefabsBundle = "main";
 	public const string kPrefabsPath = "Assets/ArtResources/BuiltIn/main/Prefabs/";
 
 	readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+	// The serializable classes being filled, so one that holds its own kind ends.
+	readonly List<Type> filling = new List<Type>();
 	GameObject holder;
 
 	AssetBundlesInstance Bundles
@@ -41,7 +43,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 
 	public T Load<T>(string assetBundleName, string assetPath, string subAsset = null) where T : Object
 	{
-		return (T)Load(typeof(T), assetBundleName, assetPath + (subAsset == null ? "" : ":" + subAsset), 0);
+		return (T)Load(typeof(T), assetBundleName, assetPath + (subAsset == null ? "" : ":" + subAsset));
 	}
 
 	public void Load<T>(AssetRef<T> assetRef) where T : Object
@@ -60,17 +62,22 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 		return Bundles != null;
 	}
 
-	Object Load(Type type, string assetBundleName, string assetPath, int depth)
+	Object Load(Type type, string assetBundleName, string assetPath)
 	{
 		var key = string.Join(":", assetBundleName, assetPath, type.FullName);
 		Object asset;
 		// A placeholder cleared with the world (tests) is made again.
 		if (!assets.TryGetValue(key, out asset) || asset == null)
-			assets[key] = asset = Placeholder(type, Path.GetFileNameWithoutExtension(assetPath), depth);
+		{
+			// Kept before its parts are made, so parts that refer back to this prefab get it.
+			assets[key] = asset = Placeholder(type, Path.GetFileNameWithoutExtension(assetPath));
+			if (asset is MonoBehaviour)
+				FillParts(asset, ((Component)asset).gameObject);
+		}
 		return asset;
 	}
 
-	Object Placeholder(Type type, string name, int depth)
+	Object Placeholder(Type type, string name)
 	{
 		if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 		{
@@ -79,9 +86,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 				holder = new GameObject("AssetBundlePlaceholders");
 				holder.SetActive(false);
 			}
-			var prefab = new GameObject(name);
-			prefab.transform.SetParent(holder.transform, false);
-			return type == typeof(GameObject) ? (Object)prefab : AddPart(prefab, type, depth);
+			return NewPart(holder.transform, name, type);
 		}
 		if (typeof(Texture).IsAssignableFrom(type))
 			return new Texture2D(8, 8, TextureFormat.RGBA32, false) { name = name };
@@ -95,21 +100,16 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 	/// </summary>
 	public T AddToPlaceholder<T>(Component prefab) where T : Component
 	{
-		return (T)AddPart(prefab.gameObject, typeof(T), 0);
-	}
-
-	// Adds the component and fills its empty serialized references.
-	Component AddPart(GameObject gameObject, Type type, int depth)
-	{
-		var component = gameObject.GetComponent(type) ?? gameObject.AddComponent(type);
-		if (depth < kMaxPartsDepth)
-			FillParts(component, gameObject, depth);
+		var component = prefab.GetComponent<T>() ?? prefab.gameObject.AddComponent<T>();
+		FillParts(component, prefab.gameObject);
 		return component;
 	}
 
-	// A prefab (a window, or a field named so) is a placeholder of its own; another part becomes a
-	// child object; a serializable class, as the engine makes it, is there with its parts.
-	void FillParts(object target, GameObject gameObject, int depth)
+	// Fills a script's empty serialized references as a prefab holds them: a part the script sits in is
+	// that one; another window is a prefab of its own; another part, a row of parts or a template is a
+	// child object; a serializable class, as the engine makes it, is there with its parts; an asset
+	// (material, sprite, clip) is a blank one.
+	void FillParts(object target, GameObject gameObject)
 	{
 		for (var t = target.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != null; t = t.BaseType)
 		{
@@ -122,41 +122,98 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 					continue;
 				var fieldType = field.FieldType;
 				if (fieldType.IsArray && IsPart(fieldType.GetElementType()) && !field.Name.ToLowerInvariant().Contains("prefab"))
-					field.SetValue(target, Parts(gameObject, field.Name, fieldType.GetElementType(), depth));
+					field.SetValue(target, Parts(gameObject, field.Name, fieldType.GetElementType()));
 				else if (fieldType.IsArray && typeof(Object).IsAssignableFrom(fieldType.GetElementType()))
 					field.SetValue(target, Array.CreateInstance(fieldType.GetElementType(), 0));
-				else if (IsSerializableClass(fieldType))
+				else if (IsSerializableClass(fieldType) && !filling.Contains(fieldType))
 				{
 					value = Activator.CreateInstance(fieldType);
 					field.SetValue(target, value);
-					if (depth + 1 < kMaxPartsDepth)
-						FillParts(value, gameObject, depth + 1);
+					filling.Add(fieldType);
+					FillParts(value, gameObject);
+					filling.Remove(fieldType);
 				}
-				else if (!IsPart(fieldType))
-					continue;
-				else if (typeof(Control).IsAssignableFrom(fieldType) || field.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0)
-					field.SetValue(target, Load(fieldType, kPrefabsBundle, kPrefabsPath + fieldType.Name + ".prefab", depth + 1));
-				else
-				{
-					var child = new GameObject(field.Name);
-					child.transform.SetParent(gameObject.transform, false);
-					field.SetValue(target, fieldType == typeof(GameObject) ? (object)child : AddPart(child, fieldType, depth + 1));
-				}
+				else if (IsPart(fieldType))
+					field.SetValue(target, Part(gameObject, field.Name, fieldType));
+				else if (fieldType.Assembly == typeof(Object).Assembly && typeof(Object).IsAssignableFrom(fieldType) && !fieldType.IsAbstract)
+					field.SetValue(target, Load(fieldType, kPrefabsBundle, kPrefabsPath + fieldType.Name));
 			}
 		}
 	}
 
-	// A row of parts (tabs, stars, slots): as many blank ones as such a row mostly has.
-	Array Parts(GameObject gameObject, string name, Type type, int depth)
+	object Part(GameObject gameObject, string name, Type type)
 	{
+		if (IsScript(type))
+			for (var t = gameObject.transform; t != null; t = t.parent)
+				if (t.GetComponent(type) != null)
+					return t.GetComponent(type);
+		if (typeof(Control).IsAssignableFrom(type))
+			return Load(type, kPrefabsBundle, kPrefabsPath + type.Name + ".prefab");
+		var part = NewPart(PartHolder(gameObject, name, type), name, type);
+		if (part is MonoBehaviour)
+			FillParts(part, ((Component)part).gameObject);
+		return part;
+	}
+
+	// A row of parts (tabs, stars, slots): as many blank ones as the longest such row has, side by side.
+	Array Parts(GameObject gameObject, string name, Type type)
+	{
+		var row = PartHolder(gameObject, name, type);
 		var parts = Array.CreateInstance(type, kPartsInRow);
 		for (int i = 0; i < kPartsInRow; i++)
 		{
-			var child = new GameObject(name + i);
-			child.transform.SetParent(gameObject.transform, false);
-			parts.SetValue(type == typeof(GameObject) ? (object)child : AddPart(child, type, depth + 1), i);
+			var part = NewPart(row, name + i, type);
+			if (part is MonoBehaviour)
+				FillParts(part, ((Component)part).gameObject);
+			parts.SetValue(part, i);
 		}
 		return parts;
+	}
+
+	// Each part (or row) sits in a holder of its own, so a template that clears its siblings clears
+	// only its copies; a text sits in its label.
+	Transform PartHolder(GameObject gameObject, string name, Type type)
+	{
+		var partHolder = new GameObject(name + "Holder", typeof(RectTransform));
+		partHolder.transform.SetParent(gameObject.transform, false);
+		if (typeof(Text).IsAssignableFrom(type))
+			partHolder.AddComponent<Text>();
+		return partHolder.transform;
+	}
+
+	// A UI object with the component and what such an object carries: a script's object its canvas,
+	// canvas group, layout element and animator; a plain object (an effect, a frame, a scroll area) its
+	// particles, animator, scroll rect and gray-scale; a button its caption; a slider its handle.
+	Object NewPart(Transform parent, string name, Type type)
+	{
+		var gameObject = new GameObject(name, typeof(RectTransform), typeof(CanvasRenderer));
+		gameObject.transform.SetParent(parent, false);
+		if (type == typeof(GameObject))
+		{
+			gameObject.AddComponent<ParticleSystem>().loop = false;
+			gameObject.AddComponent<Animator>();
+			gameObject.AddComponent<ScrollRect>();
+			FillParts(gameObject.AddComponent<GrayScaleProperties>(), gameObject);
+			return gameObject;
+		}
+		var component = gameObject.AddComponent(type);
+		if (IsScript(type))
+		{
+			gameObject.AddComponent<Canvas>();
+			gameObject.AddComponent<CanvasGroup>();
+			gameObject.AddComponent<LayoutElement>();
+			gameObject.AddComponent<Animator>();
+		}
+		if (component is Button)
+			NewPart(gameObject.transform, "Text", typeof(Text));
+		if (component is Slider)
+			((Slider)component).handleRect = (RectTransform)((Component)NewPart(gameObject.transform, "Handle", typeof(RectTransform))).transform;
+		return component;
+	}
+
+	static bool IsScript(Type type)
+	{
+		return typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly != typeof(Object).Assembly;
 	}
 
 	static bool IsSerializableClass(Type type)

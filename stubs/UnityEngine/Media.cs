@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: animation and audio. Nothing moves or sounds. An Animator has no clips, so a
 // state it is told to play is over by the next frame (normalizedTime 1) and it is back in its empty default state;
-// code that waits for an animation to finish goes on.
+// code that waits for an animation to finish goes on. When the played (or, on enabling, the default) state ends, the
+// animation's end event "AnimationFinished" is sent to the object's scripts, as a clip's event is.
 using System.Text;
 
 namespace UnityEngine
@@ -44,6 +45,7 @@ namespace UnityEngine
         string state;
         float startTime;
         int playFrame = -1;
+        bool ending;
 
         public float speed { get; set; } = 1f;
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
@@ -54,6 +56,14 @@ namespace UnityEngine
             state = stateName;
             startTime = normalizedTime;
             playFrame = Loop.FrameCount;
+            ending = true;
+        }
+        void OnEnable() { ending = true; }
+        void Update()
+        {
+            if (!ending || playFrame == Loop.FrameCount) return;
+            ending = false;
+            foreach (var script in GetComponents<MonoBehaviour>()) Loop.Call(script, "AnimationFinished");
         }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {

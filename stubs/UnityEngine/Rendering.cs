@@ -21,21 +21,26 @@ namespace UnityEngine
 
     public class ParticleSystemRenderer : Renderer { }
 
+    // Plays for its duration and until the particles emitted last have lived (startLifetime), in game time, as
+    // the engine's does; a looping one plays until it is stopped.
     public class ParticleSystem : Component
     {
         bool playing;
+        float startTime;
 
-        public bool isPlaying { get { return playing; } }
+        public bool isPlaying { get { return playing && (loop || (Time.time - startTime) * playbackSpeed < duration + startLifetime); } }
+        public bool loop { get; set; } = true;
+        public float duration { get { return 5f; } }
         public float playbackSpeed { get; set; } = 1f;
         public float startLifetime { get; set; } = 5f;
         public float startSpeed { get; set; } = 5f;
         public float emissionRate { get; set; } = 10f;
         public int maxParticles { get; set; } = 1000;
         public void Play() { Play(true); }
-        public void Play(bool withChildren) { ForAll(withChildren, p => p.playing = true); }
+        public void Play(bool withChildren) { ForAll(withChildren, p => { if (!p.isPlaying) p.startTime = Time.time; p.playing = true; }); }
         public void Stop() { Stop(true); }
         public void Stop(bool withChildren) { ForAll(withChildren, p => p.playing = false); }
-        public bool IsAlive() { return GetComponentsInChildren<ParticleSystem>(true).Any(p => p.playing); }
+        public bool IsAlive() { return GetComponentsInChildren<ParticleSystem>(true).Any(p => p.isPlaying); }
 
         void ForAll(bool withChildren, Action<ParticleSystem> action)
         {
