@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Balance;
+using EnhancedUI.EnhancedScroller;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -106,8 +107,8 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 	}
 
 	// Fills a script's empty serialized references as a prefab holds them: a part the script sits in is
-	// that one; another window is a prefab of its own; another part, a row of parts or a template is a
-	// child object; a serializable class, as the engine makes it, is there with its parts; an asset
+	// that one; another window, or a list's cell a template is named for, is a prefab of its own; another
+	// part, a row of parts or a template is a child object; a serializable class, as the engine makes it, is there with its parts; an asset
 	// (material, sprite, clip) is a blank one.
 	void FillParts(object target, GameObject gameObject)
 	{
@@ -147,7 +148,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 			for (var t = gameObject.transform; t != null; t = t.parent)
 				if (t.GetComponent(type) != null)
 					return t.GetComponent(type);
-		if (typeof(Control).IsAssignableFrom(type))
+		if (typeof(Control).IsAssignableFrom(type) || typeof(EnhancedScrollerCellView).IsAssignableFrom(type) && name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase))
 			return Load(type, kPrefabsBundle, kPrefabsPath + type.Name + ".prefab");
 		var part = NewPart(PartHolder(gameObject, name, type), name, type);
 		if (part is MonoBehaviour)

@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Threading;
 using Balance;
 using NetworkProtocol;
+using NetworkProtocol.Cards;
+using NetworkProtocol.Inventory;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -33,7 +35,7 @@ public class WindowFlowTests
                 Until(() => R.time.TrustedTimeUtc > second);
                 Frames();
                 test();
-                Assert.Empty(exceptions);
+                Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
             }
             finally
             {
@@ -133,6 +135,69 @@ public class WindowFlowTests
             window.Close();
             Frames();
             Assert.Null(Live<DailyRewardWindow>());
+        });
+    }
+
+    [Fact]
+    public void TheHeroListShowsEveryHeroAndAnEquipSlotEquipsItsItem()
+    {
+        Online(() =>
+        {
+            var list = (MemberListWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Squad);
+            Frames(5);
+            var plates = Shown<MemberListCardControl>(list).Select(p => F<Card>(p, "card").name).ToList();
+            Assert.Equal(B.cardSettings.availableCards.Select(c => c.name).OrderBy(n => n), plates.OrderBy(n => n));
+            list.Close();
+
+            // The enchanting screen's hero icon, a hero's plate, its first equipment slot, the equip button.
+            var enchanting = (EnchantingWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Enchanting);
+            Frames();
+            F<CardIconButton>(enchanting, "selectedHeroIcon").button.onClick.Invoke();
+            Frames();
+            var knight = R.profile.Deck.Cards.First(c => c.card.name == "knight");
+            Shown<SelectPersPlateControl>(Live<SelectPersWindow>()).First(p => p.cardIconButton.card == knight).OnPressed();
+            Frames();
+            Assert.Equal(knight, F<CardInstance>(enchanting, "selectedCardInstance"));
+            F<EnchantingItemButton[]>(F<EnchantingItemsPanel>(enchanting, "cardEquipmentPanel"), "equipments")[0].OnClick();
+            Frames();
+            F<Button>(Live<HeroEquipmentItemWindow>(), "equipButton").onClick.Invoke();
+            Frames();
+            Assert.True(knight.IsWearingEquipmentItem(knight.requiredEquipment.items[0], 0));
+        });
+    }
+
+    [Fact]
+    public void TheInventorySelectsSellsAndEnchantsAnItem()
+    {
+        Online(() =>
+        {
+            var inventory = (InventoryWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Inventory);
+            Frames(3);
+            var sword = Shown<ItemIconCommon>(inventory).First(c => c.itemInstance != null && c.itemInstance.item.name == "short_sword");
+            F<Button>(sword, "button").onClick.Invoke();
+            Assert.Equal(sword.itemInstance.item.Caption, F<Text>(inventory, "caption").text);
+            inventory.OnSell();
+            Frames();
+            var coins = Money(CurrencyType.Coins);
+            Live<SellItemWindow>().Sell();
+            Frames();
+            Assert.Equal(coins + sword.itemInstance.item.goldPrice, Money(CurrencyType.Coins));
+            inventory.Close();
+
+            // The knight's helmet enchanted with a sword.
+            var knight = R.profile.Deck.Cards.First(c => c.card.name == "knight");
+            R.services.cardsService.ApplyEquipment(knight.NetworkId, 0);
+            R.services.cheatService.AddItem("short_sword");
+            var enchanting = (EnchantingWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Enchanting);
+            Frames(3);
+            enchanting.SelectCard(knight);
+            F<EnchantingItemButton[]>(F<EnchantingItemsPanel>(enchanting, "cardEquipmentPanel"), "equipments")[0].OnClick();
+            Frames();
+            Shown<EnchantingItemIconPlate>(enchanting).First(c => F<ItemInstance>(c, "item") != null && F<ItemInstance>(c, "item").item.name == "short_sword").AddItem();
+            enchanting.OnEnchant();
+            Frames();
+            var helmet = knight.Equipment.First(e => e.Position == 0);
+            Assert.True(helmet.Saturation > 0 || helmet.EnhanceLevel > 0);
         });
     }
 }
