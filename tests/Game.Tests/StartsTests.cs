@@ -121,8 +121,8 @@ public class StartsTests
             var emulated = typeof(RuntimeSettings).GetField("isEmulatedServer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             try
             {
-                // The server draws its rivals' ranks at random; here all come from the weakest rank, below the preset squad.
-                var log = Play(new[] { "autotest", "CrusadePreset" }, () => B.gameSettings.botGenerator.maxCrusadeRivalsRank = B.gameSettings.botGenerator.minCrusadeRivalsRank - 1);
+                // The server draws its rivals' ranks at random, in the balance's range; the preset squad passes waves.
+                var log = Play(new[] { "autotest", "CrusadePreset" });
                 var waves = log.Single(m => m.StartsWith("[WaveResult]")).Trim().Split(new[] { "[WaveResult] " }, StringSplitOptions.RemoveEmptyEntries);
                 Assert.Equal(Enumerable.Range(0, waves.Length).Select(i => i.ToString()), waves.Select(w => w.Split(' ')[0]));
                 var squad = PresetDeck.Get("preset_squad").cards.Select(c => c.card.name).ToList();
