@@ -9,12 +9,24 @@ namespace NetworkProtocol.Cards
   public partial class Deck
   {
     /// <summary>
-    /// A hero paired with its state; a hero without one gets a default state, kept in the deck.
+    /// A hero paired with its state; a hero without one gets a default state, not kept in the deck.
+    /// Two are equal when they hold the same hero (by network id), whatever their states.
     /// </summary>
     public class Card
     {
       public CardInstance instance;
       public CardState state;
+
+      public override bool Equals(object obj)
+      {
+        var other = obj as Card;
+        return other != null && instance.NetworkId == other.instance.NetworkId;
+      }
+
+      public override int GetHashCode()
+      {
+        return instance.NetworkId;
+      }
     }
 
     public List<Card> CardsWithStates
@@ -25,7 +37,7 @@ namespace NetworkProtocol.Cards
         if (Cards == null)
           return list;
         foreach (var c in Cards)
-          list.Add(new Card { instance = c, state = GetCardState(c.NetworkId, true) });
+          list.Add(new Card { instance = c, state = GetCardState(c.NetworkId, false) ?? DefaultState(c) });
         return list;
       }
     }
@@ -105,7 +117,15 @@ namespace NetworkProtocol.Cards
       return list;
     }
 
-    public void AddCard(CardInstance card, CardState state = null)
+    /// <summary>
+    /// A hero added on its own comes with a default state; one added with a null state has none.
+    /// </summary>
+    public void AddCard(CardInstance card)
+    {
+      AddCard(card, DefaultState(card));
+    }
+
+    public void AddCard(CardInstance card, CardState state)
     {
       if (Cards == null)
         Cards = new List<CardInstance>();

@@ -93,6 +93,9 @@ namespace Thrift.Unity.Transactions
 			validationProfile = serverProfile.Copy();
 			validation = new NetworkProtocol.LocalServicesAggregator.MultiplexedDirectServicesProcessor(false);
 			validation.environment.SetServerProfileAndCreateManagers(validationProfile, null);
+			// The copy's message box would count its last-seen id from its messages alone; it keeps the
+			// client's, as the server keeps the last context it got.
+			validation.environment.SetTransactionContext(contextGetter.GetTransactionContext());
 		}
 
 		private void Validate(Transaction transaction, byte[] call)
