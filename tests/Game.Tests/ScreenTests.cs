@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using NetworkProtocol;
+using NetworkProtocol.Cards;
+using NetworkProtocol.Server;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The hero screen, the shops and the mailbox from the `game` start, through their own buttons; the test player's setup
+// (coins, items, levels) goes through the game's cheat service, as its cheat buttons do.
+public class ScreenTests
+{
+    static void Online(Action test)
+    {
+        MainThread.Run(() =>
+        {
+            var saved = Application.persistentDataPath;
+            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "screen-tests-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                new GameObject("GameApp").AddComponent<GameApp>();
+                Until(() => GameApp.Instance.IsInitialized);
+                Assert.True(R.sessionController.IsInOnlineState);
+                var second = R.time.TrustedTimeUtc;
+                Until(() => R.time.TrustedTimeUtc > second);
+                Frames();
+                test();
+                // The emulated server replayed every transaction to the client's profile.
+                R.sessionController.Sync();
+                Frames();
+                var call = R.server.playerSessionService.loadProfile(R.session.SessionId);
+                Frames();
+                Assert.Equal(R.profile, call.Result.ProfileState.Profile);
+            }
+            finally
+            {
+                Loop.Reset();
+                Directory.Delete(Application.persistentDataPath, true);
+                Application.persistentDataPath = saved;
+            }
+        });
+    }
+
+    static void Until(Func<bool> done, int maxFrames = 3000)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++)
+        {
+            Loop.Step();
+            Thread.Sleep(1);
+        }
+        Assert.True(done());
+    }
+
+    static void Frames(int count = 3)
+    {
+        for (int i = 0; i < count; i++) Loop.Step();
+    }
+
+    // A window's part, as its prefab wires it to a button.
+    static T Part<T>(object window, string name)
+    {
+        for (var t = window.GetType(); t != null; t = t.BaseType)
+        {
+            var field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+            if (field != null) return (T)field.GetValue(window);
+        }
+        throw new MissingFieldException(window.GetType().Name, name);
+    }
+
+    static T Top<T>() where T : ControlModal
+    {
+        Frames();
+        return Assert.IsType<T>(ControlModal.CurrentModalControl);
+    }
+
+    static CardInstance Knight { get { return R.profile.Deck.Cards.First(c => c.card.name == "knight"); } }
+
+    // The squad's list, then the knight's plate.
+    static HeroWindow OpenKnight()
+    {
+        GameGoTo.Instance.GoToTarget(GameGoTo.Target.Squad);
+        Frames(5);
+        UnityEngine.Object.FindObjectsOfType<MemberListCardControl>()
+            .First(p => p.gameObject.activeInHierarchy && p.GetComponentInChildren<CardIconButton>(true).card == Knight).OnPressed();
+        return Top<HeroWindow>();
+    }
+
+    [Fact]
+    public void TheHeroScreenSendsThePlayerForSoulGemsThenEvolvesTheHero()
+    {
+        Online(() =>
+        {
+            R.services.cheatService.AddCoins(5000);
+            var hero = OpenKnight();
+            hero.OnEvolve();
+            var gems = Top<HeroSoulgemWindow>();
+            for (int i = 0; i < 6; i++) gems.OnGetSoulGem();
+            gems.Close();
+            Assert.Same(hero, Top<HeroWindow>());
+
+            var coins = R.profile.Wallet[CurrencyType.Coins].Amount;
+            hero.OnEvolve();
+            var evolution = Top<HeroEvolutionWindow>();
+            Assert.Equal(2, Knight.Stars);
+            Assert.True(R.profile.Wallet[CurrencyType.Coins].Amount < coins);
+            Assert.Equal(Knight.card.baseStats[1].strength.ToString(), Part<Text>(Part<CardStatChangeLine>(evolution, "strength"), "afterText").text);
+        });
+    }
+
+    [Fact]
+    public void TheHeroScreensSkillRowUpgradesASkill()
+    {
+        Online(() =>
+        {
+            R.services.cheatService.AddExp(3000);
+            R.services.cheatService.AddCardExp(Knight.NetworkId, 20000);
+            var hero = OpenKnight();
+            var points = R.profile.SkillPoints.Value;
+            hero.GetComponentsInChildren<SkillInfoControl>().First().OnUpgrade();
+            Frames();
+            Assert.Equal(2, Knight.Skills[0].Level);
+            Assert.Equal(points - 1, R.profile.SkillPoints.Value);
+        });
+    }
+
+    [Fact]
+    public void TheMailboxListsTheWelcomeMailWhoseConfirmGivesItsReward()
+    {
+        Online(() =>
+        {
+            var crystals = R.profile.Wallet[CurrencyType.Crystals].Amount;
+            var box = (MailBoxWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.MailBox);
+            Frames();
+            var plates = box.GetComponentsInChildren<MailBoxMessagePlate>();
+            Assert.Single(plates);
+            plates[0].button.onClick.Invoke();
+            Top<MailWindow>().OnConfirm();
+            Assert.Same(box, Top<MailBoxWindow>());
+            Assert.Empty(box.GetComponentsInChildren<MailBoxMessagePlate>());
+            Assert.Empty(R.messageBox.GetAll<MailClientMessage>());
+            Assert.True(R.profile.Wallet[CurrencyType.Crystals].Amount > crystals);
+        });
+    }
+}
