@@ -73,7 +73,7 @@ public class ProfileSyncTests
 
     static void Press(SquadSelectWindow window, string hero)
     {
-        window.GetComponentsInChildren<CardIconToggle>().Single(t => t.card.card.name == hero).button.onClick.Invoke();
+        window.GetComponentsInChildren<CardIconToggle>().Single(t => t.card != null && t.card.card.name == hero).button.onClick.Invoke();
     }
 
     static int Id(string hero)
