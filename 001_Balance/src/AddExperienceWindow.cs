@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Balance;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Inventory;
@@ -111,6 +112,15 @@ public class AddExperienceWindow : ControlModal
 	
 	IEnumerator RefreshHeroesRoutine(CardInstance firstCardInList)
 	{
+		// A plate with its experience bar for each hero of the squad, the given one first.
+		foreach (var instance in R.profile.Deck.Cards.OrderBy(c => c != firstCardInList))
+		{
+			var plate = Instantiate(cardInstancePrefab);
+			plate.transform.SetParent(placeForCardInstances, false);
+			plate.SetData(instance, true);
+			plates.Add(plate);
+		}
+
 		foreach (var card in plates)
 		{
 			card.Button.onClick.AddListener(delegate

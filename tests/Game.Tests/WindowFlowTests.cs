@@ -200,4 +200,29 @@ public class WindowFlowTests
             Assert.True(helmet.Saturation > 0 || helmet.EnhanceLevel > 0);
         });
     }
+
+    [Fact]
+    public void TheChatShowsASentMessagesRowAndATooltipFades()
+    {
+        Online(() =>
+        {
+            var chat = (ChatWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Chat);
+            Frames(5);
+            F<InputField>(chat, "inputFieldWorld").text = "hello from the arena";
+            chat.OnSend();
+            Frames(5);
+            Assert.Contains(Shown<ChatMessageControl>(chat), row => F<Text>(row, "message").text == "hello from the arena");
+            chat.Close();
+            Frames();
+
+            // A building above the player's level answers with a tooltip, which fades and goes.
+            Assert.Null(GameGoTo.Instance.GoToTarget(GameGoTo.Target.Church));
+            var tooltip = Live<GlobalTextTooltip>();
+            Assert.NotEqual("", F<Text>(tooltip, "textDescription").text);
+            var group = tooltip.GetComponent<CanvasGroup>();
+            Frames(5);
+            Assert.Equal(0f, group.alpha);
+            Assert.True(tooltip == null);
+        });
+    }
 }
