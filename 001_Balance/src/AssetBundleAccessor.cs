@@ -136,7 +136,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 				}
 				else if (IsPart(fieldType))
 					field.SetValue(target, Part(gameObject, field.Name, fieldType));
-				else if (fieldType.Assembly == typeof(Object).Assembly && typeof(Object).IsAssignableFrom(fieldType) && !fieldType.IsAbstract)
+				else if (fieldType.Assembly == typeof(Object).Assembly && typeof(Object).IsAssignableFrom(fieldType) && !fieldType.IsAbstract && fieldType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
 					field.SetValue(target, Load(fieldType, kPrefabsBundle, kPrefabsPath + fieldType.Name));
 			}
 		}

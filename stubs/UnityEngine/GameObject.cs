@@ -39,16 +39,17 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (value == activeSelfField) return;
-            var before = Behaviours(true).Where(b => b.isActiveAndEnabled).ToList();
+            var behaviours = Behaviours(true);
+            var before = value ? null : behaviours.Where(b => b.isActiveAndEnabled).ToList();
             activeSelfField = value;
             if (value)
             {
-                foreach (var b in Behaviours(true)) if (b.isActiveAndEnabled) { b.Wake(); b.Call("OnEnable"); }
+                foreach (var b in behaviours) if (b.isActiveAndEnabled) { b.Wake(); b.Call("OnEnable"); }
             }
             else
             {
                 foreach (var b in before) b.Call("OnDisable");
-                foreach (var m in GetComponentsInChildren<MonoBehaviour>(true)) m.StopAllCoroutines();
+                foreach (var m in behaviours.OfType<MonoBehaviour>()) m.StopAllCoroutines();
             }
         }
 

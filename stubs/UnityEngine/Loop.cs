@@ -11,8 +11,9 @@ namespace UnityEngine
     {
         internal const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         static readonly List<Behaviour> behaviours = new List<Behaviour>();
+        static readonly List<Action> nextFrame = new List<Action>();
         static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
-        static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         public static int FrameCount { get; private set; }
         public static bool QuitRequested { get; internal set; }
@@ -22,12 +23,15 @@ namespace UnityEngine
 
         internal static void Register(Behaviour b) { behaviours.Add(b); }
 
+        // Runs in the next frame, after its Updates (an animation's end event).
+        internal static void InNextFrame(Action action) { nextFrame.Add(action); }
+
         internal static void ScheduleDestroy(Object obj, float delay) { toDestroy.Add(new KeyValuePair<Object, float>(obj, Time.time + delay)); }
 
         static MethodInfo Find(Type type, string message)
         {
             MethodInfo m;
-            var key = new KeyValuePair<Type, string>(type, message);
+            var key = (type, message);
             if (!methods.TryGetValue(key, out m))
             {
                 for (var t = type; m == null && t != null; t = t.BaseType)
@@ -56,8 +60,11 @@ namespace UnityEngine
             FrameCount++;
             Time.Advance();
             var live = behaviours.Where(b => b.isActiveAndEnabled).ToList();
+            var due = nextFrame.ToArray();
+            nextFrame.Clear();
             foreach (var b in live) if (!b.started && b.isActiveAndEnabled) { b.started = true; b.Call("Start"); }
             foreach (var b in live) if (b.started && b.isActiveAndEnabled) b.Call("Update");
+            foreach (var action in due) action();
             // Coroutines run on while their behaviour is disabled, deactivating the object stops them (GameObject.SetActive);
             // Invoke goes on on an inactive object too.
             var running = behaviours.OfType<MonoBehaviour>().Where(m => m.coroutines.Count > 0).ToList();
@@ -99,6 +106,7 @@ namespace UnityEngine
         {
             foreach (var go in GameObject.all.ToArray()) if (!go.destroyed) go.DestroyNow();
             behaviours.Clear();
+            nextFrame.Clear();
             toDestroy.Clear();
             QuitRequested = false;
         }

@@ -56,14 +56,19 @@ namespace UnityEngine
             state = stateName;
             startTime = normalizedTime;
             playFrame = Loop.FrameCount;
-            ending = true;
+            End();
         }
-        void OnEnable() { ending = true; }
-        void Update()
+        void OnEnable() { End(); }
+        void End()
         {
-            if (!ending || playFrame == Loop.FrameCount) return;
-            ending = false;
-            foreach (var script in GetComponents<MonoBehaviour>()) Loop.Call(script, "AnimationFinished");
+            if (ending) return;
+            ending = true;
+            Loop.InNextFrame(() =>
+            {
+                ending = false;
+                if (isActiveAndEnabled)
+                    foreach (var script in GetComponents<MonoBehaviour>()) Loop.Call(script, "AnimationFinished");
+            });
         }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
