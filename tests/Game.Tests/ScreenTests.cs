@@ -90,6 +90,40 @@ public class ScreenTests
     }
 
     [Fact]
+    public void TheHeroScreenEquipsTheSixSlotsOfTheHerosRankThenRanksItUp()
+    {
+        Online(() =>
+        {
+            R.services.cheatService.AddExp(3000);
+            R.services.cheatService.AddCardExp(Knight.NetworkId, 20000);
+            foreach (var item in Knight.requiredEquipment.items.Where(i => !R.profile.Inventory.HasItem(i)))
+                R.services.cheatService.AddItem(item.name);
+            var hero = OpenKnight();
+            Assert.False(Part<Button>(hero, "rankUpButton").interactable);
+
+            var slots = hero.GetComponentsInChildren<EquipmentItemControl>();
+            Assert.Equal(6, slots.Length);
+            for (int i = 0; i < slots.Length; i++)
+            {
+                slots[i].button.onClick.Invoke();
+                var equip = Part<Button>(Top<HeroEquipmentItemWindow>(), "equipButton");
+                Assert.True(equip.interactable);
+                equip.onClick.Invoke();
+                Assert.Same(hero, Top<HeroWindow>());
+                Assert.Equal(NetworkProtocol.Inventory.ItemState.Equiped, slots[i].itemState);
+            }
+            Assert.True(Part<Button>(hero, "rankUpButton").interactable);
+
+            var hp = Knight.statsMain.maxHp;
+            hero.OnRankUp();
+            var rankUp = Top<HeroRankUpWindow>();
+            Assert.Equal(1, Knight.Rarity);
+            Assert.Equal(hp.ToString(), Part<Text>(rankUp, "maxHpBefore").text);
+            Assert.Equal(Knight.statsMain.maxHp.ToString(), Part<Text>(rankUp, "maxHpAfter").text);
+        });
+    }
+
+    [Fact]
     public void TheHeroScreenSendsThePlayerForSoulGemsThenEvolvesTheHero()
     {
         Online(() =>
@@ -128,6 +162,37 @@ public class ScreenTests
     }
 
     [Fact]
+    public void AGoodIsBoughtAndTheShopRefreshedInTheCommonAndTheArenaShop()
+    {
+        Online(() =>
+        {
+            R.services.cheatService.AddArenaCoins(1000);
+            R.services.cheatService.AddCrystals(1000);
+            foreach (var target in new[] { GameGoTo.Target.CommonShop, GameGoTo.Target.ArenaShop })
+            {
+                var shop = (ShopWindow)GameGoTo.Instance.GoToTarget(target);
+                Frames();
+                var plate = shop.GetComponentsInChildren<ShopItemPlate>().First(p => StoreWindow.CheckHasEnoughCurrency(p.storeItem.price));
+                var good = plate.storeItem;
+                var owned = R.profile.Inventory.ItemAmount(good.item.item);
+                plate.OnPressed();
+                Top<BuyInShopWindow>().BuyItem();
+                Assert.Same(shop, Top<ShopWindow>());
+                Assert.Equal(owned + good.item.amount, R.profile.Inventory.ItemAmount(good.item.item));
+                Assert.Contains(shop.GetComponentsInChildren<ShopItemPlate>(), p => p.index == plate.index && p.storeItem.purchased);
+
+                var first = shop.GetComponentsInChildren<ShopItemPlate>().First().storeItem;
+                shop.OnRefresh();
+                Top<RefreshShopWindow>().OnRefreshButton();
+                Assert.Same(shop, Top<ShopWindow>());
+                Assert.All(shop.GetComponentsInChildren<ShopItemPlate>(), p => Assert.False(p.storeItem.purchased));
+                Assert.DoesNotContain(shop.GetComponentsInChildren<ShopItemPlate>(), p => p.storeItem == first);
+                shop.Close();
+            }
+        });
+    }
+
+    [Fact]
     public void TheMailboxListsTheWelcomeMailWhoseConfirmGivesItsReward()
     {
         Online(() =>
@@ -143,6 +208,22 @@ public class ScreenTests
             Assert.Empty(box.GetComponentsInChildren<MailBoxMessagePlate>());
             Assert.Empty(R.messageBox.GetAll<MailClientMessage>());
             Assert.True(R.profile.Wallet[CurrencyType.Crystals].Amount > crystals);
+        });
+    }
+
+    // A stage entry with no elite level (the balance's first stage) is passed over when the item's levels are looked up.
+    [Fact]
+    public void AnEquipmentItemsInfoShowsWhereToFindItPastEntriesWithNoEliteLevel()
+    {
+        Online(() =>
+        {
+            Assert.Contains(B.gameSettings.map.stages.SelectMany(s => s.entries), e => e.replayable && e.eliteLevel == null);
+            var inventory = (InventoryWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Inventory);
+            Frames(3);
+            var cell = inventory.GetComponentsInChildren<ItemIconCommon>().First(c => c.itemInstance != null && c.itemInstance.item.name == "iron_helmet");
+            Part<Button>(cell, "button").onClick.Invoke();
+            inventory.OnUse();
+            Top<ItemInfoWindow>();
         });
     }
 }
