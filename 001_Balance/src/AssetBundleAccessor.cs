@@ -98,6 +98,11 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 		return (T)AddPart(prefab.gameObject, typeof(T), 0);
 	}
 
+	public Component AddToPlaceholder(GameObject gameObject, Type type)
+	{
+		return AddPart(gameObject, type, 0);
+	}
+
 	// Adds the component and fills its empty serialized references.
 	Component AddPart(GameObject gameObject, Type type, int depth)
 	{

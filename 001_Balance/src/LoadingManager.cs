@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Loads and unloads the game's scenes and runs the loading screen. There are no scene files: a
-/// loaded scene is a named, empty root that becomes the active one (see Scene). Loading is measured
+/// Loads and unloads the game's scenes and runs the loading screen. A loaded scene is a named root
+/// holding its file's objects that becomes the active one (see Scene). Loading is measured
 /// in named phases ("login", "battle_init") whose progress the loading screen shows.
 /// </summary>
 public class LoadingManager : SingletonComponent<LoadingManager>

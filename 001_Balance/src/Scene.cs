@@ -2,12 +2,13 @@ using System.Collections.Generic;
 using System.Reflection;
 using Balance;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The game's scenes: a stack of named root objects of which the latest is the active one, and the
 /// creation of prefabs into the active scene. LoadingManager loads and unloads; windows and effects
 /// are created here. The root of scene "map" is named "Scene-map", so paths such as
-/// "Scene-map/Canvas/Map" find objects in it.
+/// "Scene-map/Canvas/Map" find objects in it. A loaded scene holds what its file does (SceneFiles).
 /// </summary>
 public static class Scene
 {
@@ -57,7 +58,7 @@ public static class Scene
 	}
 
 	/// <summary>
-	/// Puts a new, empty scene on top; the one below is hidden, not unloaded.
+	/// Loads the scene on top; the one below is hidden, not unloaded.
 	/// </summary>
 	public static GameObject AddScene(string sceneName)
 	{
@@ -68,8 +69,48 @@ public static class Scene
 			previous.SetActive(false);
 		}
 		var scene = new GameObject(kRootPrefix + sceneName);
+		scene.SetActive(false);
 		scenes.Add(scene);
+		Build(scene, sceneName);
+		scene.SetActive(true);
+		Send(scene, "OnSceneEnable");
 		return scene;
+	}
+
+	// The scene file's objects, in its order: each script on the object at its path; its references
+	// to scripts the scene already holds are set to them, its other serialized parts are blank
+	// placeholders, as a prefab's.
+	static void Build(GameObject scene, string sceneName)
+	{
+		var scripts = new List<Component>();
+		foreach (var sceneObject in SceneFiles.Objects(sceneName))
+		{
+			var transform = scene.transform;
+			foreach (var name in sceneObject.path.Split('/'))
+			{
+				var child = transform.Find(name);
+				if (child == null)
+				{
+					child = new GameObject(name).transform;
+					child.SetParent(transform, false);
+				}
+				transform = child;
+			}
+			transform.gameObject.tag = sceneObject.tag;
+			foreach (var typeName in sceneObject.scripts)
+			{
+				var type = typeof(GameObject).Assembly.GetType(typeName) ?? System.Type.GetType(typeName, true);
+				var script = transform.gameObject.AddComponent(type);
+				for (var t = type; t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
+					foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						var serialized = (field.IsPublic || field.IsDefined(typeof(SerializeField), true)) && !field.IsNotSerialized;
+						if (serialized && field.FieldType.Assembly == type.Assembly && field.GetValue(script) == null)
+							field.SetValue(script, scripts.Find(field.FieldType.IsInstanceOfType));
+					}
+				scripts.Add(AssetBundleAccessor.Instance.AddToPlaceholder(transform.gameObject, type));
+			}
+		}
 	}
 
 	/// <summary>

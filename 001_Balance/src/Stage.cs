@@ -20,7 +20,7 @@ public class Stage : MonoBehaviour
 			var level = R.profile.GetCampaignLevel(stageIndex, i, mode);
 			levels[i].Init(level, startBattleWindowPrefab, starsSliderPrefab, cardIconPrefab, isPrevAvailable);
 			if (level.Available)
-				arrow.SetParent(levels[i].transform, false);
+				arrow.position = levels[i].transform.position;
 			isPrevAvailable = level.Available;
 		}
 	}

@@ -1,0 +1,49 @@
+// Stand-in for the Unity engine: the scene files. There are none in the tree, so each scene the game loads is listed
+// here with what its file holds: the scripts on its objects, by path under the scene's root and by type name (the
+// engine's or the game's), as the player does for a start's scene. Their serialized values are not kept here.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneFiles
+    {
+        public class SceneObject
+        {
+            public string path;
+            public string tag = "Untagged";
+            public string[] scripts;
+        }
+
+        static SceneObject At(string path, params string[] scripts) { return new SceneObject { path = path, scripts = scripts }; }
+
+        public static readonly Dictionary<string, SceneObject[]> scenes = new Dictionary<string, SceneObject[]>
+        {
+            { "mainMenu", new[] { At("Canvas/MainMenu", "MainMenu") } },
+            { "map", new[] { At("Canvas/Map", "Map") } },
+            { "battle", new[]
+                {
+                    new SceneObject { path = "Main Camera", tag = "MainCamera", scripts = new[] { "UnityEngine.Camera" } },
+                    At("BattleField", "BattleField"),
+                    At("Canvas/BattleFieldUI", "BattleFieldUI"),
+                    At("Canvas/BattleFieldUI/GamePanel/FightPanel", "FightPanel"),
+                }
+            },
+            // The crusade map's stages, each with its rival slots and their chests (CrusadeWindow.rivalsInMap).
+            { "crusade", new[] { At("Canvas/CrusadeWindow", "CrusadeWindow") }.Concat(
+                from stage in Enumerable.Range(0, 5) from slot in Enumerable.Range(0, 5) from part in new[]
+                {
+                    At("Canvas/CrusadeWindow/stages" + stage + "/rival" + slot, "UnityEngine.UI.Button", "CrusadeRivalControl"),
+                    At("Canvas/CrusadeWindow/stages" + stage + "/chest" + slot, "UnityEngine.UI.Image", "CrusadeRewardControl"),
+                } select part).ToArray()
+            },
+            { "battle_test", new[] { At("Canvas/SquadSelectWindow", "SquadSelectWindow", "SetSquadForTestBattle") } },
+        };
+
+        public static SceneObject[] Objects(string sceneName)
+        {
+            SceneObject[] objects;
+            return scenes.TryGetValue(sceneName, out objects) ? objects : new SceneObject[0];
+        }
+    }
+}
