@@ -131,9 +131,20 @@ namespace UnityEngine
             return default(T);
         }
 
+        // A name with '/' is a path down the hierarchy, as in the engine; a leading '/' starts at a root object.
         public static GameObject Find(string name)
         {
-            return all.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.name == name);
+            var path = name.Split('/');
+            return all.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && IsAt(g.transform, path));
+        }
+        static bool IsAt(Transform t, string[] path)
+        {
+            for (int i = path.Length - 1; i >= 0; i--, t = t.parent)
+            {
+                if (path[i] == "") return i == 0 && t == null;
+                if (t == null || t.name != path[i]) return false;
+            }
+            return true;
         }
         public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
