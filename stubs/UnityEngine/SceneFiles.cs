@@ -33,8 +33,8 @@ namespace UnityEngine.SceneManagement
             { "crusade", new[] { At("Canvas/CrusadeWindow", "CrusadeWindow") }.Concat(
                 from stage in Enumerable.Range(0, 5) from slot in Enumerable.Range(0, 5) from part in new[]
                 {
-                    At("Canvas/CrusadeWindow/stages" + stage + "/rival" + slot, "UnityEngine.UI.Button", "CrusadeRivalControl"),
-                    At("Canvas/CrusadeWindow/stages" + stage + "/chest" + slot, "UnityEngine.UI.Image", "CrusadeRewardControl"),
+                    At("Canvas/CrusadeWindow/stagesHolder/stages" + stage + "/rival" + slot, "UnityEngine.UI.Button", "CrusadeRivalControl"),
+                    At("Canvas/CrusadeWindow/stagesHolder/stages" + stage + "/chest" + slot, "UnityEngine.UI.Image", "CrusadeRewardControl"),
                 } select part).ToArray()
             },
             { "battle_test", new[] { At("Canvas/SquadSelectWindow", "SquadSelectWindow", "SetSquadForTestBattle") } },
