@@ -101,8 +101,13 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 	/// </summary>
 	public T AddToPlaceholder<T>(Component prefab) where T : Component
 	{
-		var component = prefab.GetComponent<T>() ?? prefab.gameObject.AddComponent<T>();
-		FillParts(component, prefab.gameObject);
+		return (T)AddToPlaceholder(prefab.gameObject, typeof(T));
+	}
+
+	public Component AddToPlaceholder(GameObject gameObject, Type type)
+	{
+		var component = gameObject.GetComponent(type) ?? gameObject.AddComponent(type);
+		FillParts(component, gameObject);
 		return component;
 	}
 
