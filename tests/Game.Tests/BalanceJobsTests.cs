@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Balance;
+using NetworkProtocol;
+using NetworkProtocol.Quests;
+using UnityEngine;
+using Xunit;
+
+// The jobs the built-in balance and resources let run, each from the client's start through its screens' own handlers,
+// with the shipped data as it is.
+public class BalanceJobsTests
+{
+    static readonly List<string> exceptions = new List<string>();
+
+    static void Online(Action test)
+    {
+        MainThread.Run(() =>
+        {
+            var saved = Application.persistentDataPath;
+            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "balance-jobs-tests-" + Guid.NewGuid().ToString("N"));
+            exceptions.Clear();
+            Application.LogCallback handler = (message, stackTrace, type) => { if (type == LogType.Exception) exceptions.Add(message + "\n" + stackTrace); };
+            Application.logMessageReceived += handler;
+            try
+            {
+                new GameObject("GameApp").AddComponent<GameApp>();
+                Until(() => GameApp.Instance.IsInitialized);
+                var second = R.time.TrustedTimeUtc;
+                Until(() => R.time.TrustedTimeUtc > second);
+                Frames();
+                test();
+                Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
+            }
+            finally
+            {
+                Application.logMessageReceived -= handler;
+                Loop.Reset();
+                Directory.Delete(Application.persistentDataPath, true);
+                Application.persistentDataPath = saved;
+            }
+        });
+    }
+
+    static void Until(Func<bool> done, int maxFrames = 3000)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++) { Loop.Step(); Thread.Sleep(1); }
+        Assert.True(done(), string.Join("\n", exceptions));
+    }
+
+    static void Frames(int count = 3) { for (int i = 0; i < count; i++) Loop.Step(); }
+
+    static T Live<T>() where T : Component
+    {
+        return UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(c => c.gameObject.activeInHierarchy);
+    }
+
+    // A window's part, as its own code reads it.
+    static T F<T>(object target, string name)
+    {
+        for (var t = target.GetType(); t != null; t = t.BaseType)
+        {
+            var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+            if (f != null) return (T)f.GetValue(target);
+        }
+        throw new MissingFieldException(target.GetType().Name, name);
+    }
+
+    static int Amount(string item) { return R.profile.Inventory.ItemAmount(Item.Get(item)); }
+
+    static long Money(CurrencyType type) { return R.profile.Wallet[type].Amount; }
+
+    // Presses the inventory's icon of an item, then the window's use button.
+    static void Use(InventoryWindow inventory, string item)
+    {
+        var icon = inventory.GetComponentsInChildren<ItemIconCommon>().First(i => i.itemInstance != null && i.itemInstance.item.name == item);
+        F<CustomButton>(icon, "button").onClick.Invoke();
+        inventory.OnUse();
+        Frames();
+    }
+
+    [Fact]
+    public void TheInventoryCraftsTheHelmetFromItsFragmentsAndTheSaleWindowSellsTheItemsForSale()
+    {
+        Online(() =>
+        {
+            var inventory = (InventoryWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Inventory);
+            Frames();
+            var coins = Money(CurrencyType.Coins);
+            Use(inventory, "iron_helmet_fragment");
+            Live<CraftPartItemWindow>().Craft();
+            Frames();
+            Assert.Equal(0, Amount("iron_helmet_fragment"));
+            Assert.Equal(2, Amount("iron_helmet"));
+            Assert.Equal(coins - Item.Get("iron_helmet").craft.price, Money(CurrencyType.Coins));
+            inventory.Close();
+            Frames();
+
+            var trinket = Item.Get("silver_trinket");
+            var sale = Scene.Instantiate(B.resources.windows.sellItemsWindowPrefab);
+            Frames();
+            sale.OnYes();
+            Frames();
+            Assert.Equal(0, Amount("silver_trinket"));
+            Assert.Equal(coins - Item.Get("iron_helmet").craft.price + 2 * trinket.goldPrice, Money(CurrencyType.Coins));
+        });
+    }
+
+    [Fact]
+    public void ABronzeChestCompletesTheAchievementAndTheDailyQuestAndBothRewardsAreClaimed()
+    {
+        Online(() =>
+        {
+            var altar = (AltarWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Altar);
+            Frames();
+            altar.GetBronzeChest();
+            Until(() => Live<ReceiptAltarWindow>() != null, 600);
+            Live<ReceiptAltarWindow>().Close();
+            altar.Close();
+            Frames();
+
+            var achievement = R.profile.Quests.Achievements.Single();
+            Assert.Equal(QuestState.Completed, achievement.State);
+            var crystals = Money(CurrencyType.Crystals);
+            R.services.questService.ClaimAchievementReward(achievement);
+            Assert.Equal(crystals + achievement.achievement.rewards.Single().amount, Money(CurrencyType.Crystals));
+            Assert.Equal(QuestState.RewardReceived, R.profile.Quests.Achievements.Single().State);
+
+            var daily = (QuestWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.DailyQuests);
+            Frames();
+            var coins = Money(CurrencyType.Coins);
+            daily.GetComponentsInChildren<QuestControl>().Single(q => q.quest.name == "daily_quest_bronze_chest").Claim();
+            Frames();
+            Live<QuestRewardWindow>().OnTake();
+            Frames();
+            Assert.Equal(coins + 100, Money(CurrencyType.Coins));
+            Assert.DoesNotContain(daily.GetComponentsInChildren<QuestControl>(), q => q.quest.name == "daily_quest_bronze_chest");
+        });
+    }
+
+    [Fact]
+    public void TheSupportWindowListsTheFaq()
+    {
+        Online(() =>
+        {
+            var profile = (ProfileWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.TeamInfo);
+            Frames();
+            profile.OnSupport();
+            Frames();
+            var questions = Live<SupportWindow>().GetComponentsInChildren<FAQItemPlate>().Select(p => p.Question).Where(q => !string.IsNullOrEmpty(q));
+            Assert.Equal(new[] { "How do I get more energy?", "How do I contact the developers?" }, questions);
+        });
+    }
+
+    [Fact]
+    public void TheNewsStartsButtonShowsTheNewsPageWithTheEntrysLink()
+    {
+        MainThread.Run(() =>
+        {
+            Program.starts["news"](new string[0]);
+            Frames();
+            var window = UnityEngine.Object.FindObjectOfType<NewsWindow>();
+            window.GetComponentsInChildren<NewsButton>().Single(b => b.gameObject.activeSelf).button.onClick.Invoke();
+            Assert.Contains("<a href=\"http://news.example/\">", F<PowerUI.WorldUI>(window, "ui").document.innerHTML);
+        });
+    }
+}
