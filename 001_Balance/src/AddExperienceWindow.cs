@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Balance;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Inventory;
@@ -111,6 +112,14 @@ public class AddExperienceWindow : ControlModal
 	
 	IEnumerator RefreshHeroesRoutine(CardInstance firstCardInList)
 	{
+		// One plate per hero, the given one first, each with its experience bar.
+		foreach (var cardInstance in R.profile.Deck.Cards.OrderBy(c => c != firstCardInList))
+		{
+			var plate = Instantiate(cardInstancePrefab, placeForCardInstances, false);
+			plate.SetData(cardInstance, true);
+			plates.Add(plate);
+		}
+
 		foreach (var card in plates)
 		{
 			card.Button.onClick.AddListener(delegate

@@ -83,12 +83,21 @@ public class BalanceJobsTests
     }
 
     [Fact]
-    public void TheInventoryCraftsTheHelmetFromItsFragmentsAndTheSaleWindowSellsTheItemsForSale()
+    public void TheInventoryGivesAPotionToAHeroCraftsTheHelmetFromItsFragmentsAndTheSaleWindowSellsTheItemsForSale()
     {
         Online(() =>
         {
             var inventory = (InventoryWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Inventory);
             Frames();
+            Use(inventory, "experience_potion");
+            var hero = F<Transform>(Live<AddExperienceWindow>(), "placeForCardInstances").GetComponentsInChildren<MemberListCardControl>().First();
+            hero.Button.onClick.Invoke();
+            Frames();
+            Assert.Equal(2, Amount("experience_potion"));
+            Assert.Equal(100, R.profile.Deck.GetCard(hero.NetworkId).Exp);
+            Live<AddExperienceWindow>().Close();
+            Frames();
+
             var coins = Money(CurrencyType.Coins);
             Use(inventory, "iron_helmet_fragment");
             Live<CraftPartItemWindow>().Craft();
