@@ -179,9 +179,10 @@ public class WindowFlowTests
             inventory.OnSell();
             Frames();
             var coins = Money(CurrencyType.Coins);
+            var price = sword.itemInstance.item.goldPrice;
             Live<SellItemWindow>().Sell();
             Frames();
-            Assert.Equal(coins + sword.itemInstance.item.goldPrice, Money(CurrencyType.Coins));
+            Assert.Equal(coins + price, Money(CurrencyType.Coins));
             inventory.Close();
 
             // The knight's helmet enchanted with a sword.
