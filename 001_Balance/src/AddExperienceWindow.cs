@@ -112,11 +112,12 @@ public class AddExperienceWindow : ControlModal
 	
 	IEnumerator RefreshHeroesRoutine(CardInstance firstCardInList)
 	{
-		// One plate per hero, the given one first, each with its experience bar.
-		foreach (var cardInstance in R.profile.Deck.Cards.OrderBy(c => c != firstCardInList))
+		// A plate with its experience bar for each hero of the squad, the given one first.
+		foreach (var instance in R.profile.Deck.Cards.OrderBy(c => c != firstCardInList))
 		{
-			var plate = Instantiate(cardInstancePrefab, placeForCardInstances, false);
-			plate.SetData(cardInstance, true);
+			var plate = Instantiate(cardInstancePrefab);
+			plate.transform.SetParent(placeForCardInstances, false);
+			plate.SetData(instance, true);
 			plates.Add(plate);
 		}
 
