@@ -176,4 +176,34 @@ public class BalanceJobsTests
             Assert.Contains("<a href=\"http://news.example/\">", F<PowerUI.WorldUI>(window, "ui").document.innerHTML);
         });
     }
+
+    [Fact]
+    public void TicketsBoughtInTheirWindowAreCounted()
+    {
+        Online(() =>
+        {
+            var tickets = R.profile.TicketsCount;
+            var crystals = Money(CurrencyType.Crystals);
+            GameGoTo.Instance.AddTickets(3).BuyTickets();
+            Frames();
+            Assert.Equal(tickets + 3, R.profile.TicketsCount);
+            Assert.Equal(crystals - 3 * B.gameSettings.shops.ticketCurrency.Amount, Money(CurrencyType.Crystals));
+        });
+    }
+
+    [Fact]
+    public void TheCrusadeWindowsResetResetsTheCrusadeOnce()
+    {
+        Online(() =>
+        {
+            GameGoTo.Instance.GoToTarget(GameGoTo.Target.Travel);
+            Frames();
+            var crusade = Live<CrusadeWindow>();
+            crusade.Reset();
+            Frames();
+            Live<WindowYesNo>().OnNo();
+            Frames();
+            Assert.Equal(1, R.profile.Multiplayer.Crusade.ResetAttempts);
+        });
+    }
 }
