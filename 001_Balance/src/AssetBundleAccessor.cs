@@ -62,7 +62,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 		return Bundles != null;
 	}
 
-	Object Load(Type type, string assetBundleName, string assetPath)
+	public Object Load(Type type, string assetBundleName, string assetPath)
 	{
 		var key = string.Join(":", assetBundleName, assetPath, type.FullName);
 		Object asset;

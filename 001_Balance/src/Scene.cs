@@ -78,8 +78,8 @@ public static class Scene
 	}
 
 	// The scene file's objects, in its order: each script on the object at its path; its references
-	// to scripts the scene already holds are set to them, its other serialized parts are blank
-	// placeholders, as a prefab's.
+	// to scripts the scene already holds are set to them, its prefabs are prefabs of their own, its
+	// other serialized parts are blank placeholders, as a prefab's.
 	static void Build(GameObject scene, string sceneName)
 	{
 		var scripts = new List<Component>();
@@ -105,7 +105,12 @@ public static class Scene
 					foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
 						var serialized = (field.IsPublic || field.IsDefined(typeof(SerializeField), true)) && !field.IsNotSerialized;
-						if (serialized && field.FieldType.Assembly == type.Assembly && field.GetValue(script) == null)
+						if (!serialized || field.GetValue(script) != null)
+							continue;
+						// A prefab the scene refers to is an asset, not one of the scene's objects.
+						if (field.Name.EndsWith("Prefab") && typeof(Object).IsAssignableFrom(field.FieldType))
+							field.SetValue(script, AssetBundleAccessor.Instance.Load(field.FieldType, AssetBundleAccessor.kPrefabsBundle, AssetBundleAccessor.kPrefabsPath + field.FieldType.Name + ".prefab"));
+						else if (field.FieldType.Assembly == type.Assembly)
 							field.SetValue(script, scripts.Find(field.FieldType.IsInstanceOfType));
 					}
 				scripts.Add(AssetBundleAccessor.Instance.AddToPlaceholder(transform.gameObject, type));

@@ -15,7 +15,7 @@ public class Stage : MonoBehaviour
 	public void Init(Mode mode, int stageIndex, StartBattleWindow startBattleWindowPrefab, RectTransform arrow)
 	{
 		bool isPrevAvailable = true;
-		for (int i = 0; i < levels.Length; i++)
+		for (int i = 0; i < B.gameSettings.map.stages[stageIndex].entries.Length; i++)
 		{
 			var level = R.profile.GetCampaignLevel(stageIndex, i, mode);
 			levels[i].Init(level, startBattleWindowPrefab, starsSliderPrefab, cardIconPrefab, isPrevAvailable);
