@@ -71,21 +71,22 @@ public static class Scene
 		var scene = new GameObject(kRootPrefix + sceneName);
 		scene.SetActive(false);
 		scenes.Add(scene);
-		Build(scene, sceneName);
+		Build(scene.transform, sceneName);
 		scene.SetActive(true);
 		Send(scene, "OnSceneEnable");
 		return scene;
 	}
 
-	// The scene file's objects, in its order: each script on the object at its path; its references
-	// to scripts the scene already holds are set to them, its prefabs are prefabs of their own, its
-	// other serialized parts are blank placeholders, as a prefab's.
-	static void Build(GameObject scene, string sceneName)
+	// The objects a scene file (or what a prefab file holds beyond the parts its scripts name) holds,
+	// in its order: each script on the object at its path; its references to scripts the file already
+	// holds are set to them, its prefabs are prefabs of their own, its other serialized parts are blank
+	// placeholders, as a prefab's.
+	static void Build(Transform root, string fileName)
 	{
 		var scripts = new List<Component>();
-		foreach (var sceneObject in SceneFiles.Objects(sceneName))
+		foreach (var sceneObject in SceneFiles.Objects(fileName))
 		{
-			var transform = scene.transform;
+			var transform = root;
 			foreach (var name in sceneObject.path.Split('/'))
 			{
 				var child = transform.Find(name);
@@ -100,7 +101,7 @@ public static class Scene
 			foreach (var typeName in sceneObject.scripts)
 			{
 				var type = typeof(GameObject).Assembly.GetType(typeName) ?? System.Type.GetType(typeName, true);
-				var script = transform.gameObject.AddComponent(type);
+				var script = transform.gameObject.GetComponent(type) ?? transform.gameObject.AddComponent(type);
 				for (var t = type; t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
 					foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
@@ -109,7 +110,13 @@ public static class Scene
 							continue;
 						// A prefab the scene refers to is an asset, not one of the scene's objects.
 						if (field.Name.EndsWith("Prefab") && typeof(Object).IsAssignableFrom(field.FieldType))
-							field.SetValue(script, AssetBundleAccessor.Instance.Load(field.FieldType, AssetBundleAccessor.kPrefabsBundle, AssetBundleAccessor.kPrefabsPath + field.FieldType.Name + ".prefab"));
+						{
+							var prefabFile = field.FieldType.Name + ".prefab";
+							var prefab = AssetBundleAccessor.Instance.Load(field.FieldType, AssetBundleAccessor.kPrefabsBundle, AssetBundleAccessor.kPrefabsPath + prefabFile);
+							if (prefab is Component)
+								Build(((Component)prefab).transform, prefabFile);
+							field.SetValue(script, prefab);
+						}
 						else if (field.FieldType.Assembly == type.Assembly)
 							field.SetValue(script, scripts.Find(field.FieldType.IsInstanceOfType));
 					}

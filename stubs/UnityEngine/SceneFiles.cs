@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the scene files. There are none in the tree, so each scene the game loads is listed
 // here with what its file holds: the scripts on its objects, by path under the scene's root and by type name (the
-// engine's or the game's), as the player does for a start's scene. Their serialized values are not kept here.
+// engine's or the game's), as the player does for a start's scene; so is what a prefab a scene names holds beyond the
+// parts its scripts name. Their serialized values are not kept here.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -38,6 +39,8 @@ namespace UnityEngine.SceneManagement
                 } select part).ToArray()
             },
             { "battle_test", new[] { At("Canvas/SquadSelectWindow", "SquadSelectWindow", "SetSquadForTestBattle") } },
+            // What a prefab file holds beyond the parts its scripts name: a battle hero's bar, found among its children.
+            { "BattleHero.prefab", new[] { At("UI", "BattleHeroUI") } },
         };
 
         public static SceneObject[] Objects(string sceneName)
