@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Balance;
+using NetworkProtocol;
+using NetworkProtocol.Campaign;
+using UnityEngine;
+using Xunit;
+
+// Each battle of the client started from its screen as the player does: the scene the game loads holds its scripts,
+// the windows' buttons open the squad window and start the battle, frames run it to its result window.
+public class BattleScreensTests
+{
+    static readonly List<string> exceptions = new List<string>();
+
+    static void Online(Action test)
+    {
+        MainThread.Run(() =>
+        {
+            var saved = Application.persistentDataPath;
+            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "battle-screens-" + Guid.NewGuid().ToString("N"));
+            Application.LogCallback handler = (message, stackTrace, type) => { if (type == LogType.Exception) exceptions.Add(message + "\n" + stackTrace); };
+            Application.logMessageReceived += handler;
+            exceptions.Clear();
+            try
+            {
+                new GameObject("GameApp").AddComponent<GameApp>();
+                Until(() => GameApp.Instance.IsInitialized);
+                test();
+                Assert.Empty(exceptions);
+            }
+            finally
+            {
+                Application.logMessageReceived -= handler;
+                Loop.Reset();
+                Directory.Delete(Application.persistentDataPath, true);
+                Application.persistentDataPath = saved;
+            }
+        });
+    }
+
+    static void Until(Func<bool> done, int maxFrames = 3000)
+    {
+        for (int i = 0; i < maxFrames && !done(); i++)
+        {
+            Loop.Step();
+            Thread.Sleep(1);
+        }
+        Assert.True(done());
+    }
+
+    static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(); }
+
+    // The squad window's cards pressed (those not yet in the squad), then its fight button.
+    static void Fight()
+    {
+        Loop.Step();
+        var squad = Find<SquadSelectWindow>();
+        foreach (var card in squad.GetComponentsInChildren<CardIconToggle>())
+            if (!card.toggle.gameObject.activeSelf)
+                card.button.onClick.Invoke();
+        squad.OnSquadSelect();
+    }
+
+    // The level's start window, from its marker on the campaign map.
+    static StartBattleWindow OpenFirstLevel()
+    {
+        GameGoTo.Instance.GoToLevel(B.gameSettings.map.stages[0].entries[0].normalLevel);
+        Loop.Step();
+        Assert.Equal("map", Scene.ActiveSceneName);
+        UnityEngine.Object.FindObjectsOfType<MapObjectView>().First().OnPressed();
+        return Find<StartBattleWindow>();
+    }
+
+    static void RaiseLevel(int level)
+    {
+        while (R.profile.Level < level)
+            R.services.cheatService.AddExp(B.gameSettings.teamExpByLevel.GetExperience(R.profile.Level));
+    }
+
+    [Fact]
+    public void ACampaignLevelsFightIsPlayedToItsEndItsResultAppliedAndTheCompleteWindowRestartsIt()
+    {
+        Online(() =>
+        {
+            var energy = R.profile.Energy.Value;
+            var coins = R.profile.Wallet[CurrencyType.Coins].Amount;
+            OpenFirstLevel().OnFight();
+            Fight();
+            Until(() => Find<LevelCompleteWindow>() != null, 6000);
+
+            Assert.Equal("battle", Scene.ActiveSceneName);
+            Assert.Equal(energy - B.gameSettings.map.stages[0].GetEnergyTotalPrice(Mode.Normal), R.profile.Energy.Value);
+            Assert.True(R.profile.Experience > 0);
+            Assert.True(R.profile.Wallet[CurrencyType.Coins].Amount > coins);
+            Assert.True(R.profile.GetCampaignLevel(0, 0, Mode.Normal).Stars > 0);
+            Assert.True(R.profile.GetCampaignLevel(0, 1, Mode.Normal).Available);
+
+            Find<LevelCompleteWindow>().OnReplay();
+            Loop.Step();
+            Assert.Equal("map", Scene.ActiveSceneName);
+            Assert.NotNull(Find<StartBattleWindow>());
+        });
+    }
+
+    [Fact]
+    public void ATicketBattleOnAWonLevelTakesATicketAndGivesTheRewards()
+    {
+        Online(() =>
+        {
+            R.services.cheatService.OpenNextCampaignLevel((int)Mode.Normal);
+            var tickets = R.profile.TicketsCount;
+            var coins = R.profile.Wallet[CurrencyType.Coins].Amount;
+            OpenFirstLevel().OnAutoBattle(1);
+            Until(() => Find<LevelCompleteByTripsWindow>() != null);
+
+            Assert.Equal(tickets - 1, R.profile.TicketsCount);
+            Assert.True(R.profile.Wallet[CurrencyType.Coins].Amount > coins);
+            Assert.True(R.profile.Experience > 0);
+        });
+    }
+
+    [Fact]
+    public void ACrusadeRivalsBattleIsPlayedToItsResultWindow()
+    {
+        Online(() =>
+        {
+            RaiseLevel(B.gameSettings.travelUnlockLevel);
+            // The heroes made strong enough for the first rival (the game's cheat).
+            foreach (var card in R.profile.Deck.Cards)
+                R.services.cheatService.AddCardExp(card.NetworkId, 200000);
+            GameGoTo.Instance.GoToTarget(GameGoTo.Target.Travel);
+            Until(() => R.profile.Multiplayer.Crusade.Rivals.Count > 0);
+            Loop.Step();
+            Find<CrusadeWindow>().GetComponentsInChildren<CrusadeRivalControl>()[0].OnPressed();
+            Find<CrusadeRivalPlate>().OnFight();
+            Fight();
+            Until(() => Find<LevelCompleteWindow>() != null, 6000);
+
+            Assert.True(R.profile.Multiplayer.Crusade.Rivals[0].IsPassed);
+        });
+    }
+}
