@@ -13,8 +13,8 @@ public class ProfileSyncTests
 {
     readonly List<string> log = new List<string>();
 
-    // The client started as the player does, at the team level the arena opens (the game's own cheat service).
-    void OnlineAtArenaLevel(Action test)
+    // The client started as the player does; no line of the log tells of a replay that differs or a refused message id.
+    void Online(Action test)
     {
         MainThread.Run(() =>
         {
@@ -26,9 +26,6 @@ public class ProfileSyncTests
             {
                 new GameObject("GameApp").AddComponent<GameApp>();
                 Until(() => GameApp.Instance.IsInitialized);
-                while (R.profile.Level < B.gameSettings.bardelUnlockLevel)
-                    R.services.cheatService.AddExp(Math.Max(1, B.gameSettings.teamExpByLevel.GetExperience(R.profile.Level)));
-                Frames();
                 test();
                 Assert.DoesNotContain(log, m => m.Contains("validation failed") || m.Contains("id greater"));
             }
@@ -84,8 +81,11 @@ public class ProfileSyncTests
     [Fact]
     public void AHeroTakenOutOfTheSquadLeavesItAndAnotherComesIn()
     {
-        OnlineAtArenaLevel(() =>
+        Online(() =>
         {
+            // The team level the arena opens at (the game's own cheat service).
+            while (R.profile.Level < B.gameSettings.bardelUnlockLevel)
+                R.services.cheatService.AddExp(B.gameSettings.teamExpByLevel.GetExperience(R.profile.Level));
             var arena = (ArenaWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.LoveHouse);
             Frames();
             arena.OpenSelectPlayerSquadWindow(false);
@@ -99,6 +99,27 @@ public class ProfileSyncTests
             SquadWindow().OnSquadSelect();
             Assert.Equal(new[] { Id("knight"), Id("priest") }, R.profile.Multiplayer.Arena.CurrentDefendersSquad.OrderBy(id => id));
             Assert.Equal(R.profile.Multiplayer.Arena.CurrentDefendersSquad, ServerProfile().Multiplayer.Arena.CurrentDefendersSquad);
+        });
+    }
+
+    [Fact]
+    public void AfterASquadWindowAndABattleTheServersProfileIsTheClients()
+    {
+        Online(() =>
+        {
+            GameGoTo.Instance.GoToLevel(B.gameSettings.map.stages[0].entries[0].normalLevel);
+            Frames();
+            UnityEngine.Object.FindObjectsOfType<MapObjectView>().First().OnPressed();
+            UnityEngine.Object.FindObjectOfType<StartBattleWindow>().OnFight();
+            Frames();
+            foreach (var hero in new[] { "knight", "archer", "priest" })
+                Press(SquadWindow(), hero);
+            SquadWindow().OnSquadSelect();
+            Until(() => UnityEngine.Object.FindObjectOfType<LevelCompleteWindow>() != null, 6000);
+
+            Assert.Equal(3, R.profile.Campaign.LastBattleSquad.Count);
+            Assert.True(R.profile.GetCampaignLevel(0, 0, NetworkProtocol.Campaign.Mode.Normal).Stars > 0);
+            Assert.Equal(R.profile, ServerProfile());
         });
     }
 }
