@@ -26,6 +26,9 @@ public class ProfileSyncTests
             {
                 new GameObject("GameApp").AddComponent<GameApp>();
                 Until(() => GameApp.Instance.IsInitialized);
+                // A trusted second on, the time-based managers make their first refresh (a transaction of its own).
+                var second = R.time.TrustedTimeUtc;
+                Until(() => R.time.TrustedTimeUtc > second);
                 test();
                 Assert.DoesNotContain(log, m => m.Contains("validation failed") || m.Contains("id greater"));
             }
