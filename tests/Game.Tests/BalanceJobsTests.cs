@@ -196,6 +196,9 @@ public class BalanceJobsTests
     {
         Online(() =>
         {
+            // The crusade opens at its team level (the game's cheat gives the experience).
+            while (R.profile.Level < B.gameSettings.travelUnlockLevel)
+                R.services.cheatService.AddExp(B.gameSettings.teamExpByLevel.GetExperience(R.profile.Level));
             GameGoTo.Instance.GoToTarget(GameGoTo.Target.Travel);
             Frames();
             var crusade = Live<CrusadeWindow>();
