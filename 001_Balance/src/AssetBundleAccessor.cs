@@ -149,6 +149,9 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 
 	object Part(GameObject gameObject, string name, Type type)
 	{
+		// An image the object carries is its own (a plain object's gray-scale).
+		if (typeof(Graphic).IsAssignableFrom(type) && gameObject.GetComponent(type) != null)
+			return gameObject.GetComponent(type);
 		if (IsScript(type))
 			for (var t = gameObject.transform; t != null; t = t.parent)
 				if (t.GetComponent(type) != null)
@@ -189,7 +192,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 
 	// A UI object with the component and what such an object carries: a script's object its canvas,
 	// canvas group, layout element and animator; a plain object (an effect, a frame, a scroll area) its
-	// particles, animator, scroll rect and gray-scale; a button its caption; a slider its handle.
+	// particles, animator, scroll rect, image and gray-scale; a button its caption; a slider its handle.
 	Object NewPart(Transform parent, string name, Type type)
 	{
 		var gameObject = new GameObject(name, typeof(RectTransform), typeof(CanvasRenderer));
@@ -199,6 +202,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 			gameObject.AddComponent<ParticleSystem>().loop = false;
 			gameObject.AddComponent<Animator>();
 			gameObject.AddComponent<ScrollRect>();
+			gameObject.AddComponent<Image>();
 			FillParts(gameObject.AddComponent<GrayScaleProperties>(), gameObject);
 			return gameObject;
 		}

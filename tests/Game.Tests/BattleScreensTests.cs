@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Balance;
 using NetworkProtocol;
@@ -28,6 +29,9 @@ public class BattleScreensTests
             {
                 new GameObject("GameApp").AddComponent<GameApp>();
                 Until(() => GameApp.Instance.IsInitialized);
+                // A trusted second on, the time-based managers make their first refresh (the daily resets).
+                var second = R.time.TrustedTimeUtc;
+                Until(() => R.time.TrustedTimeUtc > second);
                 test();
                 Assert.Empty(exceptions);
             }
@@ -72,6 +76,12 @@ public class BattleScreensTests
         Assert.Equal("map", Scene.ActiveSceneName);
         UnityEngine.Object.FindObjectsOfType<MapObjectView>().First().OnPressed();
         return Find<StartBattleWindow>();
+    }
+
+    // A window's part, as its prefab wires it.
+    static T Part<T>(object window, string name)
+    {
+        return (T)window.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
     }
 
     static void RaiseLevel(int level)
@@ -140,6 +150,24 @@ public class BattleScreensTests
             Until(() => Find<LevelCompleteWindow>() != null, 6000);
 
             Assert.True(R.profile.Multiplayer.Crusade.Rivals[0].IsPassed);
+        });
+    }
+
+    [Fact]
+    public void AnArenaFightIsPlayedToItsResultWindow()
+    {
+        Online(() =>
+        {
+            RaiseLevel(B.gameSettings.bardelUnlockLevel);
+            var attempts = R.profile.Multiplayer.Arena.AttemptsLeft;
+            var arena = (ArenaWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.LoveHouse);
+            Until(() => arena.GetComponentsInChildren<ArenaRivalPlate>().Length > 0);
+            Part<UnityEngine.UI.Button>(arena.GetComponentsInChildren<ArenaRivalPlate>()[0], "fightButton").onClick.Invoke();
+            Fight();
+            Until(() => Find<LevelArenaCompleteWindow>() != null, 6000);
+
+            Assert.NotNull(R.profile.CurrentBattle.Result);
+            Assert.Equal(attempts - 1, R.profile.Multiplayer.Arena.AttemptsLeft);
         });
     }
 }
