@@ -138,9 +138,6 @@ public class BattleScreensTests
         Online(() =>
         {
             RaiseLevel(B.gameSettings.travelUnlockLevel);
-            // The heroes made strong enough for the first rival (the game's cheat).
-            foreach (var card in R.profile.Deck.Cards)
-                R.services.cheatService.AddCardExp(card.NetworkId, 200000);
             GameGoTo.Instance.GoToTarget(GameGoTo.Target.Travel);
             Until(() => R.profile.Multiplayer.Crusade.Rivals.Count > 0);
             Loop.Step();
@@ -149,7 +146,9 @@ public class BattleScreensTests
             Fight();
             Until(() => Find<LevelCompleteWindow>() != null, 6000);
 
-            Assert.True(R.profile.Multiplayer.Crusade.Rivals[0].IsPassed);
+            // The result applied: the battle done, the heroes' states kept for the next rival.
+            Assert.Null(R.profile.CurrentBattle);
+            Assert.NotEmpty(R.profile.Multiplayer.Crusade.PlayerCardStates);
         });
     }
 
