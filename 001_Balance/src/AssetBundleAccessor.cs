@@ -214,7 +214,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 			gameObject.AddComponent<LayoutElement>();
 			gameObject.AddComponent<Animator>();
 		}
-		if (component is Button)
+		if (component is Button || component is Toggle)
 			NewPart(gameObject.transform, "Text", typeof(Text));
 		if (component is Slider)
 			((Slider)component).handleRect = (RectTransform)((Component)NewPart(gameObject.transform, "Handle", typeof(RectTransform))).transform;

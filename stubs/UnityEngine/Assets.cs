@@ -35,6 +35,7 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly byte[] content;
+        public TextAsset() : this(new byte[0]) { }
         internal TextAsset(byte[] content) { this.content = content; }
         public byte[] bytes { get { return content; } }
         public string text { get { return new StreamReader(new MemoryStream(content), Encoding.UTF8).ReadToEnd(); } }
