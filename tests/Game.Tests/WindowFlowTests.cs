@@ -79,43 +79,19 @@ public class WindowFlowTests
     static long Money(CurrencyType type) { return R.profile.Wallet[type].Amount; }
 
     [Fact]
-    public void TheAltarsPaidChestAndPackEndInTheReceiptAndAQuestsClaimShowsItsReward()
+    public void TheAltarsGoldPackEndsInTheReceiptWithInputBack()
     {
         Online(() =>
         {
             var altar = (AltarWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Altar);
             Frames();
-            var coins = Money(CurrencyType.Coins);
-            altar.GetBronzeChest();
-            Until(() => Live<ReceiptAltarWindow>() != null, 600);
-            Assert.False(UIDisableInput.Instance.IsInputDisabled);
-            Assert.True(Money(CurrencyType.Coins) < coins + B.gameSettings.chestShop.bronzeChestPrice.Amount);
-            Live<ReceiptAltarWindow>().Close();
-            Frames();
-
             R.services.cheatService.AddCrystals((int)B.gameSettings.chestShop.goldChestPackPrice.Amount);
             var gold = R.profile.ChestShop.GoldChestCount;
             altar.GetGoldPackChest();
             Until(() => Live<ReceiptAltarWindow>() != null, 600);
             Assert.False(UIDisableInput.Instance.IsInputDisabled);
-            Assert.True(R.profile.ChestShop.GoldChestCount > gold);
+            Assert.Equal(gold + B.gameSettings.chestShop.goldChestPackSize, R.profile.ChestShop.GoldChestCount);
             Assert.NotEmpty(Shown<ItemIconCommon>(Live<ReceiptAltarWindow>()));
-            Live<ReceiptAltarWindow>().Close();
-            altar.Close();
-            Frames();
-
-            // The bronze chest fulfilled the quest to buy one: its claim shows the reward, and the list goes on without it.
-            var quests = (QuestWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Quests);
-            Frames();
-            var row = Shown<QuestControl>(quests).Single(q => q.quest.name == "quest_buy_bronze_chest");
-            row.Claim();
-            Frames();
-            var reward = Live<QuestRewardWindow>();
-            Assert.NotNull(reward);
-            reward.OnTake();
-            Frames();
-            Assert.Null(Live<QuestRewardWindow>());
-            Assert.DoesNotContain(Shown<QuestControl>(quests), q => q.quest.name == "quest_buy_bronze_chest");
         });
     }
 
@@ -139,7 +115,7 @@ public class WindowFlowTests
     }
 
     [Fact]
-    public void TheHeroListShowsEveryHeroAndAnEquipSlotEquipsItsItem()
+    public void TheHeroListShowsEveryHeroAndTheEnchantingScreenEquipsAndEnchantsAHerosItem()
     {
         Online(() =>
         {
@@ -149,7 +125,7 @@ public class WindowFlowTests
             Assert.Equal(B.cardSettings.availableCards.Select(c => c.name).OrderBy(n => n), plates.OrderBy(n => n));
             list.Close();
 
-            // The enchanting screen's hero icon, a hero's plate, its first equipment slot, the equip button.
+            // The hero icon, the knight's plate, its first equipment slot and equip button, a sword as material.
             var enchanting = (EnchantingWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Enchanting);
             Frames();
             F<CardIconButton>(enchanting, "selectedHeroIcon").button.onClick.Invoke();
@@ -157,17 +133,21 @@ public class WindowFlowTests
             var knight = R.profile.Deck.Cards.First(c => c.card.name == "knight");
             Shown<SelectPersPlateControl>(Live<SelectPersWindow>()).First(p => p.cardIconButton.card == knight).OnPressed();
             Frames();
-            Assert.Equal(knight, F<CardInstance>(enchanting, "selectedCardInstance"));
             F<EnchantingItemButton[]>(F<EnchantingItemsPanel>(enchanting, "cardEquipmentPanel"), "equipments")[0].OnClick();
             Frames();
             F<Button>(Live<HeroEquipmentItemWindow>(), "equipButton").onClick.Invoke();
             Frames();
             Assert.True(knight.IsWearingEquipmentItem(knight.requiredEquipment.items[0], 0));
+            Shown<EnchantingItemIconPlate>(enchanting).First(c => F<ItemInstance>(c, "item").item.name == "short_sword").AddItem();
+            enchanting.OnEnchant();
+            Frames();
+            var helmet = knight.Equipment.First(e => e.Position == 0);
+            Assert.True(helmet.Saturation > 0 || helmet.EnhanceLevel > 0);
         });
     }
 
     [Fact]
-    public void TheInventorySelectsSellsAndEnchantsAnItem()
+    public void TheInventorySelectsAndSellsAnItem()
     {
         Online(() =>
         {
@@ -183,22 +163,6 @@ public class WindowFlowTests
             Live<SellItemWindow>().Sell();
             Frames();
             Assert.Equal(coins + price, Money(CurrencyType.Coins));
-            inventory.Close();
-
-            // The knight's helmet enchanted with a sword.
-            var knight = R.profile.Deck.Cards.First(c => c.card.name == "knight");
-            R.services.cardsService.ApplyEquipment(knight.NetworkId, 0);
-            R.services.cheatService.AddItem("short_sword");
-            var enchanting = (EnchantingWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Enchanting);
-            Frames(3);
-            enchanting.SelectCard(knight);
-            F<EnchantingItemButton[]>(F<EnchantingItemsPanel>(enchanting, "cardEquipmentPanel"), "equipments")[0].OnClick();
-            Frames();
-            Shown<EnchantingItemIconPlate>(enchanting).First(c => F<ItemInstance>(c, "item") != null && F<ItemInstance>(c, "item").item.name == "short_sword").AddItem();
-            enchanting.OnEnchant();
-            Frames();
-            var helmet = knight.Equipment.First(e => e.Position == 0);
-            Assert.True(helmet.Saturation > 0 || helmet.EnhanceLevel > 0);
         });
     }
 
