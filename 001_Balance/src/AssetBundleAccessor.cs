@@ -113,8 +113,8 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 
 	// Fills a script's empty serialized references as a prefab holds them: a part the script sits in is
 	// that one; another window, or a list's cell a template is named for, is a prefab of its own; another
-	// part, a row of parts or a template is a child object; a serializable class, as the engine makes it, is there with its parts; an asset
-	// (material, sprite, clip) is a blank one.
+	// part, a row of parts or a template is a child object; a serializable class, as the engine makes
+	// it, is there with its parts; an asset (material, sprite, clip) is a blank one.
 	void FillParts(object target, GameObject gameObject)
 	{
 		for (var t = target.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != null; t = t.BaseType)
