@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the scene files. There are none in the tree, so each scene the game loads is listed
 // here with what its file holds: the scripts on its objects, by path under the scene's root and by type name (the
 // engine's or the game's), as the player does for a start's scene; so is what a prefab a scene names holds beyond the
-// parts its scripts name. Their serialized values are not kept here.
+// parts its scripts name. Their serialized values are not kept here; a script refers to the ones listed before it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -25,9 +25,9 @@ namespace UnityEngine.SceneManagement
             { "battle", new[]
                 {
                     new SceneObject { path = "Main Camera", tag = "MainCamera", scripts = new[] { "UnityEngine.Camera" } },
-                    At("BattleField", "BattleField"),
-                    At("Canvas/BattleFieldUI", "BattleFieldUI"),
                     At("Canvas/BattleFieldUI/GamePanel/FightPanel", "FightPanel"),
+                    At("Canvas/BattleFieldUI", "BattleFieldUI"),
+                    At("BattleField", "BattleField"),
                 }
             },
             // The crusade map's stages, each with its rival slots and their chests (CrusadeWindow.rivalsInMap).
