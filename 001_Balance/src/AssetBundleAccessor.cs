@@ -112,9 +112,11 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 	}
 
 	// Fills a script's empty serialized references as a prefab holds them: a part the script sits in is
-	// that one; another window, or a list's cell a template is named for, is a prefab of its own; another
-	// part, a row of parts or a template is a child object; a serializable class, as the engine makes
-	// it, is there with its parts; an asset (material, sprite, clip) is a blank one.
+	// that one; another window, or a list's cell a template is named for, is a prefab of its own; a
+	// prefab of a script with no parts of its own (it stands for what its prefab carries, which the
+	// game fills) is the shared one, a row of such prefabs the shared ones made of its kinds; another
+	// part, a row of parts or a template is a child object; a serializable class, as the engine makes it,
+	// is there with its parts (a row of them holds one); an asset (material, sprite, clip) is a blank one.
 	void FillParts(object target, GameObject gameObject)
 	{
 		for (var t = target.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != null; t = t.BaseType)
@@ -127,17 +129,26 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 				if (value != null && !(value is Array && ((Array)value).Length == 0))
 					continue;
 				var fieldType = field.FieldType;
-				if (fieldType.IsArray && IsPart(fieldType.GetElementType()) && !field.Name.ToLowerInvariant().Contains("prefab"))
+				var kind = fieldType.IsArray ? fieldType.GetElementType() : fieldType;
+				if (field.Name.ToLowerInvariant().Contains("prefab") && IsScript(kind) && !HasParts(kind))
+					field.SetValue(target, fieldType.IsArray ? SharedPrefabs(kind) : Load(kind, kPrefabsBundle, kPrefabsPath + kind.Name + ".prefab"));
+				else if (fieldType.IsArray && IsPart(fieldType.GetElementType()) && !field.Name.ToLowerInvariant().Contains("prefab"))
 					field.SetValue(target, Parts(gameObject, field.Name, fieldType.GetElementType()));
 				else if (fieldType.IsArray && typeof(Object).IsAssignableFrom(fieldType.GetElementType()))
 					field.SetValue(target, Array.CreateInstance(fieldType.GetElementType(), 0));
-				else if (IsSerializableClass(fieldType) && !filling.Contains(fieldType))
+				else if (IsSerializableClass(kind) && !filling.Contains(kind))
 				{
-					value = Activator.CreateInstance(fieldType);
-					field.SetValue(target, value);
-					filling.Add(fieldType);
+					value = Activator.CreateInstance(kind);
+					filling.Add(kind);
 					FillParts(value, gameObject);
-					filling.Remove(fieldType);
+					filling.Remove(kind);
+					if (fieldType.IsArray)
+					{
+						var row = Array.CreateInstance(kind, 1);
+						row.SetValue(value, 0);
+						value = row;
+					}
+					field.SetValue(target, value);
 				}
 				else if (IsPart(fieldType))
 					field.SetValue(target, Part(gameObject, field.Name, fieldType));
@@ -145,6 +156,18 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 					field.SetValue(target, Load(fieldType, kPrefabsBundle, kPrefabsPath + fieldType.Name));
 			}
 		}
+	}
+
+	Array SharedPrefabs(Type kind)
+	{
+		var prefabs = new List<Object>();
+		foreach (var asset in assets.Values)
+			if (asset != null && kind.IsInstanceOfType(asset))
+				prefabs.Add(asset);
+		var row = Array.CreateInstance(kind, prefabs.Count);
+		for (int i = 0; i < prefabs.Count; i++)
+			row.SetValue(prefabs[i], i);
+		return row;
 	}
 
 	object Part(GameObject gameObject, string name, Type type)
@@ -224,6 +247,15 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 	static bool IsScript(Type type)
 	{
 		return typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly != typeof(Object).Assembly;
+	}
+
+	static bool HasParts(Type type)
+	{
+		for (var t = type; t != typeof(MonoBehaviour); t = t.BaseType)
+			foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!field.IsDefined(typeof(NonSerializedAttribute), false) && (field.IsPublic || field.IsDefined(typeof(SerializeField), true)))
+					return true;
+		return false;
 	}
 
 	static bool IsSerializableClass(Type type)

@@ -1,4 +1,5 @@
 using System.Collections;
+using Balance.TutorialActions;
 using NetworkProtocol;
 using SocialNetworks;
 using UnityEngine;
@@ -101,6 +102,10 @@ public class GameApp : SingletonComponent<GameApp>
 	{
 		FromPrefab<StartWindowsController>("StartWindowsController");
 		var providers = AssetBundleAccessor.Instance.Load<StartWindowProviders>(AssetBundleAccessor.kPrefabsBundle, kPrefabsPath + "StartWindowProviders.prefab");
+		// The tutorial's players that come as prefabs of their own; TutorialActionPlayers adds the others itself.
+		foreach (var player in new[] { typeof(TutorialBattlePlayer), typeof(InProgressBattlePlayer), typeof(ConversationPlayer), typeof(NewHeroWindowPlayer),
+			typeof(HighlightObjectPlayer), typeof(HighlightActionPlayer), typeof(OpenGamePanelActionPlayer), typeof(ActiveSkillTipPlayer) })
+			AssetBundleAccessor.Instance.Load(player, AssetBundleAccessor.kPrefabsBundle, kPrefabsPath + player.Name + ".prefab");
 		AssetBundleAccessor.Instance.AddToPlaceholder<TutorialController>(providers);
 		AssetBundleAccessor.Instance.AddToPlaceholder<UnconsumedPurchasesStartWindowProvider>(providers);
 		AssetBundleAccessor.Instance.AddToPlaceholder<SquadLevelUpStartWindowProvider>(providers);

@@ -16,7 +16,8 @@ namespace Balance.TutorialActions
 
             R.battleController.StartTutorialBattle(tutorialBattleContext);
 
-            while (R.battleController.IsBattleInProgress)
+            // The battle scene loads behind the loading screen before the battle is in progress.
+            while (LoadingManager.Instance.IsLoading || R.battleController.IsBattleInProgress)
             {
                 yield return null;
             }
