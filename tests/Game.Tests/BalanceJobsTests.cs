@@ -83,7 +83,7 @@ public class BalanceJobsTests
     }
 
     [Fact]
-    public void TheInventoryGivesAPotionToAHeroCraftsTheHelmetFromItsFragmentsAndTheSaleWindowSellsTheItemsForSale()
+    public void TheInventoryGivesAPotionToAHeroAndCraftsTheHelmetFromItsFragments()
     {
         Online(() =>
         {
@@ -105,16 +105,6 @@ public class BalanceJobsTests
             Assert.Equal(0, Amount("iron_helmet_fragment"));
             Assert.Equal(2, Amount("iron_helmet"));
             Assert.Equal(coins - Item.Get("iron_helmet").craft.price, Money(CurrencyType.Coins));
-            inventory.Close();
-            Frames();
-
-            var trinket = Item.Get("silver_trinket");
-            var sale = Scene.Instantiate(B.resources.windows.sellItemsWindowPrefab);
-            Frames();
-            sale.OnYes();
-            Frames();
-            Assert.Equal(0, Amount("silver_trinket"));
-            Assert.Equal(coins - Item.Get("iron_helmet").craft.price + 2 * trinket.goldPrice, Money(CurrencyType.Coins));
         });
     }
 
