@@ -9,75 +9,19 @@ using NetworkProtocol;
 using NetworkProtocol.Quests;
 using UnityEngine;
 using Xunit;
+using static Client;
 
 // The jobs the built-in balance and resources let run, each from the client's start through its screens' own handlers,
 // with the shipped data as it is.
 public class BalanceJobsTests
 {
-    static readonly List<string> exceptions = new List<string>();
-
-    static void Online(Action test)
-    {
-        MainThread.Run(() =>
-        {
-            var saved = Application.persistentDataPath;
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "balance-jobs-tests-" + Guid.NewGuid().ToString("N"));
-            exceptions.Clear();
-            Application.LogCallback handler = (message, stackTrace, type) => { if (type == LogType.Exception) exceptions.Add(message + "\n" + stackTrace); };
-            Application.logMessageReceived += handler;
-            try
-            {
-                new GameObject("GameApp").AddComponent<GameApp>();
-                Until(() => GameApp.Instance.IsInitialized);
-                var second = R.time.TrustedTimeUtc;
-                Until(() => R.time.TrustedTimeUtc > second);
-                Frames();
-                test();
-                Assert.True(exceptions.Count == 0, string.Join("\n", exceptions));
-            }
-            finally
-            {
-                Application.logMessageReceived -= handler;
-                Loop.Reset();
-                Directory.Delete(Application.persistentDataPath, true);
-                Application.persistentDataPath = saved;
-            }
-        });
-    }
-
-    static void Until(Func<bool> done, int maxFrames = 3000)
-    {
-        for (int i = 0; i < maxFrames && !done(); i++) { Loop.Step(); Thread.Sleep(1); }
-        Assert.True(done(), string.Join("\n", exceptions));
-    }
-
-    static void Frames(int count = 3) { for (int i = 0; i < count; i++) Loop.Step(); }
-
-    static T Live<T>() where T : Component
-    {
-        return UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(c => c.gameObject.activeInHierarchy);
-    }
-
-    // A window's part, as its own code reads it.
-    static T F<T>(object target, string name)
-    {
-        for (var t = target.GetType(); t != null; t = t.BaseType)
-        {
-            var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (f != null) return (T)f.GetValue(target);
-        }
-        throw new MissingFieldException(target.GetType().Name, name);
-    }
-
     static int Amount(string item) { return R.profile.Inventory.ItemAmount(Item.Get(item)); }
-
-    static long Money(CurrencyType type) { return R.profile.Wallet[type].Amount; }
 
     // Presses the inventory's icon of an item, then the window's use button.
     static void Use(InventoryWindow inventory, string item)
     {
         var icon = inventory.GetComponentsInChildren<ItemIconCommon>().First(i => i.itemInstance != null && i.itemInstance.item.name == item);
-        F<CustomButton>(icon, "button").onClick.Invoke();
+        Part<CustomButton>(icon, "button").onClick.Invoke();
         inventory.OnUse();
         Frames();
     }
@@ -90,7 +34,7 @@ public class BalanceJobsTests
             var inventory = (InventoryWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Inventory);
             Frames();
             Use(inventory, "experience_potion");
-            var hero = F<Transform>(Live<AddExperienceWindow>(), "placeForCardInstances").GetComponentsInChildren<MemberListCardControl>().First();
+            var hero = Part<Transform>(Live<AddExperienceWindow>(), "placeForCardInstances").GetComponentsInChildren<MemberListCardControl>().First();
             hero.Button.onClick.Invoke();
             Frames();
             Assert.Equal(2, Amount("experience_potion"));
@@ -163,7 +107,7 @@ public class BalanceJobsTests
             Frames();
             var window = UnityEngine.Object.FindObjectOfType<NewsWindow>();
             window.GetComponentsInChildren<NewsButton>().Single(b => b.gameObject.activeSelf).button.onClick.Invoke();
-            Assert.Contains("<a href=\"http://news.example/\">", F<PowerUI.WorldUI>(window, "ui").document.innerHTML);
+            Assert.Contains("<a href=\"http://news.example/\">", Part<PowerUI.WorldUI>(window, "ui").document.innerHTML);
         });
     }
 

@@ -9,64 +9,13 @@ using NetworkProtocol;
 using NetworkProtocol.Campaign;
 using UnityEngine;
 using Xunit;
+using static Client;
 
 // Each battle of the client started from its screen as the player does: the scene the game loads holds its scripts,
 // the windows' buttons open the squad window and start the battle, frames run it to its result window.
 public class BattleScreensTests
 {
-    static readonly List<string> exceptions = new List<string>();
-
-    static void Online(Action test)
-    {
-        MainThread.Run(() =>
-        {
-            var saved = Application.persistentDataPath;
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "battle-screens-" + Guid.NewGuid().ToString("N"));
-            Application.LogCallback handler = (message, stackTrace, type) => { if (type == LogType.Exception) exceptions.Add(message + "\n" + stackTrace); };
-            Application.logMessageReceived += handler;
-            exceptions.Clear();
-            try
-            {
-                new GameObject("GameApp").AddComponent<GameApp>();
-                Until(() => GameApp.Instance.IsInitialized);
-                // A trusted second on, the time-based managers make their first refresh (the daily resets).
-                var second = R.time.TrustedTimeUtc;
-                Until(() => R.time.TrustedTimeUtc > second);
-                test();
-                Assert.Empty(exceptions);
-            }
-            finally
-            {
-                Application.logMessageReceived -= handler;
-                Loop.Reset();
-                Directory.Delete(Application.persistentDataPath, true);
-                Application.persistentDataPath = saved;
-            }
-        });
-    }
-
-    static void Until(Func<bool> done, int maxFrames = 3000)
-    {
-        for (int i = 0; i < maxFrames && !done(); i++)
-        {
-            Loop.Step();
-            Thread.Sleep(1);
-        }
-        Assert.True(done());
-    }
-
     static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(); }
-
-    // The squad window's cards pressed (those not yet in the squad), then its fight button.
-    static void Fight()
-    {
-        Loop.Step();
-        var squad = Find<SquadSelectWindow>();
-        foreach (var card in squad.GetComponentsInChildren<CardIconToggle>())
-            if (!card.toggle.gameObject.activeSelf)
-                card.button.onClick.Invoke();
-        squad.OnSquadSelect();
-    }
 
     // The level's start window, from its marker on the campaign map.
     static StartBattleWindow OpenFirstLevel()
@@ -76,12 +25,6 @@ public class BattleScreensTests
         Assert.Equal("map", Scene.ActiveSceneName);
         UnityEngine.Object.FindObjectsOfType<MapObjectView>().First().OnPressed();
         return Find<StartBattleWindow>();
-    }
-
-    // A window's part, as its prefab wires it.
-    static T Part<T>(object window, string name)
-    {
-        return (T)window.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window);
     }
 
     static void RaiseLevel(int level)

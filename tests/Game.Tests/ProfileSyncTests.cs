@@ -7,63 +7,19 @@ using Balance;
 using NetworkProtocol;
 using UnityEngine;
 using Xunit;
+using static Client;
 
 // The client's profile and the emulated server's stay one: the client replays each transaction as the server will.
 public class ProfileSyncTests
 {
-    readonly List<string> log = new List<string>();
-
-    // The client started as the player does; no line of the log tells of a replay that differs or a refused message id.
-    void Online(Action test)
+    // No line of the log tells of a replay that differs or a refused message id.
+    static void Online(Action test)
     {
-        MainThread.Run(() =>
+        Client.Online(() =>
         {
-            var saved = Application.persistentDataPath;
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "profile-sync-" + Guid.NewGuid().ToString("N"));
-            Application.LogCallback handler = (message, stackTrace, type) => log.Add(message);
-            Application.logMessageReceived += handler;
-            try
-            {
-                new GameObject("GameApp").AddComponent<GameApp>();
-                Until(() => GameApp.Instance.IsInitialized);
-                // A trusted second on, the time-based managers make their first refresh (a transaction of its own).
-                var second = R.time.TrustedTimeUtc;
-                Until(() => R.time.TrustedTimeUtc > second);
-                test();
-                Assert.DoesNotContain(log, m => m.Contains("validation failed") || m.Contains("id greater"));
-            }
-            finally
-            {
-                Application.logMessageReceived -= handler;
-                Loop.Reset();
-                Directory.Delete(Application.persistentDataPath, true);
-                Application.persistentDataPath = saved;
-            }
+            test();
+            Assert.DoesNotContain(log, m => m.Contains("validation failed") || m.Contains("id greater"));
         });
-    }
-
-    static void Until(Func<bool> done, int maxFrames = 3000)
-    {
-        for (int i = 0; i < maxFrames && !done(); i++)
-        {
-            Loop.Step();
-            Thread.Sleep(1);
-        }
-        Assert.True(done());
-    }
-
-    static void Frames(int count = 3)
-    {
-        for (int i = 0; i < count; i++) Loop.Step();
-    }
-
-    static PlayerProfile ServerProfile()
-    {
-        R.sessionController.Sync();
-        Frames();
-        var call = R.server.playerSessionService.loadProfile(R.session.SessionId);
-        Frames();
-        return call.Result.ProfileState.Profile;
     }
 
     static SquadSelectWindow SquadWindow()

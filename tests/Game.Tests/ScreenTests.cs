@@ -9,66 +9,20 @@ using NetworkProtocol.Server;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Client;
 
 // The hero screen, the shops and the mailbox from the `game` start, through their own buttons; the test player's setup
 // (coins, items, levels) goes through the game's cheat service, as its cheat buttons do.
 public class ScreenTests
 {
+    // The emulated server replayed every transaction to the client's profile.
     static void Online(Action test)
     {
-        MainThread.Run(() =>
+        Client.Online(() =>
         {
-            var saved = Application.persistentDataPath;
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "screen-tests-" + Guid.NewGuid().ToString("N"));
-            try
-            {
-                new GameObject("GameApp").AddComponent<GameApp>();
-                Until(() => GameApp.Instance.IsInitialized);
-                Assert.True(R.sessionController.IsInOnlineState);
-                var second = R.time.TrustedTimeUtc;
-                Until(() => R.time.TrustedTimeUtc > second);
-                Frames();
-                test();
-                // The emulated server replayed every transaction to the client's profile.
-                R.sessionController.Sync();
-                Frames();
-                var call = R.server.playerSessionService.loadProfile(R.session.SessionId);
-                Frames();
-                Assert.Equal(R.profile, call.Result.ProfileState.Profile);
-            }
-            finally
-            {
-                Loop.Reset();
-                Directory.Delete(Application.persistentDataPath, true);
-                Application.persistentDataPath = saved;
-            }
+            test();
+            Assert.Equal(R.profile, ServerProfile());
         });
-    }
-
-    static void Until(Func<bool> done, int maxFrames = 3000)
-    {
-        for (int i = 0; i < maxFrames && !done(); i++)
-        {
-            Loop.Step();
-            Thread.Sleep(1);
-        }
-        Assert.True(done());
-    }
-
-    static void Frames(int count = 3)
-    {
-        for (int i = 0; i < count; i++) Loop.Step();
-    }
-
-    // A window's part, as its prefab wires it to a button.
-    static T Part<T>(object window, string name)
-    {
-        for (var t = window.GetType(); t != null; t = t.BaseType)
-        {
-            var field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (field != null) return (T)field.GetValue(window);
-        }
-        throw new MissingFieldException(window.GetType().Name, name);
     }
 
     static T Top<T>() where T : ControlModal

@@ -8,61 +8,11 @@ using NetworkProtocol.Quests;
 using NetworkProtocol.Server;
 using UnityEngine;
 using Xunit;
+using static Client;
 
 // The client's subsystems on the emulated server, each through the game's own classes as GameApp joins them.
 public class SubsystemTests
 {
-    // Starts the client as the player does, in a data folder of its own, and runs the test once it is online.
-    static void Online(Action test)
-    {
-        MainThread.Run(() =>
-        {
-            var saved = Application.persistentDataPath;
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "subsystem-tests-" + Guid.NewGuid().ToString("N"));
-            try
-            {
-                new GameObject("GameApp").AddComponent<GameApp>();
-                Until(() => GameApp.Instance.IsInitialized);
-                Assert.True(R.sessionController.IsInOnlineState);
-                // A trusted second on, the time-based managers make their first refresh (the daily resets).
-                var second = R.time.TrustedTimeUtc;
-                Until(() => R.time.TrustedTimeUtc > second);
-                Frames();
-                test();
-            }
-            finally
-            {
-                Directory.Delete(Application.persistentDataPath, true);
-                Application.persistentDataPath = saved;
-            }
-        });
-    }
-
-    static void Until(Func<bool> done, int maxFrames = 3000)
-    {
-        for (int i = 0; i < maxFrames && !done(); i++)
-        {
-            Loop.Step();
-            Thread.Sleep(1);
-        }
-        Assert.True(done());
-    }
-
-    static void Frames(int count = 3)
-    {
-        for (int i = 0; i < count; i++) Loop.Step();
-    }
-
-    // The profile the emulated server holds once the client's transactions reached it.
-    static PlayerProfile ServerProfile()
-    {
-        R.sessionController.Sync();
-        Frames();
-        var call = R.server.playerSessionService.loadProfile(R.session.SessionId);
-        Frames();
-        return call.Result.ProfileState.Profile;
-    }
-
     static long Crystals(PlayerProfile profile) { return profile.Wallet[CurrencyType.Crystals].Amount; }
 
     [Fact]
