@@ -1,8 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using NetworkProtocol;
 using NetworkProtocol.Cards;
 using NetworkProtocol.Server;

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using Balance;
 using NetworkProtocol;
 using NetworkProtocol.Quests;
