@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -35,7 +33,7 @@ public class TextsTests
 
             var challenges = (ChallengeWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.TreeOfLife);
             Loop.Step();
-            ((ChallengeWindow.ChallengeInfo[])typeof(ChallengeWindow).GetField("challenges", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(challenges))[0].button.onClick.Invoke();
+            Part<ChallengeWindow.ChallengeInfo[]>(challenges, "challenges")[0].button.onClick.Invoke();
             Frames();
             AssertInWords(Live<SelectDifficultyWindow>());
             Assert.Contains(R.profile.Challenges.Attempts("tree_of_life").ToString(), Part<Text>(Live<SelectDifficultyWindow>(), "chances").text);
