@@ -1,0 +1,66 @@
+using NetworkProtocol;
+using SocialNetworks;
+using UnityEngine;
+using Xunit;
+using static Client;
+
+// The profile's social link and the social friends screens, with the Facebook stand-in's local account.
+public class SocialLoginTests
+{
+    [Fact]
+    public void AFacebookLoginKeptOnTheProfileOpensTheSocialFriendsUntilLogout()
+    {
+        Online(() =>
+        {
+            var profile = (ProfileWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.TeamInfo);
+            Frames();
+            profile.OnFacebookButton();
+            Until(() => Live<LoadLinkedProfileWindow>() != null);
+            var linked = Live<LoadLinkedProfileWindow>();
+            linked.OnKeep();
+            Until(() => Live<WindowYesNo>() != null);
+            Live<WindowYesNo>().confirmBtn.onClick.Invoke();
+            Until(() => linked == null);
+            Assert.True(SocialManager.Instance.IsLoggedIn(SocialNetworkType.Facebook));
+            Assert.Null(Live<WindowYesNo>());
+
+            // The friends button of the main menu's top panel (GamePanelMenu > ActionLayout), which this tree's scene table
+            // doesn't hold yet: the panel's ActionLayout as the scene builds a script, its parts blank.
+            var panel = new GameObject("ActionLayout");
+            panel.SetActive(false);
+            var actions = (ActionLayout)AssetBundleAccessor.Instance.AddToPlaceholder(panel, typeof(ActionLayout));
+            panel.SetActive(true);
+            actions.OnFriendsButton();
+            Frames();
+            var window = Live<SocialFriendsWindow>();
+            // The friends tab lists the server's two friends its Facebook friends hold, side by side in one row.
+            window.OnFriendsTab();
+            var friends = Part<SocialFriendsListTab>(window, "friendsTab");
+            Until(() => friends.GetNumberOfCells(null) == 1);
+            Assert.False(Part<GameObject>(friends, "noFriendsView").activeSelf);
+
+            window.OnRewardsTab();
+            var plate = Part<SocialFriendsRewardPlate[]>(Part<SocialFriendsInviteRewardsTab>(window, "rewardsTab"), "rewards")[0];
+            var crystals = Money(CurrencyType.Crystals);
+            plate.OnClaimReward();
+            Frames();
+            Assert.True(Money(CurrencyType.Crystals) > crystals);
+            Live<RewardWindow>().Close();
+            Frames();
+            crystals = Money(CurrencyType.Crystals);
+            plate.OnClaimReward();
+            Frames();
+            Assert.Equal(crystals, Money(CurrencyType.Crystals));
+            Assert.Null(Live<RewardWindow>());
+            window.Close();
+            Frames();
+
+            profile.OnFacebookButton();
+            Frames();
+            actions.OnFriendsButton();
+            Frames();
+            Assert.NotNull(Live<SocialFriendsNeedConnectionWindow>());
+            Assert.Null(Live<SocialFriendsWindow>());
+        });
+    }
+}
