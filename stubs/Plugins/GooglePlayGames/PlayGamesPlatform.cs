@@ -1,8 +1,8 @@
 // Stand-in for the Google Play Games plug-in and its Android GMS binding: one local account stands for the player's.
 // Authenticate with the sign-in screen (not silent) signs it in, and it stays signed in, as the plug-in keeps it on the
 // device (here in PlayerPrefs), until SignOut; a silent Authenticate signs nobody in (it answers whether the account is
-// signed in), so at the game's start it finds nobody. For the signed-in account it answers its ids and a server auth code; with nobody signed in, no ids and that
-// the service is missing.
+// signed in), so at the game's start it finds nobody. For the signed-in account it answers its ids and a server auth
+// code; with nobody signed in, no ids and that the service is missing.
 using System;
 using UnityEngine;
 
