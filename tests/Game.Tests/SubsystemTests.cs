@@ -77,7 +77,7 @@ public class SubsystemTests
     }
 
     // In this version nothing makes the emulated social network (SocialNetworkFactory has none, and
-    // SocialManager reads the emulated friend list only in the editor), and the Facebook stand-in signs nobody in.
+    // SocialManager reads the emulated friend list only in the editor).
     // The emulated server is the social login: its session start names the player's social account, and its
     // social friends service lists the friends of the balance's EmulatedFriendList to the client's message box.
     [Fact]
