@@ -214,8 +214,9 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 	}
 
 	// A UI object with the component and what such an object carries: a script's object its canvas,
-	// canvas group, layout element and animator; a plain object (an effect, a frame, a scroll area) its
-	// particles, animator, scroll rect, image and gray-scale; a button its caption; a slider its handle.
+	// canvas group, layout element and animator; a plain object (an effect, a frame, a scroll area, a
+	// row) its particles, animator, scroll rect, image, gray-scale and text; a button its caption; a
+	// slider its handle.
 	Object NewPart(Transform parent, string name, Type type)
 	{
 		var gameObject = new GameObject(name, typeof(RectTransform), typeof(CanvasRenderer));
@@ -227,6 +228,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 			gameObject.AddComponent<ScrollRect>();
 			gameObject.AddComponent<Image>();
 			FillParts(gameObject.AddComponent<GrayScaleProperties>(), gameObject);
+			NewPart(gameObject.transform, "Text", typeof(Text));
 			return gameObject;
 		}
 		var component = gameObject.AddComponent(type);

@@ -192,7 +192,7 @@ public class ParametersWindow : ControlModal
     public void ShowTimeZoneParameters()
     {
         var localTimeUtc = System.TimeZone.CurrentTimeZone.ToUniversalTime(System.DateTime.Now);
-        var currentOffset = System.TimeZone.CurrentTimeZone.GetUtcOffset(localTimeUtc);
+        var currentOffset = System.TimeZone.CurrentTimeZone.GetUtcOffset(System.DateTime.Now);
 
         // Hours are truncated toward zero; for -3:30 this gives -3 and Minutes gives -30, which
         // formats with a minus sign.

@@ -23,6 +23,8 @@ public class Stage : MonoBehaviour
 				arrow.position = levels[i].transform.position;
 			isPrevAvailable = level.Available;
 		}
+		for (int i = B.gameSettings.map.stages[stageIndex].entries.Length; i < levels.Length; i++)
+			levels[i].gameObject.SetActive(false);
 	}
 
 	public void HighlightLevel(GameObject highlightPrefab, int levelIndex)

@@ -31,6 +31,8 @@ public class StartBattleWindow : StartBattleWindowBase
 
 	public void OnAutoBattle(int amount)
 	{
-		R.battleController.StartCampaignAutoBattle(level, amount);
+		// A campaign level is auto-fought only at three stars, as the fight panel's auto battle rule.
+		if (level.Stars == 3)
+			R.battleController.StartCampaignAutoBattle(level, amount);
 	}
 }

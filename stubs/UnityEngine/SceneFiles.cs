@@ -20,7 +20,16 @@ namespace UnityEngine.SceneManagement
 
         public static readonly Dictionary<string, SceneObject[]> scenes = new Dictionary<string, SceneObject[]>
         {
-            { "mainMenu", new[] { At("Canvas/MainMenu", "MainMenu") } },
+            // The main menu under the top panel: its action layout on the right (hidden over an in-game window), the
+            // panel's menu, and the wallet.
+            { "mainMenu", new[]
+                {
+                    At("Canvas/MainMenu", "MainMenu"),
+                    At("GamePanel/right", "ActionLayout"),
+                    At("GamePanel", "GamePanelMenu"),
+                    At("GamePanel/CurrencyEnergyPanel", "CurrencyEnergyPanel"),
+                }
+            },
             { "map", new[] { At("Canvas/Map", "Map") } },
             { "battle", new[]
                 {
