@@ -228,7 +228,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 			gameObject.AddComponent<ScrollRect>();
 			gameObject.AddComponent<Image>();
 			FillParts(gameObject.AddComponent<GrayScaleProperties>(), gameObject);
-			NewPart(gameObject.transform, "Text", typeof(Text));
+			gameObject.AddComponent<Text>();
 			return gameObject;
 		}
 		var component = gameObject.AddComponent(type);
