@@ -13,7 +13,7 @@ public class CurrencyView : MonoBehaviour
 		set
 		{
 			// Only the text matching the currency type is updated. Other types change nothing.
-			if (value.Type == CurrencyType.Money)
+			if (value.Type == CurrencyType.Coins)
 			{
 				money.text = value.Amount.ToString();
 			}

@@ -34,6 +34,7 @@ public class MainMenuTests
             Opens<ProfileWindow>(panel.OnTeamInfo);
 
             var wallet = Live<CurrencyEnergyPanel>();
+            Assert.Equal(Money(CurrencyType.Coins).ToString(), Part<CurrencyView>(wallet, "money").money.text);
             Assert.Equal(Money(CurrencyType.Crystals).ToString(), Part<CurrencyView>(wallet, "money").crystals.text);
             Assert.Equal(R.profile.Energy.Value + "/" + R.profile.Energy.MaxEnergy, Part<Text>(wallet, "energy").text);
             Opens<BuyEnergyWindow>(wallet.OnAddEnegry);

@@ -24,12 +24,7 @@ public class SocialLoginTests
             Assert.True(SocialManager.Instance.IsLoggedIn(SocialNetworkType.Facebook));
             Assert.Null(Live<WindowYesNo>());
 
-            // The friends button of the main menu's top panel (GamePanelMenu > ActionLayout), which this tree's scene table
-            // doesn't hold yet: the panel's ActionLayout as the scene builds a script, its parts blank.
-            var panel = new GameObject("ActionLayout");
-            panel.SetActive(false);
-            var actions = (ActionLayout)AssetBundleAccessor.Instance.AddToPlaceholder(panel, typeof(ActionLayout));
-            panel.SetActive(true);
+            var actions = Live<ActionLayout>();
             actions.OnFriendsButton();
             Frames();
             var window = Live<SocialFriendsWindow>();

@@ -8,7 +8,6 @@ namespace NetworkProtocol
     Energy = 3,
     Tickets = 4,
     Invite = 5,
-    Money = 6,
     CoinsArena = 7,
     CoinsCrusade = 8,
     CoinsGrandArena = 9,
