@@ -112,10 +112,10 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 	}
 
 	// Fills a script's empty serialized references as a prefab holds them: a part the script sits in is
-	// that one; another window, or a list's cell a template is named for, is a prefab of its own; a
+	// that one; another window or panel, or a control or list's cell a template is named for, is a prefab of its own; a
 	// prefab of a script with no parts of its own (it stands for what its prefab carries, which the
 	// game fills) is the shared one, a row of such prefabs the shared ones made of its kinds; another
-	// part, a row of parts or a template is a child object; a serializable class, as the engine makes it,
+	// part (a window's tab too), a row of parts or a template is a child object; a serializable class, as the engine makes it,
 	// is there with its parts (a row of them holds one); an asset (material, sprite, clip) is a blank one.
 	void FillParts(object target, GameObject gameObject)
 	{
@@ -179,7 +179,7 @@ public class AssetBundleAccessor : Singleton<AssetBundleAccessor>, IAssetBundleA
 			for (var t = gameObject.transform; t != null; t = t.parent)
 				if (t.GetComponent(type) != null)
 					return t.GetComponent(type);
-		if (typeof(Control).IsAssignableFrom(type) || typeof(EnhancedScrollerCellView).IsAssignableFrom(type) && name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase))
+		if (typeof(ControlWithBackButtonHandler).IsAssignableFrom(type) || (typeof(Control).IsAssignableFrom(type) || typeof(EnhancedScrollerCellView).IsAssignableFrom(type)) && name.EndsWith("Prefab", StringComparison.OrdinalIgnoreCase))
 			return Load(type, kPrefabsBundle, kPrefabsPath + type.Name + ".prefab");
 		var part = NewPart(PartHolder(gameObject, name, type), name, type);
 		if (part is MonoBehaviour)

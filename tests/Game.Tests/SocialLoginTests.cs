@@ -1,6 +1,8 @@
+using System.Linq;
 using NetworkProtocol;
 using SocialNetworks;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static Client;
 
@@ -33,6 +35,8 @@ public class SocialLoginTests
             var friends = Part<SocialFriendsListTab>(window, "friendsTab");
             Until(() => friends.GetNumberOfCells(null) == 1);
             Assert.False(Part<GameObject>(friends, "noFriendsView").activeSelf);
+            Assert.Equal(new[] { "Emulated Friend One", "Emulated Friend Two" },
+                friends.GetComponentsInChildren<SocialFriendPlateControl>().Select(p => Part<Text>(p, "inGameNameField").text));
 
             window.OnRewardsTab();
             var plate = Part<SocialFriendsRewardPlate[]>(Part<SocialFriendsInviteRewardsTab>(window, "rewardsTab"), "rewards")[0];
