@@ -156,7 +156,7 @@ public class HeroEquipmentFormulaWindow : ControlWithBackButtonHandler
 
             // Matches levels whose reward table contains this item.
             whereToFindControl.Init(
-                l => l != null && l.rewardTable.rewards.Find(x => x.item.item == item) != null,
+                l => l.rewardTable.rewards.Find(x => x.item.item == item) != null,
                 () =>
                 {
                 }

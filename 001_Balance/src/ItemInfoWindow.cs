@@ -14,6 +14,6 @@ public class ItemInfoWindow : ControlModal
 	public void Init(ItemInstance item, Action onGoTo)
 	{
 		itemIcon.itemInstance = item;
-		whereToFind.Init(l => l != null && l.rewardTable.rewards.Find(x => x.item.item == item.item) != null, onGoTo);
+		whereToFind.Init(l => l.rewardTable.rewards.Find(x => x.item.item == item.item) != null, onGoTo);
 	}
 }

@@ -47,22 +47,28 @@ public class BalanceContentTests
         return Live<HeroWindow>();
     }
 
-    // (The Eggs of Fate's challenge is fought the same way; its result window, LevelEggsCompleteWindow, reads a label the
-    // placeholder of its killed plate does not carry.)
+    // Each challenge's window, its first challenge, its first difficulty, fought to its result window.
     [Fact]
-    public void TheChurchFightsItsChallengeToItsResultAndGivesItsSoulGem()
+    public void TheChurchAndTheEggsOfFateEachFightAChallengeLevelToItsResult()
     {
         Online(() =>
         {
-            RaiseLevel(B.gameSettings.churchUnlockLevel);
-            var church = B.gameSettings.challenges.Single(c => c.type == Challenge.Type.Church);
-            var window = (ChallengeWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Church);
-            Frames();
-            Part<ChallengeWindow.ChallengeInfo[]>(window, "challenges")[0].button.onClick.Invoke();
-            Live<SelectDifficultyWindow>().OnSelect(0);
-            FightToResult(Live<StartBattleTrialWindow>().OnFight);
-            Assert.Equal(church.maxAttemps - 1, R.profile.Challenges.Attempts(church.name));
-            Assert.Equal(1, R.profile.Inventory.ItemAmount(church.levels[0].rewardTable.rewards.Single().item.item));
+            RaiseLevel(Math.Max(B.gameSettings.churchUnlockLevel, B.gameSettings.eggesUnlockLevel));
+            foreach (var type in new[] { Challenge.Type.Church, Challenge.Type.EggsOfFate })
+            {
+                var challenge = B.gameSettings.challenges.Single(c => c.type == type);
+                var window = (ChallengeWindow)GameGoTo.Instance.GoToTarget(type == Challenge.Type.Church ? GameGoTo.Target.Church : GameGoTo.Target.EggsOfFate);
+                Frames();
+                Part<ChallengeWindow.ChallengeInfo[]>(window, "challenges")[0].button.onClick.Invoke();
+                Live<SelectDifficultyWindow>().OnSelect(0);
+                Live<StartBattleTrialWindow>().OnFight();
+                Fight();
+                Until(() => Live<LevelCompleteWindow>() != null || Live<LevelEggsCompleteWindow>() != null, 8000);
+                Assert.Equal(challenge.maxAttemps - 1, R.profile.Challenges.Attempts(challenge.name));
+                ControlModal.CurrentModalControl.Close();
+                Frames();
+            }
+            Assert.Equal(1, R.profile.Inventory.ItemAmount(B.gameSettings.challenges.Single(c => c.type == Challenge.Type.Church).levels[0].rewardTable.rewards.Single().item.item));
         });
     }
 

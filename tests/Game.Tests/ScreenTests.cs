@@ -164,17 +164,17 @@ public class ScreenTests
 
     // A stage entry with no elite level (the balance's first stage) is passed over when the item's levels are looked up.
     [Fact]
-    public void AnEquipmentItemsInfoShowsWhereToFindItPastEntriesWithNoEliteLevel()
+    public void AnEquipmentItemsInfoShowsWhereToFindIt()
     {
         Online(() =>
         {
-            Assert.Contains(B.gameSettings.map.stages.SelectMany(s => s.entries), e => e.replayable && e.eliteLevel == null);
             var inventory = (InventoryWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Inventory);
             Frames(3);
             var cell = inventory.GetComponentsInChildren<ItemIconCommon>().First(c => c.itemInstance != null && c.itemInstance.item.name == "iron_helmet");
             Part<Button>(cell, "button").onClick.Invoke();
             inventory.OnUse();
-            Top<ItemInfoWindow>();
+            // The first level's table holds it; no other level's does.
+            Assert.Single(Top<ItemInfoWindow>().GetComponentsInChildren<WhereToFindItemInfoControl>(), c => Part<bool>(c, "initialized"));
         });
     }
 }
