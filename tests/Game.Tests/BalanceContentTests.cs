@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Balance;
 using NetworkProtocol.Campaign;
@@ -7,8 +6,8 @@ using UnityEngine.UI;
 using Xunit;
 using static Client;
 
-// What the built-in balance holds for the client's jobs (a challenge, recipes, the campaign and its elite level, the
-// chest tables), each from the client's start through its screens' own handlers, with the shipped data as it is.
+// What the built-in balance holds for the client's jobs (the challenges, recipes, the campaign and its elite levels),
+// each from the client's start through its screens' own handlers, with the shipped data as it is.
 public class BalanceContentTests
 {
     static void RaiseLevel(int level)
@@ -139,26 +138,6 @@ public class BalanceContentTests
             FightToResult(Live<StartBattleWindow>().OnFight);
             Assert.True(R.profile.GetCampaignLevel(0, 0, Mode.Elite).Stars > 0);
             Assert.True(R.profile.Inventory.ItemAmount(stage.entries[0].eliteLevel.soulGem) > gems);
-        });
-    }
-
-    [Fact]
-    public void APackOfTenBronzeAndOneOfTenGoldChestsEachGiveTenItems()
-    {
-        Online(() =>
-        {
-            var altar = (AltarWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Altar);
-            Frames();
-            R.services.cheatService.AddCoins((int)B.gameSettings.chestShop.bronzeChestPackPrice.Amount);
-            R.services.cheatService.AddCrystals((int)B.gameSettings.chestShop.goldChestPackPrice.Amount);
-            foreach (var buy in new Action[] { altar.GetBronzePackChest, altar.GetGoldPackChest })
-            {
-                buy();
-                Until(() => Live<ReceiptAltarWindow>() != null, 600);
-                Assert.Equal(10, Part<List<ItemIconCommon>>(Live<ReceiptAltarWindow>(), "icons").Count);
-                Live<ReceiptAltarWindow>().Close();
-                Frames();
-            }
         });
     }
 }

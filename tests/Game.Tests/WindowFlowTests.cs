@@ -19,20 +19,27 @@ public class WindowFlowTests
         return window.GetComponentsInChildren<T>().ToList();
     }
 
+    // A pack of ten bronze and one of ten gold chests each end in the receipt with its ten items and input back.
     [Fact]
-    public void TheAltarsGoldPackEndsInTheReceiptWithInputBack()
+    public void TheAltarsPacksEndInTheReceiptOfTenItemsWithInputBack()
     {
         Online(() =>
         {
             var altar = (AltarWindow)GameGoTo.Instance.GoToTarget(GameGoTo.Target.Altar);
             Frames();
+            R.services.cheatService.AddCoins((int)B.gameSettings.chestShop.bronzeChestPackPrice.Amount);
             R.services.cheatService.AddCrystals((int)B.gameSettings.chestShop.goldChestPackPrice.Amount);
             var gold = R.profile.ChestShop.GoldChestCount;
-            altar.GetGoldPackChest();
-            Until(() => Live<ReceiptAltarWindow>() != null, 600);
-            Assert.False(UIDisableInput.Instance.IsInputDisabled);
+            foreach (var buy in new Action[] { altar.GetBronzePackChest, altar.GetGoldPackChest })
+            {
+                buy();
+                Until(() => Live<ReceiptAltarWindow>() != null, 600);
+                Assert.False(UIDisableInput.Instance.IsInputDisabled);
+                Assert.Equal(10, Part<List<ItemIconCommon>>(Live<ReceiptAltarWindow>(), "icons").Count);
+                Live<ReceiptAltarWindow>().Close();
+                Frames();
+            }
             Assert.Equal(gold + B.gameSettings.chestShop.goldChestPackSize, R.profile.ChestShop.GoldChestCount);
-            Assert.NotEmpty(Shown<ItemIconCommon>(Live<ReceiptAltarWindow>()));
         });
     }
 
