@@ -123,7 +123,9 @@ public class AddExperienceWindow : ControlModal
 
 		foreach (var card in plates)
 		{
-			card.Button.onClick.AddListener(delegate
+			// The plate runs this as its press action, then redraws its experience bar.
+			card.Button.onClick.AddListener(card.OnPressed);
+			card.pressAction = delegate
 			{
 				// The listener can outlive the window or profile, so every reference is checked
 				// before use.
@@ -148,7 +150,7 @@ public class AddExperienceWindow : ControlModal
 				{
 					GlobalTextTooltip.Show(LC.T("level_end_window_level_up_max"));
 				}
-			});
+			};
 		}
 
 		yield break;

@@ -6,6 +6,7 @@ using Balance;
 using NetworkProtocol;
 using NetworkProtocol.Quests;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static Client;
 
@@ -37,6 +38,7 @@ public class BalanceJobsTests
             Frames();
             Assert.Equal(2, Amount("experience_potion"));
             Assert.Equal(100, R.profile.Deck.GetCard(hero.NetworkId).Exp);
+            Assert.Equal("100/" + R.profile.Deck.GetCard(hero.NetworkId).requiredExperience, Part<Text>(hero, "sliderText").text);
             Live<AddExperienceWindow>().Close();
             Frames();
 
