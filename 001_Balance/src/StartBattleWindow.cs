@@ -12,6 +12,8 @@ public class StartBattleWindow : StartBattleWindowBase
 	{
 		this.level = level;
 		var campaignLevel = level.LevelRef.campaignLevel;
+		caption.text = Balance.MapEntry.Caption(level.LevelRef.Stage, level.LevelRef.Level);
+		description.text = Balance.MapEntry.Description(level.LevelRef.Stage, level.LevelRef.Level);
 		Init(campaignLevel.description, campaignLevel.waves);
 		Init(campaignLevel.rewardTable);
 	}

@@ -32,6 +32,7 @@ public class BalanceContentTests
         GameGoTo.Instance.GoToLevel(B.gameSettings.map.stages[0].entries[index].normalLevel);
         Frames();
         Part<MapObjectView[]>(Live<global::Stage>(), "levels")[index].OnPressed();
+        Assert.Equal("Level " + (index + 1), Part<Text>(Live<StartBattleWindow>(), "caption").text);
         FightToResult(Live<StartBattleWindow>().OnFight);
     }
 
@@ -135,6 +136,7 @@ public class BalanceContentTests
             Assert.True(Part<StageLevel>(marker, "level").Available);
             var gems = R.profile.Inventory.ItemAmount(stage.entries[0].eliteLevel.soulGem);
             marker.OnPressed();
+            Assert.Equal("A lone berserker holds the road out of the village.", Part<Text>(Live<StartBattleWindow>(), "description").text);
             FightToResult(Live<StartBattleWindow>().OnFight);
             Assert.True(R.profile.GetCampaignLevel(0, 0, Mode.Elite).Stars > 0);
             Assert.True(R.profile.Inventory.ItemAmount(stage.entries[0].eliteLevel.soulGem) > gems);
