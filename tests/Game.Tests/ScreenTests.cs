@@ -154,6 +154,7 @@ public class ScreenTests
             var plates = box.GetComponentsInChildren<MailBoxMessagePlate>();
             Assert.Single(plates);
             plates[0].button.onClick.Invoke();
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), Part<Text>(Top<MailWindow>(), "date").text);
             Top<MailWindow>().OnConfirm();
             Assert.Same(box, Top<MailBoxWindow>());
             Assert.Empty(box.GetComponentsInChildren<MailBoxMessagePlate>());
