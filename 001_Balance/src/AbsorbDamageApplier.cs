@@ -71,6 +71,7 @@ public class AbsorbDamageApplier : BattleEventHandler
 			}
 		}
 
+        card.IsImmortal = false;
         ev.isInterrupted = true;
     }
 }
