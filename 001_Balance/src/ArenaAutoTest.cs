@@ -189,7 +189,7 @@ public class ArenaAutoTest : BaseBehavior
             {
                 text,
                 "\t",
-                damageEntry.Value / (double)(this.repeatCount * (decks.Count - 1) * (decks.Count - 1)),
+                damageEntry.Value / (double)(this.repeatCount * 2 * Mathf.Max(1, decks.Count - 1)),
                 "\n"
             });
         }
