@@ -78,7 +78,10 @@ public class AttackByGhostEffect : BattleHeroEffect
         // The ball goes back to the pool as soon as the target dies, so a ball is not left flying
         // at a dead hero.
         if(hero.dead && ball != null)
+        {
             Scene.poolManager.Return(magicBall, ball);
+            ball = null;
+        }
     }
 
     protected override void Disappear()
