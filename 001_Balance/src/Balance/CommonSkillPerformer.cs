@@ -268,9 +268,9 @@ namespace Balance
                                 ticks = tickDelays[paramId],
                                 precharge = false
                             });
-                            // This reads targetHeroEffect without a null check, so sequenced
-                            // events need a target hero effect to be set.
-                            skillParamEvent.extraDelayTicks = tickDelays[paramId] + targetHeroEffect.prechargeTicks;
+                            // The target hero effect's precharge is added only when one is set.
+                            skillParamEvent.extraDelayTicks = tickDelays[paramId] +
+                                (targetHeroEffect != null ? targetHeroEffect.prechargeTicks : 0);
                             skillParamEvent.sequenced = true;
                         }
 
