@@ -27,8 +27,8 @@ namespace Balance.SkillActions
 					performerCardId = context.performerCardId,
 					targetCardId = targetCard.id,
 					type = this.type,
-					phys = (int)physical.GetValue (context),
-					magic = (int)magic.GetValue (context)
+					phys = physical != null ? (int)physical.GetValue (context) : 0,
+					magic = magic != null ? (int)magic.GetValue (context) : 0
 				};
 			}
 		}
