@@ -14,7 +14,7 @@ namespace Balance.SkillActions
         {
             // Logs misuse but still continues, so several targets are allowed if the list is
             // non-empty.
-            if (c.targetCount != 1)
+            if (!c.isValid || c.targetCount != 1)
             {
                 LogModule<LogModuleConfigs.Global>.e("SkillActionProbability wrong usage");
             }
