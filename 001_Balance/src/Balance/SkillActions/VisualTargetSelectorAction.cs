@@ -66,11 +66,11 @@ namespace Balance.SkillActions
 			performerSkill.triedActivate = false;
 
 			// Random start; the loop advances before the first highlight, so the first card shown
-			// is one past this index. With zero targets, Next(0) returns 0 and the modulo in the
-			// loop divides by zero.
+			// is one past this index. With zero targets, Next(0) returns 0 and the loop is
+			// skipped.
 			int targetValueIndex = context.simContext.random.Next(initiallyAvailableTargets.Count);
 
-			while (selectTicks > 0)
+			while (selectTicks > 0 && initiallyAvailableTargets.Count > 0)
 			{
 				targetValueIndex =
 					(targetValueIndex + 1) %
