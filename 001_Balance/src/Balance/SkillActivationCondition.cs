@@ -25,17 +25,21 @@ namespace Balance
         [NonSerialized]
         private Dictionary<CardId, State> states;
 
+        [NonSerialized]
+        private BattleSimContext statesContext;
+
         public AttackSameTargetActivationCondition()
         {
         }
 
         private void InitStates(BattleSimContext SimContext)
         {
-            // The cached dictionary is reused even if a later battle has a different context, so
-            // one condition instance keeps the first battle's states.
-            if (states != null)
+            // The cached dictionary is reused only while the context stays the same; a new
+            // context reloads the states from its own stateHolder.
+            if (states != null && statesContext == SimContext)
                 return;
 
+            statesContext = SimContext;
             object data;
             if (!SimContext.stateHolder.states.TryGetValue(this, out data))
             {
