@@ -50,6 +50,10 @@ namespace Balance.TutorialActions {
 							// hidden in the inspector for it.
 							battleCard.manaRateCoefs = battleCard.manaRateCoefs * mod.value;
 							break;
+						case CardManaRateModify.Modification.Type.Set:
+							battleCard.manaRateCoefs.MultCoef(mod.coefType, 0);
+							battleCard.manaRateCoefs.AddCoef(mod.coefType, mod.value);
+							break;
 						default:
 							throw new Exception("Unknown mana rate modify type");
 					}
