@@ -30,7 +30,7 @@ namespace Balance.TutorialActions
                         do
                         {
                             yield return null;
-                        } while (controlModal.gameObject);
+                        } while (controlModal != null && controlModal.gameObject);
 
                         yield break;
                     }
