@@ -31,7 +31,7 @@ public class BalanceObjectsIds : SingletonScriptableObject<BalanceObjectsIds> {
 
     public int GetNextId() {
         // Always one above the current maximum, so ids freed by removed objects are never reused.
-        return objects.FindMax(x => x.id).id + 1;
+        return objects.Count == 0 ? 1 : objects.FindMax(x => x.id).id + 1;
     }
 
     public void AddBalanceObjects(List<BalanceObject> list) {
@@ -64,6 +64,7 @@ public class BalanceObjectsIds : SingletonScriptableObject<BalanceObjectsIds> {
         }        
     }
     
+    [Serializable]
     public class BalanceObjectData {
         public int id;
         public string name;
