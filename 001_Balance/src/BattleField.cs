@@ -107,7 +107,7 @@ public class BattleField : MonoBehaviour, IBattlePlayer, ITutorialBattleField {
 	/// Falls back to 0 when no battle is set or there is no campaign context.
 	/// </summary>
 	int ITutorialBattleField.currentWave {
-		get { return battleFieldBattle != null && battleFieldBattle.battleInfo.Context.CampaignContext != null ? battleFieldBattle.battleInfo.Context.CampaignContext.CurrentWave : 0; }
+		get { return battleFieldBattle != null && battleFieldBattle.battleInfo != null && battleFieldBattle.battleInfo.Context.CampaignContext != null ? battleFieldBattle.battleInfo.Context.CampaignContext.CurrentWave : 0; }
 	}
 
 	/// <summary>
