@@ -329,7 +329,7 @@ public class BattleHero : MonoBehaviour
 		}
 		if (!instant)
 		{
-			shadowFollower.enabled = true;
+			if (shadowFollower) shadowFollower.enabled = true;
 			if (animationPlayer.widenShadowOnDeath)
 				shadow.enabled = true;
 			// Non-instant death waits 3 s, then Fade runs a 5 s fade and disables the object, 8 s
