@@ -301,10 +301,9 @@ public abstract class BattleHeroEffect : MonoBehaviour
     /// </summary>
     protected virtual void OnEnable()
     {
-        if (!defaultLeftSide)
-        {
-            transform.InvertScaleX();
-        }
+        var scale = transform.localScale;
+        scale.x = defaultLeftSide ? Mathf.Abs(scale.x) : -Mathf.Abs(scale.x);
+        transform.localScale = scale;
         IsLeftSide = false;
         paused = false;
         fromHero = null;
