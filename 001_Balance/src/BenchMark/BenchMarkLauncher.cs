@@ -99,9 +99,9 @@ namespace BenchMark
 
                 FileInfo fi = GetBenchMarkServerProfileFile();
 
-                // OpenWrite does not truncate, so a shorter download leaves the old file's tail
+                // Create truncates an existing file, so no tail of an older profile remains
                 // after the new bytes.
-                var fs = fi.OpenWrite();
+                var fs = fi.Create();
 
                 fs.Write(request.bytes, 0, request.bytes.Length);
 
