@@ -25,8 +25,8 @@ public class BleedApplier : BattleEventHandler
 			if (targetCard.IsDead) break;
 
 			// уменьшение stat.hp
-			var waitTime = (ev.values == null || ev.values.Length <= 0) ? ev.ticks : ev.values[0];
-			var wait = Wait(waitTime.SecondsToTicks(), null);
+			var waitTime = (ev.values == null || ev.values.Length <= 0) ? ev.ticks : ev.values[0].SecondsToTicks();
+			var wait = Wait(waitTime, null);
 			yield return wait;
 			// Subtract the ticks that really passed, since a wait can end early.
 			tick -= wait.ElapsedTicks;
