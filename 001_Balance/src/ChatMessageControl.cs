@@ -73,7 +73,7 @@ public class ChatMessageControl : EnhancedScrollerCellView
             oddPanel.SetActive(odd);
         }
         // Only messages carrying a battle replay react to a message tap.
-        messageButton.enabled = chatMessage.Body.BattleReplay != null;
+        messageButton.enabled = chatMessage.Body != null && chatMessage.Body.BattleReplay != null;
         // The row height equals the text preferred height plus a fixed padding, so the text must
         // be set first.
         GetComponent<LayoutElement>().minHeight = message.preferredHeight + offset;
