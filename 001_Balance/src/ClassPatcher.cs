@@ -49,8 +49,15 @@ public static class ClassPatcher {
       if (genericClassListElementType != null) {
         // Without an index the whole list is replaced by one parsed from the JSON array in v.
         if (fieldIndex == -1) {
-          var newList = Activator.CreateInstance(fieldInfo.FieldType);
+          Type listType = fieldInfo.FieldType.IsArray ? typeof(List<>).MakeGenericType(genericClassListElementType) : fieldInfo.FieldType;
+          var newList = Activator.CreateInstance(listType);
           newList = MiniJSON.ParseArray(newList as IList, genericClassListElementType, pc.v);
+          if (fieldInfo.FieldType.IsArray && newList is IList) {
+            var parsed = (IList)newList;
+            var arr = Array.CreateInstance(genericClassListElementType, parsed.Count);
+            parsed.CopyTo(arr, 0);
+            newList = arr;
+          }
           fieldInfo.SetValue(parentObj, newList);
         } else {
           var list = fieldInfo.GetValue(parentObj) as IList;
@@ -63,7 +70,14 @@ public static class ClassPatcher {
           // An index at or past the end appends one element rather than padding, so "[5]" on a
           // two-element list lands at position 2.
           if (list.Count <= fieldIndex) {
-            list.Add(listE);
+            if (list is Array) {
+              var grown = Array.CreateInstance(genericClassListElementType, list.Count + 1);
+              list.CopyTo(grown, 0);
+              grown.SetValue(listE, list.Count);
+              fieldInfo.SetValue(parentObj, grown);
+            } else {
+              list.Add(listE);
+            }
           } else {
             list[fieldIndex] = listE;
           }
