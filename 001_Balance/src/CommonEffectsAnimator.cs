@@ -105,6 +105,7 @@ public class CommonEffectsAnimator : BattleEventAnimator
         {
             sceneEffect.Disappear();
         }
+        sceneEffects.Remove(sceneEffect);
     }
 
     [SimEventHandler]
