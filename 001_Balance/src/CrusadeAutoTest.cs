@@ -30,15 +30,15 @@ public class CrusadeAutoTest : MonoBehaviour
 
     public void StartTest()
     {
-        // Caps the run at 30 fetches, matching the header hint; a count of zero or less never
-        // equals currentCount, so fetching would not stop.
+        // Caps the run at 30 fetches, matching the header hint; fetching stops once currentCount
+        // reaches or passes count.
         count = Mathf.Min(30, count);
         ServerAutoTestService.Instance.autoTestService.getCrusadeAutoTest(level).OnSuccess += (crusadeAutoTest) => {
             crusadeAutoTest.Decks.SetDefaultStates();
             decks.Add(crusadeAutoTest.Decks);
             rivalsList.Add(crusadeAutoTest.Rivals);
             currentCount++;
-            if (currentCount == count)
+            if (currentCount >= count)
             {
                 StartSimulations();
             }

@@ -109,6 +109,9 @@ public class StartsTests
             var histogram = log.Last().Trim().Split('\n').Select(line => line.Split(':').Select(int.Parse).ToArray()).ToList();
             Assert.Equal(4, histogram.Sum(h => h[1]));
             Assert.Equal(new[] { min, max }, new[] { histogram.First()[0], histogram.Last()[0] });
+            // A count of zero stops after the first fetch.
+            log = Play(new[] { "autotest", "Crusade", "-count", "0" });
+            Assert.Single(log.Single(m => Regex.IsMatch(m, @"^\d+ :")).Trim().Split('\n'));
         });
     }
 
