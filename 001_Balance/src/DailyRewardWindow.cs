@@ -79,9 +79,8 @@ public class DailyRewardWindow : ControlModal
         {
             foreach (var control in rewardsList.GetRange(rewardsToShow, rewardsList.Count - rewardsToShow))
             {
-                // Destroys the control component only; the trimmed entries' objects are left in
-                // the hierarchy.
-                Destroy(control);
+                // Destroys the trimmed entries' objects, removing them from the hierarchy.
+                Destroy(control.gameObject);
             }
 
             rewardsList.RemoveRange(rewardsToShow, rewardsList.Count - rewardsToShow);
