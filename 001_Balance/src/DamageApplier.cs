@@ -74,7 +74,7 @@ public class DamageApplier : BattleEventHandler
     double dmgValue = ev.value;
     // Plague scales by values[1] only when it hits an ally of the performer. values[0], if
     // present, is the seconds between ticks.
-    if (targetCard.IsAlly(SimContext.GetBattleCard(ev.performerCardId)) && ev.values.Length > 1)
+    if (targetCard.IsAlly(SimContext.GetBattleCard(ev.performerCardId)) && ev.values != null && ev.values.Length > 1)
     {
       dmgValue *= ev.values[1];
     }
@@ -98,10 +98,9 @@ public class DamageApplier : BattleEventHandler
         type = DamageType.Plague
       };
       yield return dmgEv;
-      // Without values, the interval falls back to ev.ticks read as seconds, which would make the
-      // loop run about once.
-      double waitTime = ev.values != null && ev.values.Length > 0 ? ev.values[0] : ev.ticks;
-      BattleWaitEvent wait = Wait(TickHelpers.SecondsToTicks(waitTime));
+      // Without values, the whole duration is one interval.
+      int waitTime = ev.values != null && ev.values.Length > 0 ? TickHelpers.SecondsToTicks(ev.values[0]) : ev.ticks;
+      BattleWaitEvent wait = Wait(waitTime);
       yield return wait;
 
       // Ticks are counted down by the time actually waited, not by the number of hits, so the
@@ -293,19 +292,18 @@ public class DamageApplier : BattleEventHandler
       {
         yield break;
       }
-      // Each wait lasts the full duration. A Common hit on the target ends the wait early and
+      // Each wait lasts the time left. A Common hit on the target ends the wait early and
       // triggers a Cursed bonus hit after a fixed delay. The target's death ends the handler.
-      BattleWaitEvent wait = Wait(ev.ticks);
+      BattleWaitEvent wait = Wait(ticks);
       wait.AddHandlerTerminator<DeathEvent>((evc) => evc.targetCardId == ev.targetCardId);
       wait.AddWaitInterruptor<DamageEvent>((evc) =>
         evc.type == DamageType.Common &&
         evc.targetCardId == ev.targetCardId);
       yield return wait;
+      // The remaining time is reduced by the time waited, so an uninterrupted wait ends the effect.
+      ticks = (ticks - wait.ElapsedTicks).ClampToZero();
       if (wait.IsInterrupted)
       {
-        // The remaining time is reduced only when interrupted. An uninterrupted wait leaves ticks
-        // unchanged and loops again.
-        ticks = (ticks - wait.ElapsedTicks).ClampToZero();
         yield return Wait(B.battleSettings.additionalDamageDelayTicks);
         DamageEvent dmgEv = new DamageEvent()
         {
