@@ -52,7 +52,7 @@ public class EnchantItemPanel : MonoBehaviour
             while (existingLevel.GetRequiredSaturationPoints(currentEnhanceLevel) < saturation)
             {
                 saturation -= existingLevel.GetRequiredSaturationPoints(currentEnhanceLevel);
-                if( currentEnhanceLevel + 1 < B.gameSettings.itemSettings.requiredSaturationPointsByRarity.Length )
+                if( currentEnhanceLevel < B.gameSettings.itemSettings.maxEnhanceLevelByRarity[(int)equipment.item.rarity - 1] )
                     currentEnhanceLevel++;
                 else break;
             }
