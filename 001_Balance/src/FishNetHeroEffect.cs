@@ -39,7 +39,9 @@ public class FishNetHeroEffect : BattleHeroEffect
     protected override void Disappear()
     {
         // The hero is shown again before the end animation. 0.38 s is left for that animation to
-        // play.
+        // play. A pending move or hide is cancelled so it cannot hide the hero afterwards.
+        CancelInvoke("StopMove");
+        CancelInvoke("HideHero");
         hero.ShowByZ();
 
         GetComponent<Animator>().Play("Fisherwoman_effect_end");
