@@ -65,7 +65,7 @@ public class FreezeApplier : BattleEventHandler
         int remaintTicks = ev.ticks;
         while (remaintTicks > 0)
         {
-            var wait = Wait(ev.ticks);
+            var wait = Wait(remaintTicks);
             wait.AddWaitInterruptor<ApplySlowingFreezeOnceEvent>(evc => ev.targetCardId == evc.targetCardId);
             yield return wait;
             remaintTicks -= wait.ElapsedTicks;
