@@ -365,11 +365,11 @@ public class FriendWindow : ControlModal, IEnhancedScrollerDelegate
 
             var cellView = mainScroller.GetCellView(requestPlate) as FriendPlateControl;
             cellView.nonFriendInfo = fPlate.friend;
-            // Accepting moves nothing out of requests; a separate action removes the request
-            // entry.
+            // Accepting moves the entry from requests to friends; declining only removes it from
+            // requests.
             cellView.SetActions( 
                 null,
-                delegate(FriendInfo fr) { friends.friends.Add(fr.PlayerInfo.Uuid, fr); },
+                delegate(FriendInfo fr) { requests.friends.Remove(fr.PlayerInfo.Uuid); friends.friends.Add(fr.PlayerInfo.Uuid, fr); },
                 delegate(FriendInfo fr) { requests.friends.Remove(fr.PlayerInfo.Uuid); },
                 null,
                 delegate { UpdateWindow(); }
