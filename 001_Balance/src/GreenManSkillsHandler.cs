@@ -116,8 +116,14 @@ public class GreenManSkillsHandler : BattleEventHandler
 	public IEnumerable<BattleEvent> Handle(DamageSingleTargetEvent ev)
 	{
 		State state = new State {target = ev.targetCardId, maxCount = (int) ev.values[1], physDamage = ev.value, attackSpeed = ev.values[0]};
-		// Activating again replaces any earlier state, which drops its count without removing the
-		// stats it already granted.
+		if (this.states.TryGetValue(ev.performerCardId, out var oldState) && oldState.count > 0)
+		{
+			BattleCard performerCard = this.SimContext.GetBattleCard(ev.performerCardId);
+			performerCard.stats.AddStat(StatType.PhysDamage, -oldState.count * oldState.physDamage);
+			performerCard.stats.AddStat(StatType.AttackSpeed, -oldState.count * oldState.attackSpeed);
+		}
+		// Activating again replaces any earlier state, after removing the stats it already
+		// granted.
 		this.states[ev.performerCardId] = state;
 		yield break;
 	}
