@@ -85,7 +85,7 @@ public class InitialCardMover : BattleEventHandler
     private float GetXOffset(int index, int count)
     {
         const float groupOffset = 1.1f;
-        var xOffset = B.battleSettings.cardWidth * index * groupOffset;
+        var xOffset = B.battleSettings.cardWidth * ((count%2 == 0 ? index : index + 1)/2) * groupOffset;
         // With an even count, everything moves out by half a spaced card so the row stays centered
         // around x.
         if (count%2 == 0)
