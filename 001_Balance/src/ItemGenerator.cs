@@ -56,6 +56,8 @@ public class ItemGenerator
             // interval matches and range is null.
             var value = rnd.Next(maxProbability);
             var range = ranges.Find(r => value >= r.begin && value < r.begin + r.probability);
+            if (range == null)
+                break;
             var item = new Balance.ItemStack { 
                 item = range.item.item, 
                 amount = itemProbabilityTableProxy.setRandomStackAmount ? rnd.Next(1, range.item.amount) : range.item.amount 
