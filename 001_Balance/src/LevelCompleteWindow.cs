@@ -228,14 +228,16 @@ public class LevelCompleteWindow : ControlModal
 
                 // increaseExp keeps the largest experience gain of any card, with the friend buff
                 // removed, so the bonus below can be shown apart from it.
-                if (increaseExp < cardIconInstane.GetExpirienceDelta(cardBeforeIconInstane.Exp, cardBeforeIconInstane.Level))
+                int cardIncreaseExp;
                 {
                     if (B.gameSettings.friends.HasExperienceModifier(R.profile.SocialFriends.ExpBuff, R.time.TrustedTime))
-                        increaseExp = (int)(cardIconInstane.GetExpirienceDelta(cardBeforeIconInstane.Exp, cardBeforeIconInstane.Level) / B.gameSettings.friends.GetExperienceModifier(R.profile.SocialFriends.ExpBuff));
+                        cardIncreaseExp = (int)(cardIconInstane.GetExpirienceDelta(cardBeforeIconInstane.Exp, cardBeforeIconInstane.Level) / B.gameSettings.friends.GetExperienceModifier(R.profile.SocialFriends.ExpBuff));
                     else
-                        increaseExp = cardIconInstane.GetExpirienceDelta(cardBeforeIconInstane.Exp, cardBeforeIconInstane.Level);
+                        cardIncreaseExp = cardIconInstane.GetExpirienceDelta(cardBeforeIconInstane.Exp, cardBeforeIconInstane.Level);
 
                 }
+                if (increaseExp < cardIncreaseExp)
+                    increaseExp = cardIncreaseExp;
             }
             
             if (soundPlayed)
