@@ -89,7 +89,7 @@ public class LevelEggsCompleteWindow : ControlModal
 				// Keeps the largest per-card delta, not a sum. With an active friend buff it is
 				// divided by the modifier to get the base share: delta 150 with modifier 1.5 gives
 				// 100.
-				if(playerExpBonus < cardNow.GetExpirienceDelta(cardBefore.Exp, cardBefore.Level))
+				if(playerExpBonus < (B.gameSettings.friends.HasExperienceModifier(R.profile.SocialFriends.ExpBuff, R.time.TrustedTime) ? (int)(delta / B.gameSettings.friends.GetExperienceModifier(R.profile.SocialFriends.ExpBuff)) : delta))
 				{
 					if(B.gameSettings.friends.HasExperienceModifier(R.profile.SocialFriends.ExpBuff, R.time.TrustedTime))
 					{
@@ -127,8 +127,11 @@ public class LevelEggsCompleteWindow : ControlModal
 			{
 				this.cardExp.SetActive(false);
 				this.expImage.SetActive(false);
-				this.cardExpBonus.SetActive(false);
-				this.expBonusImage.SetActive(false);
+				if(this.cardExpBonus != null)
+				{
+					this.cardExpBonus.SetActive(false);
+					this.expBonusImage.SetActive(false);
+				}
 			}		
 		}	
 		if(this.cardExpBonus != null)
