@@ -142,7 +142,10 @@ public class MainMenu : ControlWithBackButtonHandler
     {
         CheckRewardForFriendInstall();
 
-        R.sessionController.UpdateInvitedFriendsCount();
+        if (R.sessionController)
+        {
+            R.sessionController.UpdateInvitedFriendsCount();
+        }
 
         campaignNotification.Active = profile.Campaign.Changed;
         squadNotification.Active = HasSquadNotification(profile);
