@@ -173,6 +173,7 @@ public class MemberListCardControl : EnhancedUI.EnhancedScroller.EnhancedScrolle
 	public void SetData(Card card)
 	{
 		this.card = card;
+		cardInstance = null;
 		CardViewDetail detail = card.detail;
 		caption.text = card.Caption;
 		iconMainStat.sprite = B.resources.GetIconForPrimaryStat(card.mainStat);
