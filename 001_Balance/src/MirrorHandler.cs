@@ -17,7 +17,7 @@ public class MirrorHandler : BattleEventHandler
             if (targetCard.IsDead)
                 yield break;
             
-            var waiter = Wait(ev.ticks);
+            var waiter = Wait(ticks);
             // Mirror damage is excluded so two mirrored cards do not reflect the same hit back and
             // forth forever.
             waiter.AddWaitInterruptor<OnRecieveDamageEvent>(evc => 
