@@ -180,12 +180,12 @@ namespace NetworkProtocol
                 }
             }
 
-            // Delegates are called while the dictionary and lists are enumerated, so subscribing
-            // or unsubscribing from inside a callback can throw.
-            foreach (var channelDelegatesItem in subscribedChannelsDelegates)
+            // Delegates are called over copies of the dictionary and lists, so subscribing
+            // or unsubscribing from inside a callback takes effect from the next batch.
+            foreach (var channelDelegatesItem in new List<KeyValuePair<string, List<SubscribedDelegate>>>(subscribedChannelsDelegates))
             {
                 var channel = channelDelegatesItem.Key;
-                var subscribedDelegates = channelDelegatesItem.Value;
+                var subscribedDelegates = new List<SubscribedDelegate>(channelDelegatesItem.Value);
                 foreach (var subscribedDelegate in subscribedDelegates)
                 {
                     // A subscriber only gets announcements of its channel whose payload type
@@ -199,7 +199,14 @@ namespace NetworkProtocol
                         var announcement = responseAnnouncements.FindLast(match);
                         if (announcement != null)
                         {
-                            subscribedDelegate.Invoke(announcement);
+                            try
+                            {
+                                subscribedDelegate.Invoke(announcement);
+                            }
+                            catch (Exception e)
+                            {
+                                Log.e("Announcement callback failed on channel {0}. Exception: {1}", channel, e);
+                            }
                         }
                     }
                     else
@@ -207,7 +214,14 @@ namespace NetworkProtocol
                         var announcements = responseAnnouncements.FindAll(match);
                         foreach (var announcement in announcements)
                         {
-                            subscribedDelegate.Invoke(announcement);
+                            try
+                            {
+                                subscribedDelegate.Invoke(announcement);
+                            }
+                            catch (Exception e)
+                            {
+                                Log.e("Announcement callback failed on channel {0}. Exception: {1}", channel, e);
+                            }
                         }
                     }
                 }
