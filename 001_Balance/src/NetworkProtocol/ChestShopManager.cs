@@ -32,7 +32,7 @@ namespace NetworkProtocol
 				// Forced items are keyed by the lifetime try number. For example, with 5 chests
 				// opened before and count 3, tries 6, 7 and 8 are checked. Each match uses up one
 				// slot of the normal rolls.
-				for (int i = 1; i <= countOfItemsToGenerate; ++i)
+				for (int i = 1; i <= count; ++i)
 				{
 					var tryNumber = env.Profile.ChestShop.BronzeChestCount + i;
 					var forcedItems =
@@ -83,7 +83,7 @@ namespace NetworkProtocol
 
 			if (B.gameSettings.chestShop.goldChestForcedItems != null)
 			{
-				for (int i = 1; i <= countOfItemsToGenerate; ++i)
+				for (int i = 1; i <= count; ++i)
 				{
 					var tryNumber = env.Profile.ChestShop.GoldChestCount + i;
 					var forcedItems =
@@ -131,7 +131,7 @@ namespace NetworkProtocol
 
 			if (B.gameSettings.chestShop.magicChestForcedItems != null)
 			{
-				for (int i = 1; i <= countOfItemsToGenerate; ++i)
+				for (int i = 1; i <= count; ++i)
 				{
 					var tryNumber = env.Profile.ChestShop.MagicChestCount + i;
 					var forcedItems =
