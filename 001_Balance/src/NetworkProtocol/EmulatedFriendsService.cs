@@ -98,20 +98,23 @@ namespace NetworkProtocol
             if (messageState == FriendMessageState.Invite)
             {
                 var friendsForAccept = Balance.SingletonBalanceObject<Balance.EmulatedServer.EmulatedFriendList>.Instance.friendsForAccept;
-                // Not checked for -1: an unknown uuid makes the indexer throw.
+                // An unknown uuid queues no message.
                 var index = friendsForAccept.FindIndex(x => x.PlayerInfo.Uuid == uuid);
 
-                MessageToClient result = new MessageToClient();
+                if (index != -1)
                 {
-                    UpdateFriendStateMessage message = new UpdateFriendStateMessage();
-                    message.State    = messageState;
-                    message.Receiver = friendsForAccept[index].PlayerInfo.Copy();
+                    MessageToClient result = new MessageToClient();
+                    {
+                        UpdateFriendStateMessage message = new UpdateFriendStateMessage();
+                        message.State    = messageState;
+                        message.Receiver = friendsForAccept[index].PlayerInfo.Copy();
 
-                    result.FriendState = message;
+                        result.FriendState = message;
+                    }
+
+                    // Queued invites are returned through NewClientMessages below.
+                    emulatedEnv.AddClientMessage(result, false);
                 }
-
-                // Queued invites are returned through NewClientMessages below.
-                emulatedEnv.AddClientMessage(result, false);
             }
 
             if (messageState == FriendMessageState.Decline)
