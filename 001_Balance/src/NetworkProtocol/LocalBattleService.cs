@@ -293,14 +293,6 @@ namespace NetworkProtocol
 			env.Profile.CurrentBattle = battleInfo.Copy();
 			env.Profile.Multiplayer.Arena.LastBattleSquad = arenaBattle.PlayerSquad;
 
-			env.QuestActions.OnBattleFinish(
-				new BattleResults 
-				{
-					type = BattleType.kArena,
-					win = true
-				}
-			);
-
 			if (ShouldPerformAutoBattle) {
 				byte[] buffer;
 				if (Thrift.Unity.Transport.TSerializer.Write(env.Profile.CurrentBattle, out buffer))
@@ -309,6 +301,13 @@ namespace NetworkProtocol
 				}
 				var battleResult = PerformAutoBattle(env.Profile.CurrentBattle);
 				FinishBattle(battleResult);
+				env.QuestActions.OnBattleFinish(
+					new BattleResults 
+					{
+						type = BattleType.kArena,
+						win = battleResult.ResultCode == BattleResultCode.kWin
+					}
+				);
 				if(env.Profile.CurrentBattle.Context.ArenaBattleContext!=null)
 				{
 					var playerTeam = "";
@@ -549,6 +548,14 @@ namespace NetworkProtocol
 					throw new Exception("Can't finish auto battle because result is already not null");
 
 				FinishBattle(battleResult);
+				if (env.Profile.CurrentBattle.Type == BattleType.kArena)
+					env.QuestActions.OnBattleFinish(
+						new BattleResults 
+						{
+							type = BattleType.kArena,
+							win = battleResult.ResultCode == BattleResultCode.kWin
+						}
+					);
 			}
 		}
 		
