@@ -425,7 +425,9 @@ namespace NetworkProtocol
                 case QuestActions.ActionInfo.ContentType.Quest:
                     // One trigger firing is not enough; all triggers must be met before
                     // activation.
-                    if (actionInfo.questInstance.TriggerConditions.IsAllMet())
+                    if (actionInfo.questInstance.State == QuestState.NotAvailable &&
+                        actionInfo.questInstance.TriggerConditions.IsAllMet() &&
+                        actionInfo.questInstance.quest.IsAvailable(env.Profile, env.TrustedTime))
                     {
                         ActivateQuest(actionInfo.questInstance);
                     }
