@@ -48,7 +48,7 @@ namespace NetworkProtocol.Quests
       if (c == null) {
         return false;
       }
-      return ConditionType == c.conditionType && (object)BalanceObjectRef.obj == (object)c.balanceObject;
+      return ConditionType == c.conditionType && (BalanceObjectRef == null ? null : (object)BalanceObjectRef.obj) == (object)c.balanceObject;
     }
     public bool IsMet {
       get {
