@@ -297,7 +297,7 @@ namespace NetworkProtocol
 				// dropped.
 				if (value.fragmentsInItem > 0)
 				{
-					var items = (value.fragmentsInItem + value.fragmentCount + count) / value.fragmentsInItem;
+					var items = (value.fragmentsInItem - 1 + value.fragmentCount + count) / value.fragmentsInItem - value.itemCount;
 					if ((items > 0) && (value.fragmentCount != 0))
 					{
 						value.itemCount += items;
