@@ -40,6 +40,8 @@ namespace NetworkProtocol.ServerMessages
 
     public void Add(MessageToServer msg)
     {
+      if (Messages == null)
+        Messages = new List<MessageToServer>();
       Messages.Add(msg);
     }
 
