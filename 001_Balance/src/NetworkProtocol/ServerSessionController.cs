@@ -761,9 +761,9 @@ namespace NetworkProtocol
                     else if (batchCall.IsFaulted)
                     {
                         Log.w("Unknown case - Exception {0}", batchCall.Exception);
-                        // A failed batch stops the sync with syncInProgress still true and the UI
-                        // still locked; the error state and restart follow unless errors are
-                        // ignored.
+                        // A failed batch stops the sync; unless errors are ignored, syncInProgress
+                        // stays true and the UI stays locked while the error state and restart
+                        // follow.
                         if (false == options.IsOptionSet(SyncOptions.IgnoreTransactionApplyError))
                         {
                             R.services.transactionsSaver.ClearTransactions();
@@ -783,6 +783,14 @@ namespace NetworkProtocol
                                 {
                                     GameApp.Instance.Restart();
                                 });
+                        }
+                        else
+                        {
+                            if (options.IsOptionSet(SyncOptions.BlockInterface))
+                            {
+                                UnlockUI();
+                            }
+                            syncInProgress = false;
                         }
                         yield break;
                     }
