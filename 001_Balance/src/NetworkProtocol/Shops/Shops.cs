@@ -1020,7 +1020,7 @@ namespace NetworkProtocol.Shops
       // The cache is keyed on the seed alone: while the seed is unchanged the same list is
       // returned with the purchased flags it was built with, even if BoughtItmes has since
       // changed.
-      if (shop.Seed == currentSeed)
+      if (currentItems != null && shop.Seed == currentSeed)
       {
         return currentItems;
       }
