@@ -13,7 +13,9 @@ public class PanicApplier : BattleEventHandler
         // The retreat is clamped between 0 and the distance to the field edge less half the card
         // width, so the card stays on the field.
         var cardWidth = B.battleSettings.GetHeroWidth(targetCard.cardInstance.card.scale, targetCard.IsBoss);
-        var edge = (float)(B.battleSettings.battleFieldWidth / 2 - targetCard.battleFieldPosition.position.x - cardWidth / 2);
+        var edge = targetCard.IsPlayerCard
+            ? (float)(B.battleSettings.battleFieldWidth / 2 + targetCard.battleFieldPosition.position.x - cardWidth / 2)
+            : (float)(B.battleSettings.battleFieldWidth / 2 - targetCard.battleFieldPosition.position.x - cardWidth / 2);
         var offset = UnityEngine.Mathf.Clamp((float)currentOffset, 0, edge);
         var toPosition = new Vector(offset, 0);
         if (targetCard.IsReachable)
