@@ -37,8 +37,8 @@ public class PoisonApplier : BattleEventHandler
 
 		    // Same interval rule as heal over time: values[0] seconds, or the full duration as one
 		    // tick.
-		    var waitTime = ev.values == null || ev.values.Length <= 0 ? ev.ticks : ev.values[0];
-            var wait = Wait(TickHelpers.SecondsToTicks(waitTime));
+		    var waitTime = ev.values == null || ev.values.Length <= 0 ? ev.ticks : TickHelpers.SecondsToTicks(ev.values[0]);
+            var wait = Wait(waitTime);
 			yield return wait;
 			tick -= wait.ElapsedTicks;
 
