@@ -231,8 +231,11 @@ public class PriestessChestInfo : ControlModal
 		}
 		rotateAnimation.gameObject.SetActive(value: false);
 		yield return new WaitForSeconds(0.4f);
-		// Slot index must hold an animator. Hidden slots would fail here.
-		selectAnimations[index].Play("SelectSoulgem_finish");
+		// Slot index may be hidden and hold no animator; the finish animation is skipped then.
+		if (selectAnimations[index] != null)
+		{
+			selectAnimations[index].Play("SelectSoulgem_finish");
+		}
 		yield return new WaitForSeconds(0.8f);
 	}
 }
