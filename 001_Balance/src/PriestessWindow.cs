@@ -105,11 +105,12 @@ public class PriestessWindow : ControlModal
 
         // The next chests cost value
         var valueMax = chests[Mathf.Min(passedChestsCount, chests.Count - 1)].info.spendHardCurrencyAmount;
+        var valueSpan = Mathf.Max(1, valueMax - lastPassedRewardAmount);
         // Filling progress value
-        slider.value = oneChestValue * (passedChestsCount + (float)(currentAmount - lastPassedRewardAmount) / (valueMax - lastPassedRewardAmount));
+        slider.value = oneChestValue * (passedChestsCount + (float)(currentAmount - lastPassedRewardAmount) / valueSpan);
         
         // Calculation of chest offset movement on each frame of animation
-        deltaAmount = valueMax - lastPassedRewardAmount;
+        deltaAmount = valueSpan;
         // Each chest owns an equal share of the bar, filled linearly between the previous and the
         // next chest cost. With 4 chests at 100, 200, 300, 400 and 250 spent: 2 passed, segment
         // 200..300, value = 0.25 * (2 + 50/100) = 0.625. Once every chest is passed the index is
@@ -224,9 +225,8 @@ public class PriestessWindow : ControlModal
         while (currentAmount < toAmount)
         {
             // Step scales with the current segment's cost span, so each segment takes about the
-            // same time whatever its size. The cast truncates, so a tiny product adds 0 for that
-            // frame.
-            currentAmount += (int)(deltaAmount * fillSpeed * Time.deltaTime);
+            // same time whatever its size. The cast truncates, so each frame adds at least 1.
+            currentAmount += Mathf.Max(1, (int)(deltaAmount * fillSpeed * Time.deltaTime));
             // Clamped so the bar never overshoots the target amount.
             currentAmount = Mathf.Min(toAmount, currentAmount);
 
