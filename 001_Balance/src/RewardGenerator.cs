@@ -65,7 +65,7 @@ public class RewardGenerator
             // Picks a point in [0, maxProbability); with ranges of weights 0.5 and 0.25, p of 0.6
             // lands in the second one, which begins at 0.5.
             var p = rnd.NextDouble()*maxProbability;
-            var range = ranges.Find(r => p >= r.begin && p < (r.begin+r.probability));
+            var range = ranges.Find(r => p >= r.begin && p < (r.begin + r.probability * ((double)r.count / r.initialCount)));
             // A miss only happens when a zero-weight range holds the point; the budget still drops
             // by one so the loop always ends.
             if (range == null)
