@@ -77,6 +77,7 @@ public class RewardWindow : ControlModal
 
 				var itemIcon = Instantiate(item);
 				itemIcon.transform.SetParent(item.transform.parent, false);
+				itemIcon.gameObject.SetActive(true);
 
 				var instance = inst;
 
@@ -119,6 +120,7 @@ public class RewardWindow : ControlModal
 			{
 				var itemIcon = Instantiate(item);
 				itemIcon.transform.SetParent(item.transform.parent, false);
+				itemIcon.gameObject.SetActive(true);
 
 				var instance = inst;
 
@@ -156,6 +158,8 @@ public class RewardWindow : ControlModal
 				};
 			}
 		}
+
+		item.gameObject.SetActive(false);
 
 		// The window widens by one slot per icon past the threshold, e.g. 7 icons with a threshold
 		// of 5 and 120 per slot adds 240.

@@ -44,6 +44,8 @@ public class SocialLoginTests
             plate.OnClaimReward();
             Frames();
             Assert.True(Money(CurrencyType.Crystals) > crystals);
+            // The item template is hidden, so no blank icon shows beside the rewards.
+            Assert.All(Live<RewardWindow>().GetComponentsInChildren<ItemIconCommon>(), icon => Assert.NotNull(icon.itemInstance));
             Live<RewardWindow>().Close();
             Frames();
             crystals = Money(CurrencyType.Crystals);
