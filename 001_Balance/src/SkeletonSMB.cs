@@ -22,13 +22,13 @@ public class SkeletonSMB : StateMachineBehaviour
 		if (overrideController != null)
 		{
 			foreach (AnimationClipPair pair in overrideController.clips)
-				hashToName.Add(Animator.StringToHash(pair.originalClip.name), pair.overrideClip.name);
+				hashToName.Add(Animator.StringToHash(pair.originalClip.name), pair.overrideClip != null ? pair.overrideClip.name : pair.originalClip.name);
 		}
 		else
 		{
 			RuntimeAnimatorController controller = animator.runtimeAnimatorController;
 			foreach (AnimationClip clip in controller.animationClips)
-				hashToName.Add(Animator.StringToHash(clip.name), clip.name);
+				hashToName[Animator.StringToHash(clip.name)] = clip.name;
 		}
 	}
 
