@@ -74,6 +74,10 @@ namespace SkillConditions
 	{
 		public override void Filter(BattleSimContext SimContext, BattleCard performer, BattleCard triggerCard, List<BattleCard> filteredCards)
 		{
+			if (filteredCards.Count == 0)
+			{
+				return;
+			}
 			// Collapses the list to the single card with the lowest hpPercent; ties resolve
 			// however FindMin picks.
 			var min = filteredCards.FindMin(x => x.stats.hpPercent);
@@ -87,6 +91,10 @@ namespace SkillConditions
 	{
 		public override void Filter(BattleSimContext SimContext, BattleCard performer, BattleCard triggerCard, List<BattleCard> filteredCards)
 		{
+			if (filteredCards.Count == 0)
+			{
+				return;
+			}
 			var max = filteredCards.FindMax(x => x.stats.hpPercent);
 			filteredCards.Clear();
 			filteredCards.Add(max);
@@ -98,6 +106,10 @@ namespace SkillConditions
 	{
 		public override void Filter(BattleSimContext SimContext, BattleCard performer, BattleCard triggerCard, List<BattleCard> filteredCards)
 		{
+			if (filteredCards.Count == 0)
+			{
+				return;
+			}
 			var max = filteredCards.FindMax(x => x.stats.hp);
 			filteredCards.Clear();
 			filteredCards.Add(max);
@@ -109,6 +121,10 @@ namespace SkillConditions
 	{
 		public override void Filter(BattleSimContext SimContext, BattleCard performer, BattleCard triggerCard, List<BattleCard> filteredCards)
 		{
+			if (filteredCards.Count == 0)
+			{
+				return;
+			}
 			var min = filteredCards.FindMin(x => x.stats.hp);
 			filteredCards.Clear();
 			filteredCards.Add(min);
@@ -120,6 +136,10 @@ namespace SkillConditions
 	{
 		public override void Filter(BattleSimContext SimContext, BattleCard performer, BattleCard triggerCard, List<BattleCard> filteredCards)
 		{
+			if (filteredCards.Count == 0)
+			{
+				return;
+			}
 			var max = filteredCards.FindMax(x => x.stats.power);
 			filteredCards.Clear();
 			filteredCards.Add(max);
@@ -131,6 +151,10 @@ namespace SkillConditions
 	{
 		public override void Filter(BattleSimContext SimContext, BattleCard performer, BattleCard triggerCard, List<BattleCard> filteredCards)
 		{
+			if (filteredCards.Count == 0)
+			{
+				return;
+			}
 			var min = filteredCards.FindMin(x => x.stats.power);
 			filteredCards.Clear();
 			filteredCards.Add(min);
