@@ -96,7 +96,7 @@ public class SkillInfoControl : MonoBehaviour
     public void OnUpgrade()
     {
         // Friend cards are never upgraded; coins are checked before skill points.
-        if(!isFriendCard && StoreWindow.CheckHasEnoughCurrency(B.cardSettings.GetSkillUpgradePrice(card.GetSkillIndex(skill.skill.name), skill.Level),
+        if(!isFriendCard && StoreWindow.CheckHasEnoughCurrency(R.profile.Tutorials.FreeSkillPoints <= 0 ? B.cardSettings.GetSkillUpgradePrice(card.GetSkillIndex(skill.skill.name), skill.Level) : 0,
                             CurrencyType.Coins))
         {
             // With no skill points left, a reset offer is shown instead of upgrading.
