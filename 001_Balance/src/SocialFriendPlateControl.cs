@@ -70,6 +70,7 @@ public class SocialFriendPlateControl : EnhancedScrollerCellView
 			{
 				// Social info is always treated as Facebook, and the Google+ mark is always
 				// hidden.
+				SocialFriendPlateData requestedFriend = friendData;
 				SocialManager.Instance.RequestUserPic(
 					SocialNetworkType.Facebook, friendData.socialInfo.id,
 					B.gameSettings.friends.friendPictureSize, B.gameSettings.friends.friendPictureSize, false,
@@ -77,7 +78,7 @@ public class SocialFriendPlateControl : EnhancedScrollerCellView
 					{
 						// The photoImage check skips the update if the cell was destroyed before
 						// the callback ran.
-						if (success && photoImage != null)
+						if (success && photoImage != null && friendData == requestedFriend)
 						{
 							photoImage.sprite = Sprite.Create(
 								avatar.texture,
