@@ -370,14 +370,13 @@ namespace SocialNetworks
                     if (dict == null) continue;
                     var appRequest = new AppRequest();
                     appRequest.id = GetString(dict, "id");
-                    // The indexer throws KeyNotFoundException if "from" is absent. Unlike
-                    // GetString, it does not default.
-                    var fromUser = dict["from"] as Dictionary<string, object>;
+                    // A missing "from" or "to" leaves the matching user id unset.
+                    var fromUser = dict.ContainsKey("from") ? dict["from"] as Dictionary<string, object> : null;
                     if (fromUser != null)
                     {
                         appRequest.fromUserId = GetString(fromUser, "id");
                     }
-                    var toUser = dict["to"] as Dictionary<string, object>;
+                    var toUser = dict.ContainsKey("to") ? dict["to"] as Dictionary<string, object> : null;
                     if (toUser != null)
                     {
                         appRequest.toUserId = GetString(toUser, "id");
