@@ -224,10 +224,10 @@ namespace SocialNetworks {
         public void RequestFriendsList(SocialNetworkType socialNetworkType, Action<bool, List<UserInfo>> callback) {
             ISocialNetwork socialNetwork = GetOrCreateSocialNetwork(socialNetworkType);
 
-            // There is no return here, so an uninitialized network can get the callback twice:
-            // once with failure and again from the code below.
+            // An uninitialized network gets a single failure callback and is not queried.
             if (!socialNetwork.IsInitialized) {
                 callback(false, null);
+                return;
             }
 
             // In the editor the list comes from the emulated asset instead of the network; it is
