@@ -56,6 +56,7 @@ public class SquadSelectWindow : ControlModal {
 	
 	public void Init(Deck deck, List<int> initiallySelectedSquad, Options options = Options.None) {
 		this.options = options;
+		closeButton.gameObject.SetActive(!options.IsOptionSet(Options.DisableCloseButton));
 		currentSelectButton = options.IsOptionSet(Options.SelectButton) ? selectButton : fightButton;
 		selectButton.gameObject.SetActive(options.IsOptionSet(Options.SelectButton));
 		fightButton.gameObject.SetActive(!options.IsOptionSet(Options.SelectButton));
