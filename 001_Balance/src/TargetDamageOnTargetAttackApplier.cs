@@ -71,7 +71,10 @@ public class TargetDamageOnTargetAttackApplier : BattleEventHandler {
 				shadowEffectEvent.effect = behaviour.effect;
 				shadowEffectEvent.disappearAfterSeconds = (float)behaviour.effectTime;
 				yield return shadowEffectEvent;
-				yield return Wait(TickHelpers.SecondsToTicks(behaviour.effectTime), targetCard);
+				var effectWaiter = Wait(TickHelpers.SecondsToTicks(behaviour.effectTime), targetCard);
+				yield return effectWaiter;
+				ticks -= effectWaiter.ElapsedTicks;
+				ticks = Mathf.Max(ticks, 0);
 			}
 			var damageEv = new DamageEvent();
 			damageEv.performerCardId = ev.targetCardId;
