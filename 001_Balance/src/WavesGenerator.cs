@@ -185,9 +185,8 @@ public class WavesGenerator : BattleEventHandler
 		int initialLine, targetLine;
 		GetInitialLines(card, ev.cardInitPositionIndex, ev.initPositionMode, out initialLine, out targetLine);
 
-		// A positive start line means the card sits right of center, which this code treats as
-		// facing forward.
-		var lookForward = initialLine > 0;
+		// Cards face as the arrange handler turns them: right-side ones back, the others forward.
+		var lookForward = ev.initPositionMode != WaveArrangeCardsAtInitPosition.InitPositionMode.RightSide;
 
 		var cardMove = new MoveCardEvent();
 		cardMove.cardId = ev.cardId;
