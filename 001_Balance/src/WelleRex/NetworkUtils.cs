@@ -59,14 +59,14 @@ namespace WelleRex {
             string url = BASE_URL;
             url += AppID;
             url += ".log?";
-            url += EVENT_NAME_KEY+":"+Uri.EscapeUriString(e.name)+";";
+            url += EVENT_NAME_KEY+":"+Uri.EscapeDataString(e.name)+";";
             url += PLATFORM_KEY+":"+WelleRexSender.GetPlatformName()+";";
             url += TIMESTAMP_KEY+":"+Uri.EscapeUriString(e.timeStamp.ToString())+";";
-            url += USER_ID_KEY+":"+Uri.EscapeUriString(userId)+";";
-            url += SESSION_ID_KEY+":"+Uri.EscapeUriString(e.sessionID)+";";
+            url += USER_ID_KEY+":"+Uri.EscapeDataString(userId)+";";
+            url += SESSION_ID_KEY+":"+Uri.EscapeDataString(e.sessionID)+";";
             if (e.parameters != null) {
                 foreach (KeyValuePair<string, string> pair in e.parameters) {
-                    url += Uri.EscapeUriString(pair.Key == null ? "null" : pair.Key) + ":" + Uri.EscapeUriString(pair.Value == null ? "null" : pair.Value) + ";";
+                    url += Uri.EscapeDataString(pair.Key == null ? "null" : pair.Key) + ":" + Uri.EscapeDataString(pair.Value == null ? "null" : pair.Value) + ";";
                 }
             }
             // The hash covers only the secret, app id and ".log", not the event data, so it is the
