@@ -134,9 +134,9 @@ public class HealApplier : BattleEventHandler
 
 		    // values[0] is the seconds between ticks; without it the whole duration is used as one
 		    // interval.
-		    var waitTime = ev.values == null || ev.values.Length <= 0 ? ev.ticks : ev.values[0];
+		    var waitTime = ev.values == null || ev.values.Length <= 0 ? ev.ticks : TickHelpers.SecondsToTicks(ev.values[0]);
 				
-			var wait = Wait(TickHelpers.SecondsToTicks(waitTime));
+			var wait = Wait(waitTime);
 			yield return wait;
 			// Counts down by the ticks actually waited, so an interrupted wait shortens the
 			// effect.
