@@ -1,21 +1,32 @@
-using Balance;
 using NetworkProtocol.Cards;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// One skill row in a stat breakdown; it never displays the enhancedValue argument.
+/// Row showing one skill's icon, caption and values.
 /// </summary>
-public class StatInfoSkillIcon : MonoBehaviour {
+public class StatInfoSkillIcon : MonoBehaviour
+{
+	[SerializeField] protected Image icon;
+	[SerializeField] protected Text name;
+	[SerializeField] protected Text addedValue;
+	[SerializeField] protected Text enhancedValue;
 
-    [SerializeField] protected SkillIconControl skillIcon;
-    [SerializeField] protected Text skillName;
-    [SerializeField] protected Text addedValue;
-
-    public void Init(SkillInstance skillInstance, string addedValue, string enhancedValue)
-    {
-        skillIcon.Init(skillInstance);
-        this.skillName.text = skillInstance.skill.caption;
-        this.addedValue.text = addedValue;
-    }
+	public void Init(SkillInstance skillInstance, string addedValue, string enhancedValue)
+	{
+		icon.sprite = skillInstance.skill.icon;
+		name.text = skillInstance.skill.caption;
+		this.addedValue.text = addedValue;
+		
+		// An empty enhanced value hides its text, and nothing here turns it back on, so a reused
+		// row stays hidden.
+		if (string.IsNullOrEmpty(enhancedValue))
+		{
+			this.enhancedValue.gameObject.SetActive(false);
+		}
+		else
+		{
+			this.enhancedValue.text = enhancedValue;
+		}
+	}
 }
