@@ -229,13 +229,10 @@ public class LevelCompleteWindow : ControlModal
                 // increaseExp keeps the largest experience gain of any card, with the friend buff
                 // removed, so the bonus below can be shown apart from it.
                 int cardIncreaseExp;
-                {
-                    if (B.gameSettings.friends.HasExperienceModifier(R.profile.SocialFriends.ExpBuff, R.time.TrustedTime))
-                        cardIncreaseExp = (int)(cardIconInstane.GetExpirienceDelta(cardBeforeIconInstane.Exp, cardBeforeIconInstane.Level) / B.gameSettings.friends.GetExperienceModifier(R.profile.SocialFriends.ExpBuff));
-                    else
-                        cardIncreaseExp = cardIconInstane.GetExpirienceDelta(cardBeforeIconInstane.Exp, cardBeforeIconInstane.Level);
-
-                }
+                if (B.gameSettings.friends.HasExperienceModifier(R.profile.SocialFriends.ExpBuff, R.time.TrustedTime))
+                    cardIncreaseExp = (int)(cardIconInstane.GetExpirienceDelta(cardBeforeIconInstane.Exp, cardBeforeIconInstane.Level) / B.gameSettings.friends.GetExperienceModifier(R.profile.SocialFriends.ExpBuff));
+                else
+                    cardIncreaseExp = cardIconInstane.GetExpirienceDelta(cardBeforeIconInstane.Exp, cardBeforeIconInstane.Level);
                 if (increaseExp < cardIncreaseExp)
                     increaseExp = cardIncreaseExp;
             }
