@@ -163,7 +163,7 @@ public class ArenaAutoComplete
         // so a battle that never completes blocks here.
         while (!simContext.SimContext.IsBattleCompleted)
         {
-            simContext.Tick(100);
+            simContext.Tick(BattleSimulator.kDeltaTick);
         }
         return simContext.GetBattleResult();
     }

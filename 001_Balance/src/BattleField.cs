@@ -318,7 +318,7 @@ public class BattleField : MonoBehaviour, IBattlePlayer, ITutorialBattleField {
 		}
 		// Input is keyed by the tick this step ends on. For example, events injected at tick 500
 		// are recorded under 600, and a replay looks them up at the same key.
-		int eventTick = battleSimulator.SimContext.tick + 100;
+		int eventTick = battleSimulator.SimContext.tick + BattleSimulator.kDeltaTick;
 
 		List<BattleEvent> incomingEvents = null;
 		if (!battleFieldBattle.IsReplayOrAutoBattle) {
@@ -340,7 +340,7 @@ public class BattleField : MonoBehaviour, IBattlePlayer, ITutorialBattleField {
 			}
 		}
 
-		IEnumerable<BattleEvent> simEvents = battleSimulator.Tick(100, incomingEvents ?? Simulator<BattleSimContext, BattleEvent>.EmptyEvents);
+		IEnumerable<BattleEvent> simEvents = battleSimulator.Tick(BattleSimulator.kDeltaTick, incomingEvents ?? Simulator<BattleSimContext, BattleEvent>.EmptyEvents);
 		foreach (BattleEvent ev in simEvents) {
 			battleEventsToAnimate.Add(new TimedBattleEvent {
 				tick = battleSimulator.SimContext.tick,

@@ -221,7 +221,7 @@ public class CrusadeAutoComplete
         {
             // Steps in fixed 100-unit ticks until the simulation reports completion; there is no
             // tick limit.
-            battleSimulator.Tick(100);
+            battleSimulator.Tick(BattleSimulator.kDeltaTick);
         }
         return battleSimulator.GetBattleResult();
     }

@@ -572,7 +572,7 @@ namespace NetworkProtocol
 			var inputBattleEvents = manualBattle.inputBattleEvents;
 
 			while (!battleSimulator.SimContext.IsBattleCompleted) {
-				int tick = battleSimulator.SimContext.tick + 100;
+				int tick = battleSimulator.SimContext.tick + BattleSimulator.kDeltaTick;
 				List<BattleEvent> events = null;
 				if (inputBattleEvents.events.ContainsKey(tick)) {
 					events = inputBattleEvents.events[(int)tick];
@@ -581,7 +581,7 @@ namespace NetworkProtocol
 						                                  battleSimulator.SimContext.random.NumberOfInvokes, inputBattleEvents.randomInvokeCount[(int)tick]));
 					}
 				}
-				battleSimulator.Tick(100, events ?? Simulator<BattleSimContext, BattleEvent>.EmptyEvents);
+				battleSimulator.Tick(BattleSimulator.kDeltaTick, events ?? Simulator<BattleSimContext, BattleEvent>.EmptyEvents);
 			}
 
 			var battleResult = battleSimulator.GetBattleResult();
@@ -602,7 +602,7 @@ namespace NetworkProtocol
 				throw new Exception("Current battle cannot be performed automatically (fullAutoBattle is not set)");
 
 			while (!battleSimulator.SimContext.IsBattleCompleted) {
-				battleSimulator.Tick(100);
+				battleSimulator.Tick(BattleSimulator.kDeltaTick);
 			}
 
 			return battleSimulator.GetBattleResult();
