@@ -575,10 +575,10 @@ namespace NetworkProtocol
 				int tick = battleSimulator.SimContext.tick + BattleSimulator.kDeltaTick;
 				List<BattleEvent> events = null;
 				if (inputBattleEvents.events.ContainsKey(tick)) {
-					events = inputBattleEvents.events[(int)tick];
-					if (battleSimulator.SimContext.random.NumberOfInvokes != inputBattleEvents.randomInvokeCount[(int)tick]) {
+					events = inputBattleEvents.events[tick];
+					if (battleSimulator.SimContext.random.NumberOfInvokes != inputBattleEvents.randomInvokeCount[tick]) {
 						throw new Exception(string.Format("Incorrect random invoke count. Must be: {0}, but it is: {1}",
-						                                  battleSimulator.SimContext.random.NumberOfInvokes, inputBattleEvents.randomInvokeCount[(int)tick]));
+						                                  battleSimulator.SimContext.random.NumberOfInvokes, inputBattleEvents.randomInvokeCount[tick]));
 					}
 				}
 				battleSimulator.Tick(BattleSimulator.kDeltaTick, events ?? Simulator<BattleSimContext, BattleEvent>.EmptyEvents);
