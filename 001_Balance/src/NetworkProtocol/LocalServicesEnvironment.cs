@@ -49,7 +49,7 @@ namespace NetworkProtocol
 			ServerMessageBox = new ServerMessageBox { Messages = new List<MessageToServer>() };
 			ServerMessageBox.SetLocalServicesEnvironment(this);
 			// The server replays for every player, so it keeps nothing per device.
-			LocalStorage = playerUuid != null ? (LocalStorage)new DeviceStorage(playerUuid) : new EmptyStorage("server");
+			LocalStorage = playerUuid != null ? new DeviceStorage(playerUuid) : new EmptyStorage("server");
 
 			InventoryManager = new InventoryManager(this);
 			MoneyManager = new MoneyManager(this);

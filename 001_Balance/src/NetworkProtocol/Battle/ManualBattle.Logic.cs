@@ -67,7 +67,7 @@ namespace NetworkProtocol.Battle
 
       public override fsResult TrySerialize(object instance, out fsData serialized, Type storageType)
       {
-        serialized = new fsData((long)(instance is CardId ? (int)(CardId)instance : (int)(SkillId)instance));
+        serialized = new fsData(instance is CardId ? (int)(CardId)instance : (int)(SkillId)instance);
         return fsResult.Success;
       }
 

@@ -52,7 +52,7 @@ namespace NetworkProtocol.Cards
         var power = 0;
         if (Cards != null)
           foreach (var c in Cards)
-            power += (int)c.stats.power;
+            power += c.stats.power;
         return power;
       }
     }
@@ -212,7 +212,7 @@ namespace NetworkProtocol.Cards
 
     private static CardState DefaultState(CardInstance card)
     {
-      return new CardState { NetworkId = card.NetworkId, Hp = (int)card.stats.maxHp, Mana = 0 };
+      return new CardState { NetworkId = card.NetworkId, Hp = card.stats.maxHp, Mana = 0 };
     }
   }
 }
