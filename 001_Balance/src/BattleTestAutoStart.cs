@@ -49,11 +49,11 @@ public class BattleTestAutoStart : BaseBehavior
 				{
 					break;
 				}
-				int num = B.cardSettings.unlockSkillAtRarity[i];
-				if (cardInstance.Skills[i].Level == 0 && cardInstance.Rarity >= num)
+				int unlockRarity = B.cardSettings.unlockSkillAtRarity[i];
+				if (cardInstance.Skills[i].Level == 0 && cardInstance.Rarity >= unlockRarity)
 				{
-					int num2 = B.cardSettings.skillLevelCap[i];
-					cardInstance.Skills[i].Level = cardInstance.Level - num2;
+					int levelCap = B.cardSettings.skillLevelCap[i];
+					cardInstance.Skills[i].Level = cardInstance.Level - levelCap;
 				}
 			}
 			// Stats are recomputed again because skill levels may have changed after the first
@@ -82,33 +82,33 @@ public class BattleTestAutoStart : BaseBehavior
 
 		public Deck enemy => GenerateDeck(enemyCards, 1000000);
 
-		private Deck GenerateDeck(CardTemplate[] enemyCards, int generatedNetworkIdStart)
+		private Deck GenerateDeck(CardTemplate[] cardTemplates, int generatedNetworkIdStart)
 		{
 			Deck deck = new Deck();
 			deck.Cards = new List<CardInstance>();
 			deck.States = new List<CardState>();
-			int num = generatedNetworkIdStart;
-			foreach (CardTemplate cardTemplate in enemyCards)
+			int networkId = generatedNetworkIdStart;
+			foreach (CardTemplate cardTemplate in cardTemplates)
 			{
-				CardInstance cardInstance = cardTemplate.GenerateCardInstance(num);
+				CardInstance cardInstance = cardTemplate.GenerateCardInstance(networkId);
 				for (int j = 0; j < B.cardSettings.unlockSkillAtRarity.Length; j++)
 				{
 					if (j >= cardInstance.Skills.Count)
 					{
 						break;
 					}
-					int num2 = B.cardSettings.unlockSkillAtRarity[j];
+					int unlockRarity = B.cardSettings.unlockSkillAtRarity[j];
 					// This check has no Level == 0 condition, so it overwrites every skill that
 					// reaches the rarity threshold.
-					if (cardInstance.Rarity >= num2)
+					if (cardInstance.Rarity >= unlockRarity)
 					{
-						int num3 = B.cardSettings.skillLevelCap[j];
-						cardInstance.Skills[j].Level = cardInstance.Level - num3;
+						int levelCap = B.cardSettings.skillLevelCap[j];
+						cardInstance.Skills[j].Level = cardInstance.Level - levelCap;
 					}
 				}
 				cardInstance.UpdateStats();
 				deck.AddCard(cardInstance);
-				num++;
+				networkId++;
 			}
 			return deck;
 		}
@@ -155,20 +155,20 @@ public class BattleTestAutoStart : BaseBehavior
 		{
 			foreach (TextAsset replayFile in replayFiles)
 			{
-				BattleReplay obj = new BattleReplay();
+				BattleReplay replay = new BattleReplay();
 				// Replays are read by asset name plus ".txt" from Application.dataPath, not from
 				// the TextAsset contents, so the file must exist on disk there.
 				System.IO.FileInfo path = new System.IO.FileInfo(System.IO.Path.Combine(Application.dataPath, replayFile.name + ".txt"));
-				TSerializer.Read(obj, path);
-				LogModule<Global>.e(ArenaAutoComplete.PerformAutoBattle(obj.BattleInfo).ResultCode);
+				TSerializer.Read(replay, path);
+				LogModule<Global>.e(ArenaAutoComplete.PerformAutoBattle(replay.BattleInfo).ResultCode);
 			}
 		}
 		else if (type == TestType.FromReplay)
 		{
-			BattleReplay obj2 = new BattleReplay();
+			BattleReplay replay = new BattleReplay();
 			// Only the first listed replay is used. An empty list throws.
-			System.IO.FileInfo path2 = new System.IO.FileInfo(System.IO.Path.Combine(Application.dataPath, replayFiles[0].name + ".txt"));
-			R.battleController.StartReplayBattle(TSerializer.Read(obj2, path2));
+			System.IO.FileInfo path = new System.IO.FileInfo(System.IO.Path.Combine(Application.dataPath, replayFiles[0].name + ".txt"));
+			R.battleController.StartReplayBattle(TSerializer.Read(replay, path));
 		}
 		else
 		{

@@ -59,23 +59,23 @@ public class CardMoveAnimator : BattleEventAnimator
     {
         BattleHero battleHero = PlayerSimContext.cards[ev.cardId];
         // The blast radius in world units is aoeRange line widths.
-        float num = (float)(B.gameSettings.battleSetings.aoeRange * battleLines.GetLineWidth());
+        float blastRadius = (float)(B.gameSettings.battleSetings.aoeRange * battleLines.GetLineWidth());
         foreach (CardId target in ev.targets)
         {
-            BattleHero battleHero2 = PlayerSimContext.cards[target];
-            Vector3 vector = battleHero2.transform.position - battleHero.transform.position;
+            BattleHero targetHero = PlayerSimContext.cards[target];
+            Vector3 vector = targetHero.transform.position - battleHero.transform.position;
             vector.z = 0f;
-            float num2 = Mathf.Abs(vector.magnitude);
+            float distance = Mathf.Abs(vector.magnitude);
             // The distance is rescaled so the full radius maps to ev.value, e.g. radius 10 and
             // value 2 turn a distance of 5 into 1.
-            num2 /= num / (float)ev.value;
+            distance /= blastRadius / (float)ev.value;
             vector.Normalize();
             vector.z = 0f;
             vector.x = 0f;
             // The push is value minus the scaled distance, kept between 0 and value. In that
             // example it is 1, and anything past the radius gets 0. A value of zero divides by
             // infinity here, so the push is 0.
-            battleHero2.transform.position += vector * Mathf.Clamp((float)ev.value - num2, 0f, ev.value);
+            targetHero.transform.position += vector * Mathf.Clamp((float)ev.value - distance, 0f, ev.value);
         }
         yield break;
     }

@@ -40,8 +40,8 @@ public class PoolPerformanceTest : FullInspector.BaseBehavior
 	{
 		for (int i = 0; i < count; i++)
 		{
-			GameObject obj = Scene.Instantiate(prefab);
-			Object.Destroy(obj);
+			GameObject instance = Scene.Instantiate(prefab);
+			Object.Destroy(instance);
 		}
 		yield break;
 	}

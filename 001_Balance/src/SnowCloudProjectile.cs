@@ -19,16 +19,16 @@ public class SnowCloudProjectile : Projectile
     {
         base.Launch();
         // minTime keeps a very short flight from making the scale tween almost instant.
-        float num = Mathf.Max(lifeTime, minTime);
+        float flightTime = Mathf.Max(lifeTime, minTime);
         // The grow lasts seven times the flight, so it carries on after the projectile lands.
-        base.gameObject.transform.DOScale(Vector3.one * scaleTo, num * 7f);
+        base.gameObject.transform.DOScale(Vector3.one * scaleTo, flightTime * 7f);
     }
 
     protected override void Disappear()
     {
         Object.Destroy(vortex);
-        ParticleSystem[] array = particles;
-        foreach (ParticleSystem particleSystem in array)
+        ParticleSystem[] particleSystems = particles;
+        foreach (ParticleSystem particleSystem in particleSystems)
         {
             particleSystem.Stop();
         }
