@@ -40,8 +40,8 @@ public class ExpModifierIcon : MonoBehaviour
 			return;
 		}
 		// Seconds left equals the period minus the time since the boost started.
-		long num = B.gameSettings.friends.experienceBuffPeriod.timeSpan.ToUnixTimestamp() - (R.time.TrustedTime.ToUnixTimestamp() - R.profile.SocialFriends.ExpBuff.Timestamp);
-		DateTime dateTime = num.ToDateTimeFromUnixTimestamp();
+		long secondsLeft = B.gameSettings.friends.experienceBuffPeriod.timeSpan.ToUnixTimestamp() - (R.time.TrustedTime.ToUnixTimestamp() - R.profile.SocialFriends.ExpBuff.Timestamp);
+		DateTime dateTime = secondsLeft.ToDateTimeFromUnixTimestamp();
 		// Only hours, minutes and seconds are shown, so remaining time of a day or more wraps.
 		timerText.text = $"{dateTime.Hour:00}:{dateTime.Minute:00}:{dateTime.Second:00}";
 	}

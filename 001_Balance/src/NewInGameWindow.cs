@@ -110,64 +110,64 @@ public class NewInGameWindow : ControlModal
 
 	private static List<ModeInfo> GetModeInfos()
 	{
-		List<ModeInfo> list = new List<ModeInfo>();
-		list.Add(new ModeInfo
+		List<ModeInfo> modeInfos = new List<ModeInfo>();
+		modeInfos.Add(new ModeInfo
 		{
 			level = B.gameSettings.bardelUnlockLevel,
 			type = ModeInfo.Type.Mode,
 			caption = LC.T("line_name_arena")
 		});
-		list.Add(new ModeInfo
+		modeInfos.Add(new ModeInfo
 		{
 			level = B.gameSettings.churchUnlockLevel,
 			type = ModeInfo.Type.Mode,
 			caption = LC.T("line_name_church")
 		});
-		list.Add(new ModeInfo
+		modeInfos.Add(new ModeInfo
 		{
 			level = B.gameSettings.priestessUnlockLevel,
 			type = ModeInfo.Type.Feature,
 			caption = LC.T("line_name_priestess")
 		});
-		list.Add(new ModeInfo
+		modeInfos.Add(new ModeInfo
 		{
 			level = B.gameSettings.eggesUnlockLevel,
 			type = ModeInfo.Type.Mode,
 			caption = LC.T("line_name_eggs")
 		});
-		list.Add(new ModeInfo
+		modeInfos.Add(new ModeInfo
 		{
 			level = B.gameSettings.travelUnlockLevel,
 			type = ModeInfo.Type.Mode,
 			caption = LC.T("line_name_crusade")
 		});
-		list.Add(new ModeInfo
+		modeInfos.Add(new ModeInfo
 		{
 			level = B.gameSettings.treeOfLifeUnlockLevel,
 			type = ModeInfo.Type.Mode,
 			caption = LC.T("line_name_tree")
 		});
-		list.Add(new ModeInfo
+		modeInfos.Add(new ModeInfo
 		{
 			level = B.gameSettings.midasUnlockLevel,
 			type = ModeInfo.Type.Feature,
 			caption = LC.T("midas_add_coins")
 		});
 		// Elite mode counts as unlocked at the level set for the first map stage.
-		list.Add(new ModeInfo
+		modeInfos.Add(new ModeInfo
 		{
 			level = B.gameSettings.map.stages[0].GetUnlockLevel(NetworkProtocol.Campaign.Mode.Elite),
 			type = ModeInfo.Type.Mode,
 			caption = LC.T("special_raid_button")
 		});
-		HashSet<Challenge.Type> hashSet = new HashSet<Challenge.Type>();
+		HashSet<Challenge.Type> seenTypes = new HashSet<Challenge.Type>();
 		foreach (Challenge challenge in B.gameSettings.challenges)
 		{
 			// Only the first challenge of each type in the settings contributes rows. Later
 			// challenges of a type already seen are ignored.
-			if (!hashSet.Contains(challenge.type))
+			if (!seenTypes.Contains(challenge.type))
 			{
-				hashSet.Add(challenge.type);
+				seenTypes.Add(challenge.type);
 				// For a challenge type not handled below, the caption stays empty but rows are
 				// still added.
 				string caption = string.Empty;
@@ -183,29 +183,29 @@ public class NewInGameWindow : ControlModal
 						caption = LC.T("line_name_tree");
 						break;
 				}
-				int num = 0;
+				int difficulty = 0;
 				foreach (Challenge.ChalangeEntry level in challenge.levels)
 				{
-					num++;
+					difficulty++;
 					// The first entry of each challenge never produces a row. Difficulty rows
 					// start at the second entry, so their difficultyLevel runs 2, 3, 4 and so on.
-					if (num != 1)
+					if (difficulty != 1)
 					{
-						list.Add(new ModeInfo
+						modeInfos.Add(new ModeInfo
 						{
 							level = level.unlockAtLevel,
 							type = ModeInfo.Type.Difficulty,
 							caption = caption,
-							difficultyLevel = num
+							difficultyLevel = difficulty
 						});
 					}
 				}
 			}
 		}
 		// Sorts ascending by unlock level.
-		list.Sort((ModeInfo x, ModeInfo y) => {
+		modeInfos.Sort((ModeInfo x, ModeInfo y) => {
 			return x.level - y.level;
 		});
-		return list;
+		return modeInfos;
 	}
 }

@@ -86,10 +86,10 @@ public class StoreItemWindow : ControlModal
 		}
 		// Total daily payout over the subscription period; TotalDays is truncated before
 		// multiplying, e.g. 30 days at 10 per day gives 300.
-		int num = (int)item.duration.timeSpan.TotalDays * item.dailyAmount;
+		int totalDailyPayout = (int)item.duration.timeSpan.TotalDays * item.dailyAmount;
 		if (subscription != null)
 		{
-			subscription.text = LC.T("subscription_amber_for_month_description", (int)item.duration.timeSpan.TotalDays, num);
+			subscription.text = LC.T("subscription_amber_for_month_description", (int)item.duration.timeSpan.TotalDays, totalDailyPayout);
 		}
 		if (bonus != null)
 		{
@@ -103,7 +103,7 @@ public class StoreItemWindow : ControlModal
 		{
 			// The shown total is the purchase amount plus the whole daily payout, e.g. 500 + 300
 			// shows 800.
-			total.text = (item.FullAmount(R.profile, oneTimeOffer) + num).ToString();
+			total.text = (item.FullAmount(R.profile, oneTimeOffer) + totalDailyPayout).ToString();
 		}
 		if (vipBonus != null)
 		{
@@ -131,11 +131,11 @@ public class StoreItemWindow : ControlModal
 		while (InAppPurchaseManager.Instance.InventoryStatus != InAppPurchaseManager.AvailableStatus.Available)
 		{
 			Text text = price;
-			int num = 46;
-			int num2 = cnt + 1;
-			cnt = num2;
+			int dotCharCode = 46;
+			int nextCnt = cnt + 1;
+			cnt = nextCnt;
 			// Cycles the repeat count 2, 3, 1, 2 and so on as cnt grows.
-			text.text = new string((char)num, num2 % 3 + 1);
+			text.text = new string((char)dotCharCode, nextCnt % 3 + 1);
 			yield return new WaitForSeconds(0.25f);
 		}
 		// If the product id has no store details, the placeholder stays and an error is logged.

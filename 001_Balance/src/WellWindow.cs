@@ -89,8 +89,8 @@ public class WellWindow : ControlModal
 			timerText.text = LC.T("well_no_bonus_text");
 			return;
 		}
-		long num = B.gameSettings.friends.experienceBuffPeriod.timeSpan.ToUnixTimestamp() - (R.time.TrustedTime.ToUnixTimestamp() - R.profile.SocialFriends.ExpBuff.Timestamp);
-		DateTime dateTime = num.ToDateTimeFromUnixTimestamp();
+		long secondsLeft = B.gameSettings.friends.experienceBuffPeriod.timeSpan.ToUnixTimestamp() - (R.time.TrustedTime.ToUnixTimestamp() - R.profile.SocialFriends.ExpBuff.Timestamp);
+		DateTime dateTime = secondsLeft.ToDateTimeFromUnixTimestamp();
 		timerText.text = $"{dateTime.Hour:00}:{dateTime.Minute:00}:{dateTime.Second:00}";
 	}
 
