@@ -448,8 +448,8 @@ public class BattleController : SingletonComponent<BattleController>
             wnd.Init(battleInfo, battleResult, false, true);
             yield break;
         }
-        var wnd2 = Scene.Instantiate<LevelCompleteWindow>(B.resources.windows.battleCompleteWindowPrefab);
-        wnd2.Init(battleInfo, battleResult, false, true);
+        var battleCompleteWindow = Scene.Instantiate<LevelCompleteWindow>(B.resources.windows.battleCompleteWindowPrefab);
+        battleCompleteWindow.Init(battleInfo, battleResult, false, true);
     }
 
     public void OnAutoBattleFinish(BattleInfo battleInfo, BattleResult battleResult)

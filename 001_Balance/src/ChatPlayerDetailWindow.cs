@@ -59,7 +59,7 @@ public class ChatPlayerDetailWindow : ControlModal
 			return;
 		}
 		requestInProgress = true;
-		R.server.friendsService.updateFriend(R.session, info.Uuid, FriendMessageState.Invite).OnSuccess += (UpdateFriendResponse obj) => 
+		R.server.friendsService.updateFriend(R.session, info.Uuid, FriendMessageState.Invite).OnSuccess += (UpdateFriendResponse response) => 
 		{
 			requestInProgress = false;
 		};

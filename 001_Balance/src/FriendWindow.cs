@@ -116,13 +116,13 @@ public class FriendWindow : ControlModal, IEnhancedScrollerDelegate
         requestInProgress = true;
 
         R.server.friendsService.getFriendList(R.session)
-            .OnSuccess += delegate(GetFriendListResponse obj) {
+            .OnSuccess += delegate(GetFriendListResponse response) {
 
-            R.messageBox.AddAny(obj.NewClientMessages);
+            R.messageBox.AddAny(response.NewClientMessages);
 
             // Dictionary.Add throws on a Uuid already present, so calling this twice without
             // clearing the table fails on the first repeat.
-            foreach (var f in obj.Friends.Friends)
+            foreach (var f in response.Friends.Friends)
             {
                 friends.friends.Add(f.PlayerInfo.Uuid, f);
             }
@@ -140,13 +140,13 @@ public class FriendWindow : ControlModal, IEnhancedScrollerDelegate
         requestInProgress = true;
 
         R.server.friendsService.findFriends(R.session, searchText)
-            .OnSuccess += delegate(FindFriendListResponse obj) {
+            .OnSuccess += delegate(FindFriendListResponse response) {
 
-            R.messageBox.AddAny(obj.NewClientMessages);
+            R.messageBox.AddAny(response.NewClientMessages);
 
             // Known players are shown with their stored info and plate in this order: friend, then
             // incoming request, then sent invite; anyone else gets a search plate.
-            foreach (var f in obj.Friends.Friends)
+            foreach (var f in response.Friends.Friends)
             {
                 if (friends.friends.ContainsKey(f.PlayerInfo.Uuid))
                 {

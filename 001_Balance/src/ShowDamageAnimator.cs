@@ -125,42 +125,42 @@ public class ShowDamageAnimator : BattleEventAnimator
 			{
 				return null;
 			}
-			UpdateHpHeroEffect result = Scene.poolManager.Get(missEffectPrefab);
-			result.SetPrefabRef(missEffectPrefab);
-			return result;
+			UpdateHpHeroEffect missEffect = Scene.poolManager.Get(missEffectPrefab);
+			missEffect.SetPrefabRef(missEffectPrefab);
+			return missEffect;
 		}
 		if (ev.textType == BattleTextType.CriticalDamage)
 		{
-			UpdateHpHeroEffect result2 = Scene.poolManager.Get(critEffectPrefab);
-			result2.SetPrefabRef(critEffectPrefab);
-			return result2;
+			UpdateHpHeroEffect critEffect = Scene.poolManager.Get(critEffectPrefab);
+			critEffect.SetPrefabRef(critEffectPrefab);
+			return critEffect;
 		}
 		// Any positive value uses the digit pool, whatever the text.
 		if (ev.value > 0.0)
 		{
 			// Reuses an inactive digit pop-up. The list grows only when every tracked one is
 			// active.
-			UpdateHpHeroEffect result4 = popUpEffectsDigits.Find((UpdateHpHeroEffect x) => !x.gameObject.activeSelf);
-			if (result4 == null)
+			UpdateHpHeroEffect digitEffect = popUpEffectsDigits.Find((UpdateHpHeroEffect x) => !x.gameObject.activeSelf);
+			if (digitEffect == null)
 			{
-				result4 = Scene.poolManager.Get(digitEffectPrefab);
-				popUpEffectsDigits.Add(result4);
-				result4.SetPrefabRef(digitEffectPrefab);
+				digitEffect = Scene.poolManager.Get(digitEffectPrefab);
+				popUpEffectsDigits.Add(digitEffect);
+				digitEffect.SetPrefabRef(digitEffectPrefab);
 			}
-			return result4;
+			return digitEffect;
 		}
 		// Skips a text pop-up whose text already shows on this hero.
 		if (targetHero.FindStackableEffect(textEffectPrefab, (BattleHeroEffect eff) => eff is UpdateHpHeroEffect && (eff as UpdateHpHeroEffect).Text == ev.text) != null)
 		{
 			return null;
 		}
-		UpdateHpHeroEffect result3 = popUpEffectsTexts.Find((UpdateHpHeroEffect x) => !x.gameObject.activeSelf);
-		if (result3 == null)
+		UpdateHpHeroEffect textEffect = popUpEffectsTexts.Find((UpdateHpHeroEffect x) => !x.gameObject.activeSelf);
+		if (textEffect == null)
 		{
-			result3 = Scene.poolManager.Get(textEffectPrefab);
-			popUpEffectsTexts.Add(result3);
-			result3.SetPrefabRef(textEffectPrefab);
+			textEffect = Scene.poolManager.Get(textEffectPrefab);
+			popUpEffectsTexts.Add(textEffect);
+			textEffect.SetPrefabRef(textEffectPrefab);
 		}
-		return result3;
+		return textEffect;
 	}
 }
