@@ -172,13 +172,13 @@ namespace NetworkProtocol
 			if(item is Balance.HardHeroPackItem) {
 				// The pack sale is matched by the hero named in the purchase payload; if none
 				// matches, the purchase still succeeds but the sale is not marked.
-				var i = env.Profile.Sales.HeroPackSales.Find(sale => {
+				var heroPackSale = env.Profile.Sales.HeroPackSales.Find(sale => {
 					return sale.card == Balance.BalanceObject<Balance.Card>.Get(purchaseGameData.heroPackHeroName);
 				});
 
-				if(i != null) {
-					i.BoughtTimes++;
-					i.PackIndex = i.sale.hardHeroPackItems.FindIndex(x => x == item);
+				if(heroPackSale != null) {
+					heroPackSale.BoughtTimes++;
+					heroPackSale.PackIndex = heroPackSale.sale.hardHeroPackItems.FindIndex(x => x == item);
 				} else {
 					Log.e("Can't mark hero pack sale as bought, because hero pack sale not found for hero: {0}", purchaseGameData.heroPackHeroName);
 				}

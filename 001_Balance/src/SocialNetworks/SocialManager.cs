@@ -137,8 +137,8 @@ namespace SocialNetworks {
             return StartCoroutine(GetSocialTokenRoutine(socialNetworkType, socialToken));
         }
 
-        IEnumerator GetSocialTokenRoutine(SocialNetworkType socialNetwrokType, Ref<SocialToken> socialToken) {
-            var socialNetwork = GetOrCreateSocialNetwork(socialNetwrokType);
+        IEnumerator GetSocialTokenRoutine(SocialNetworkType socialNetworkType, Ref<SocialToken> socialToken) {
+            var socialNetwork = GetOrCreateSocialNetwork(socialNetworkType);
 
             // When not logged in the routine ends without setting the Ref, so its value stays at
             // its default.
