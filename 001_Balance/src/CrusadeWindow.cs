@@ -106,8 +106,8 @@ public class CrusadeWindow : MonoBehaviour
 	{
 		// Resets left equal the VIP allowance minus the resets used; at zero, a higher VIP tier is
 		// offered.
-		int num = B.gameSettings.vip[R.profile.VipStatus].resetCrusadeAttempsTimes - R.profile.Multiplayer.Crusade.ResetAttempts;
-		if (num <= 0)
+		int resetsLeft = B.gameSettings.vip[R.profile.VipStatus].resetCrusadeAttempsTimes - R.profile.Multiplayer.Crusade.ResetAttempts;
+		if (resetsLeft <= 0)
 		{
 			VipStatusOffers.OfferHigherVipStatusIfAvailable((Balance.GameSettings.VipStatus.Benefits b) => b.resetCrusadeAttempsTimes > R.profile.Multiplayer.Crusade.ResetAttempts, B.gameSettings.vip[R.profile.VipStatus].resetCrusadeAttempsTimes > 0);
 			return;
@@ -186,12 +186,12 @@ public class CrusadeWindow : MonoBehaviour
 	{
 		// The stage comes from the last rival's index. For example, with 7 rivals and 5 per map,
 		// index 6 gives stage 1.
-		int num = R.profile.Multiplayer.Crusade.Rivals.Count - 1;
+		int lastRivalIndex = R.profile.Multiplayer.Crusade.Rivals.Count - 1;
 		if (R.profile.Multiplayer.Crusade.Rivals.Last().IsPassed && !R.profile.Multiplayer.Crusade.Rivals.Last().RewardReceived)
 		{
-			num = Mathf.Max(num, 0);
+			lastRivalIndex = Mathf.Max(lastRivalIndex, 0);
 		}
-		currentStage = num / rivalsInMap;
+		currentStage = lastRivalIndex / rivalsInMap;
 	}
 
 	public void OnNextStage()
@@ -213,45 +213,45 @@ public class CrusadeWindow : MonoBehaviour
 			stages[i].SetActive(i == currentStage);
 		}
 		List<CrusadeRival> rivals = R.profile.Multiplayer.Crusade.Rivals;
-		int num = B.gameSettings.vip[R.profile.VipStatus].resetCrusadeAttempsTimes - R.profile.Multiplayer.Crusade.ResetAttempts;
-		resetButtonText.text = LC.T("chance_left", num);
+		int resetsLeft = B.gameSettings.vip[R.profile.VipStatus].resetCrusadeAttempsTimes - R.profile.Multiplayer.Crusade.ResetAttempts;
+		resetButtonText.text = LC.T("chance_left", resetsLeft);
 		// Next is shown only if the following stage already has a rival and exists in the stages
 		// array.
 		nextButton.SetActive(currentStage < stages.Length - 1 && (currentStage + 1) * rivalsInMap < rivals.Count);
 		prevButton.SetActive(currentStage > 0);
 		arrow.SetActive(false);
-		CrusadeRivalControl[] componentsInChildren = stage.GetComponentsInChildren<CrusadeRivalControl>();
-		CrusadeRewardControl[] componentsInChildren2 = stage.GetComponentsInChildren<CrusadeRewardControl>();
-		for (int j = 0; j < componentsInChildren.Length; j++)
+		CrusadeRivalControl[] rivalControls = stage.GetComponentsInChildren<CrusadeRivalControl>();
+		CrusadeRewardControl[] rewardControls = stage.GetComponentsInChildren<CrusadeRewardControl>();
+		for (int j = 0; j < rivalControls.Length; j++)
 		{
 			// Global rival index of this slot: with 5 per map, stage 1 slot 2 is index 7.
-			int num2 = rivalsInMap * currentStage + j;
-			bool flag = num2 < rivals.Count;
-			componentsInChildren[j].Init((!flag) ? null : rivals[num2], num2, crusadeRivalPlate);
-			if (flag)
+			int rivalIndex = rivalsInMap * currentStage + j;
+			bool hasRival = rivalIndex < rivals.Count;
+			rivalControls[j].Init((!hasRival) ? null : rivals[rivalIndex], rivalIndex, crusadeRivalPlate);
+			if (hasRival)
 			{
-				CrusadeRival crusadeRival = rivals[num2];
+				CrusadeRival crusadeRival = rivals[rivalIndex];
 				if (!crusadeRival.RewardReceived && crusadeRival.IsPassed)
 				{
 					// The arrow points at an unopened reward first, or else at the unbeaten rival.
-					arrow.transform.position = componentsInChildren2[j].transform.position;
+					arrow.transform.position = rewardControls[j].transform.position;
 					arrow.SetActive(true);
-					componentsInChildren2[j].Init(CrusadeRewardControl.State.CanOpen, OpenChest);
+					rewardControls[j].Init(CrusadeRewardControl.State.CanOpen, OpenChest);
 				}
 				else if (!crusadeRival.IsPassed)
 				{
 					arrow.SetActive(true);
-					arrow.transform.position = componentsInChildren[j].transform.position;
-					componentsInChildren2[j].Init(CrusadeRewardControl.State.Closed, null);
+					arrow.transform.position = rivalControls[j].transform.position;
+					rewardControls[j].Init(CrusadeRewardControl.State.Closed, null);
 				}
 				if (crusadeRival.RewardReceived && crusadeRival.IsPassed)
 				{
-					componentsInChildren2[j].Init(CrusadeRewardControl.State.Opened, null);
+					rewardControls[j].Init(CrusadeRewardControl.State.Opened, null);
 					List<Currency> rewardCurrencies = crusadeRival.RewardCurrencies;
 					List<ItemInstance> rewardItems = crusadeRival.RewardItems;
 					if (rewardItems != null || rewardCurrencies != null)
 					{
-						componentsInChildren2[j].onTouchAction = delegate(bool touched)
+						rewardControls[j].onTouchAction = delegate(bool touched)
 						{
 							if (rewardsInform != null)
 							{
@@ -270,7 +270,7 @@ public class CrusadeWindow : MonoBehaviour
 			else
 			{
 				// Empty slots get a locked chest.
-				componentsInChildren2[j].Init(CrusadeRewardControl.State.Closed, OpenChest);
+				rewardControls[j].Init(CrusadeRewardControl.State.Closed, OpenChest);
 			}
 		}
 	}

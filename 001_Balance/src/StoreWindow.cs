@@ -73,10 +73,10 @@ public class StoreWindow : ControlModal
 
 	public void OpenBuyItemWindow(HardStoreItem item)
 	{
-		StoreItemPlate value = null;
-		if (itemPlates.TryGetValue(item, out value) && value != null)
+		StoreItemPlate plate = null;
+		if (itemPlates.TryGetValue(item, out plate) && plate != null)
 		{
-			value.OnBuy();
+			plate.OnBuy();
 		}
 	}
 
@@ -105,9 +105,9 @@ public class StoreWindow : ControlModal
 		vipStatus.text = LC.T("game_panel_vip", R.profile.VipStatus.Status);
 		requiredForVipStatus.text = LC.T("you_need_points_to", $"<color=yellow>{currencyForUnlock - R.profile.VipStatus.VipPointsAmount}</color>", "<color=red>" + LC.T("game_panel_vip", R.profile.VipStatus.Status + 1) + "</color>");
 		GameSettings.VipStatus.Benefits benefits = B.gameSettings.vip[currentStatus];
-		int currencyForUnlock2 = benefits.currencyForUnlock;
+		int currentStatusCurrencyForUnlock = benefits.currencyForUnlock;
 		vipBenefits.text = LC.T("vip_benefits_text", currentStatus);
-		benefitDescriptionText.text = LC.T("buy_ambres_to_get_benefits", currencyForUnlock2);
+		benefitDescriptionText.text = LC.T("buy_ambres_to_get_benefits", currentStatusCurrencyForUnlock);
 		prevVipStatus.text = LC.T("game_panel_vip", currentStatus - 1);
 		nextVipStatus.text = LC.T("game_panel_vip", currentStatus + 1);
 		nextVip.SetActive(currentStatus < B.gameSettings.vip.Length - 1);
@@ -116,19 +116,19 @@ public class StoreWindow : ControlModal
 		{
 			// Destroys every sibling except the template row, then clones the template for each
 			// benefit.
-			foreach (Transform item in benefitLine.transform.parent)
+			foreach (Transform child in benefitLine.transform.parent)
 			{
-				if (item != benefitLine.transform)
+				if (child != benefitLine.transform)
 				{
-					Object.Destroy(item.gameObject);
+					Object.Destroy(child.gameObject);
 				}
 			}
 			benefitLine.SetActive(value: true);
-			foreach (string item2 in Benefits(benefits))
+			foreach (string benefitText in Benefits(benefits))
 			{
-				GameObject obj = UnityEngine.Object.Instantiate(benefitLine);
-				obj.SetParent(benefitLine.transform.parent);
-				obj.GetComponentInChildren<Text>().text = item2;
+				GameObject benefitRow = UnityEngine.Object.Instantiate(benefitLine);
+				benefitRow.SetParent(benefitLine.transform.parent);
+				benefitRow.GetComponentInChildren<Text>().text = benefitText;
 			}
 			// The template stays inactive and only serves as the clone source.
 			benefitLine.SetActive(value: false);
@@ -140,11 +140,11 @@ public class StoreWindow : ControlModal
 		{
 			return;
 		}
-		foreach (Transform item3 in storePlate.transform.parent)
+		foreach (Transform child in storePlate.transform.parent)
 		{
-			if (item3 != storePlate.transform)
+			if (child != storePlate.transform)
 			{
-				Object.Destroy(item3.gameObject);
+				Object.Destroy(child.gameObject);
 			}
 		}
 		storePlate.SetActive(true);
@@ -152,10 +152,10 @@ public class StoreWindow : ControlModal
 		{
 			if (subscription.CanShow(R.time.TrustedTime))
 			{
-				StoreItemPlate obj2 = UnityEngine.Object.Instantiate(storePlate);
-				obj2.Init(subscription, false, Refresh);
-				obj2.SetParent(storePlate.transform.parent);
-				itemPlates[subscription] = obj2;
+				StoreItemPlate subscriptionPlate = UnityEngine.Object.Instantiate(storePlate);
+				subscriptionPlate.Init(subscription, false, Refresh);
+				subscriptionPlate.SetParent(storePlate.transform.parent);
+				itemPlates[subscription] = subscriptionPlate;
 			}
 		}
 		// One-time offers go first, then regular packs, so every pack can appear twice; already
@@ -173,12 +173,12 @@ public class StoreWindow : ControlModal
 			{
 				continue;
 			}
-			StoreItemPlate obj = UnityEngine.Object.Instantiate(storePlate);
-			obj.Init(hardCurrencyItem, oneTimeOffer, Refresh);
-			obj.SetParent(storePlate.transform.parent);
+			StoreItemPlate plate = UnityEngine.Object.Instantiate(storePlate);
+			plate.Init(hardCurrencyItem, oneTimeOffer, Refresh);
+			plate.SetParent(storePlate.transform.parent);
 			// The regular pass runs second and overwrites the one-time plate for the same item, so
 			// OpenBuyItemWindow opens the regular plate.
-			itemPlates[hardCurrencyItem] = obj;
+			itemPlates[hardCurrencyItem] = plate;
 		}
 	}
 
@@ -319,12 +319,12 @@ public class StoreWindow : ControlModal
 			return true;
 		}
 		NotEnoughMoneyWindow notEnoughMoneyWindow = global::Scene.Instantiate(B.resources.windows.notEnoughMoneyWindow);
-		Currency value = new Currency();
+		Currency shortfall = new Currency();
 		// Shortfall passed to the not-enough-money window, e.g. price 120 with 80 in the wallet
 		// gives 40.
-		value.Free = price.Amount - R.profile.Wallet[price.Type].Amount;
-		value.Type = price.Type;
-		notEnoughMoneyWindow.Init(value);
+		shortfall.Free = price.Amount - R.profile.Wallet[price.Type].Amount;
+		shortfall.Type = price.Type;
+		notEnoughMoneyWindow.Init(shortfall);
 		return false;
 	}
 
