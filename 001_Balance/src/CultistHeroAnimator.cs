@@ -37,9 +37,9 @@ public class CultistHeroAnimator : BattleEventAnimator
         cultistSphereEffect.animationEvent = ev;
         // Spheres fan out from straight up in 20 degree steps, alternating sides: index 0 sits at
         // 90 degrees, 1 at 110, 2 at 70, 3 at 130 and so on.
-        float num = 1.57079637f + ((ev.index + 1) / 2 * (-1 + ev.index % 2 * 2)) * 20f * Mathf.Deg2Rad;
-        float x = ev.sphereDistance * Mathf.Cos(num);
-        float y = ev.sphereDistance * Mathf.Sin(num);
+        float angle = 1.57079637f + ((ev.index + 1) / 2 * (-1 + ev.index % 2 * 2)) * 20f * Mathf.Deg2Rad;
+        float x = ev.sphereDistance * Mathf.Cos(angle);
+        float y = ev.sphereDistance * Mathf.Sin(angle);
         // Z of -5 places the sphere in front of the performer.
         cultistSphereEffect.SetOffset(new Vector3(x, y, -5f));
         // The sphere may live for the whole fight time.

@@ -25,26 +25,26 @@ public class WolfJump : BattleHeroEffect
     /// </summary>
     protected override void Disappear()
     {
-        Transform transform = null;
+        Transform startParent = null;
         ParticleSystem[] array = startEffects;
         foreach (ParticleSystem particleSystem in array)
         {
             // Every start effect must share one parent, since only the last parent seen is put
             // back.
-            transform = particleSystem.transform.parent;
+            startParent = particleSystem.transform.parent;
             // Unparented first so that moving the root below leaves them in place.
             particleSystem.transform.SetParent(null);
         }
         base.transform.position = hero.animationPlayer.transform.position;
         array = startEffects;
-        foreach (ParticleSystem particleSystem2 in array)
+        foreach (ParticleSystem particleSystem in array)
         {
-            particleSystem2.transform.SetParent(transform);
+            particleSystem.transform.SetParent(startParent);
         }
         ParticleSystem[] array2 = endEffects;
-        foreach (ParticleSystem particleSystem3 in array2)
+        foreach (ParticleSystem particleSystem in array2)
         {
-            particleSystem3.Play();
+            particleSystem.Play();
         }
         // The 10 seconds give the end particles time to finish.
         Destroy(10f);

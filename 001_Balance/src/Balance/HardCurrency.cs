@@ -41,9 +41,9 @@ namespace Balance
 		/// </summary>
 		public virtual int FullAmount(PlayerProfile profile, bool oneTimeOffer)
 		{
-			int num = this.BonusAmount(oneTimeOffer);
+			int bonus = this.BonusAmount(oneTimeOffer);
 			// VipStatus cast to int indexes the vip array, so every status needs an entry there.
-			return this.BaseAmount(profile) + num + (int)((this.BaseAmount(profile) + num) * B.gameSettings.vip[(int)profile.VipStatus].bonusAmberPersent / 100.0);
+			return this.BaseAmount(profile) + bonus + (int)((this.BaseAmount(profile) + bonus) * B.gameSettings.vip[(int)profile.VipStatus].bonusAmberPersent / 100.0);
 		}
 
 		/// <summary>
@@ -52,8 +52,8 @@ namespace Balance
 		/// </summary>
 		public int VipBonusAmount(PlayerProfile profile, bool oneTimeOffer)
 		{
-			int num = this.BonusAmount(oneTimeOffer);
-			return this.FullAmount(profile, oneTimeOffer) - this.BaseAmount(profile) - num;
+			int bonus = this.BonusAmount(oneTimeOffer);
+			return this.FullAmount(profile, oneTimeOffer) - this.BaseAmount(profile) - bonus;
 		}
 
 		public string caption

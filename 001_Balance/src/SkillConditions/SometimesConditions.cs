@@ -182,23 +182,23 @@ namespace SkillConditions
 		public override void Filter(BattleSimContext SimContext, BattleCard performer, BattleCard triggerCard, List<BattleCard> filteredCards)
 		{
 			var multiplied = new List<BattleCard>();
-			int num = times;
+			int remaining = times;
 
 			// Repeats passes until the quota is used; each pass adds cards in list order.
-			while (num > 0)
+			while (remaining > 0)
 			{
-				int old = num;
+				int old = remaining;
 				foreach (var card in filteredCards)
 				{
 					multiplied.Add(card);
-					num--;
-					if (num == 0)
+					remaining--;
+					if (remaining == 0)
 					{
 						break;
 					}
 				}
 				// An empty list adds nothing in a pass, so this exits instead of looping forever.
-				if (old == num)
+				if (old == remaining)
 					break;
 			}
 
@@ -337,15 +337,15 @@ namespace SkillConditions
 			int targetLine = filteredCards[0].battleFieldPosition.line;
 			// Cards within rangeForSameBattleLine of that line count as the same line, e.g. a
 			// tolerance of 1 groups lines 4 and 5 together.
-			var temp = filteredCards.FindAll(delegate (BattleCard c) { return Mathf.Abs(c.battleFieldPosition.line - targetLine) <= B.battleSettings.rangeForSameBattleLine; });
+			var sameLineCards = filteredCards.FindAll(delegate (BattleCard c) { return Mathf.Abs(c.battleFieldPosition.line - targetLine) <= B.battleSettings.rangeForSameBattleLine; });
 			// If every candidate shares the last line there are no others in front, so nothing is
 			// returned.
-			if (line == TargetArea.LastLineIfHasOthers && temp.Count == filteredCards.Count)
+			if (line == TargetArea.LastLineIfHasOthers && sameLineCards.Count == filteredCards.Count)
 			{
-				temp.Clear();
+				sameLineCards.Clear();
 			}
 			filteredCards.Clear();
-			filteredCards.AddRange(temp);
+			filteredCards.AddRange(sameLineCards);
 		}
 	}
 
