@@ -18,7 +18,7 @@ public class LookAtTarget2D : MonoBehaviour
 		Vector3 difference = this.target.localPosition;
 		float rotation_z = Mathf.Atan2(difference.y - this.transform.localPosition.y, this.target.localPosition.x - this.transform.localPosition.x);
 		// 57.29578 converts radians to degrees.
-		float num = this.offset + 57.29578f * rotation_z;
-		this.transform.localEulerAngles = new Vector3(0f, 0f, num);
+		float angle = this.offset + 57.29578f * rotation_z;
+		this.transform.localEulerAngles = new Vector3(0f, 0f, angle);
 	}
 }

@@ -18,10 +18,10 @@ public class ParticleEffectsAnimator : BattleEventAnimator
     public IEnumerator Animate(ActivateParticlesEffectEvent ev)
     {
         BattleHero battleHero = PlayerSimContext.cards[ev.id];
-        HeroAnimationPlayer component = battleHero.animationPlayer;
+        HeroAnimationPlayer animationPlayer = battleHero.animationPlayer;
         // The hero's animation player needs a ParticleSystemsActivator component for this to work.
-        ParticleSystemsActivator component2 = component.GetComponent<ParticleSystemsActivator>();
-        component2.Animate(battleHero);
+        ParticleSystemsActivator activator = animationPlayer.GetComponent<ParticleSystemsActivator>();
+        activator.Animate(battleHero);
         yield break;
     }
 }

@@ -74,12 +74,12 @@ public class PriestessChestInfo : ControlModal
 			SoulGemItem soulItem = B.itemSettings.GetSoulItem(card.card);
 			soulgems[i].item = soulItem;
 			soulgems[i].countText = info.soulgemAmount.ToString();
-			GameObject obj = Scene.Instantiate(animationPrefab);
-			obj.SetParent(soulgems[i].gameObject);
-			obj.transform.SetAsFirstSibling();
-			obj.gameObject.transform.localPosition = Vector3.zero;
-			selectAnimations[i] = obj.GetComponent<Animator>();
-			obj.SetActive(value: false);
+			GameObject selectAnimation = Scene.Instantiate(animationPrefab);
+			selectAnimation.SetParent(soulgems[i].gameObject);
+			selectAnimation.transform.SetAsFirstSibling();
+			selectAnimation.gameObject.transform.localPosition = Vector3.zero;
+			selectAnimations[i] = selectAnimation.GetComponent<Animator>();
+			selectAnimation.SetActive(value: false);
 		}
 		for (int j = 0; j < garantyItems.Length; j++)
 		{
@@ -88,11 +88,11 @@ public class PriestessChestInfo : ControlModal
 				garantyItems[j].SetActive(false);
 				continue;
 			}
-			ItemIconCommon obj2 = garantyItems[j];
+			ItemIconCommon garantyItem = garantyItems[j];
 			ItemInstance itemInstance = new ItemInstance();
 			itemInstance.item = info.items[j].item;
 			itemInstance.Amount = info.items[j].amount;
-			obj2.itemInstance = itemInstance;
+			garantyItem.itemInstance = itemInstance;
 		}
 		if ((bool)rewardKnownView)
 		{

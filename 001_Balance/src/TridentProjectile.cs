@@ -22,10 +22,10 @@ public class TridentProjectile : Projectile
         // Starts aligned with the attacker's projectile anchor; the spin below is added on top of
         // this.
         base.transform.rotation = fromHero.animationPlayer.projectilePosition.rotation;
-        Vector3 a = hero.transform.position - base.transform.position;
-        a.z = 0f;
+        Vector3 toHero = hero.transform.position - base.transform.position;
+        toHero.z = 0f;
         // minTime keeps the divisor above zero and caps the spin rate for short flights.
-        float num = Mathf.Max(lifeTime, minTime);
+        float flightTime = Mathf.Max(lifeTime, minTime);
         if (IsLeftSide)
         {
             // Mirrors the end angle and the X offset for left-side shots. These fields are changed
@@ -36,7 +36,7 @@ public class TridentProjectile : Projectile
         // Spreads the end angle evenly over the flight, e.g. 90 degrees over 0.5 seconds gives 180
         // degrees per second.
         rotSpeed = endAngle;
-        rotSpeed /= num;
+        rotSpeed /= flightTime;
         // The aim point is fixed at launch, so the trident does not follow a hero that moves
         // later.
         targetPosition = hero.transform.position;
