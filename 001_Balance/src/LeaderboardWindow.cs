@@ -125,10 +125,10 @@ public class LeaderboardWindow : ControlModal, IEnhancedScrollerDelegate {
 					B.gameSettings.arena.rivalsInRequests,
 					t,
 					p
-				).OnSuccess += delegate (NetworkProtocol.Server.GetArenaLeaderbordResponse obj) {
+				).OnSuccess += delegate (NetworkProtocol.Server.GetArenaLeaderbordResponse response) {
 					// Client messages from the response are passed to the message box before the
 					// table is stored.
-					R.messageBox.AddAny (obj.NewClientMessages);
+					R.messageBox.AddAny (response.NewClientMessages);
 
 					// Replaces the cached table for this period, so there is at most one entry per
 					// period.
@@ -137,7 +137,7 @@ public class LeaderboardWindow : ControlModal, IEnhancedScrollerDelegate {
 
 					arenaLeaderboards.Add (new RivalsTableArena () {
 						period = p,
-						leaderboard = obj.ArenaLeaderboard
+						leaderboard = response.ArenaLeaderboard
 					});
 
 					// The flag is cleared only on success, so a failed request leaves later
@@ -156,14 +156,14 @@ public class LeaderboardWindow : ControlModal, IEnhancedScrollerDelegate {
 					B.gameSettings.arena.rivalsInRequests,
 					t,
 					p
-				).OnSuccess += delegate (NetworkProtocol.Server.GetLeaderboardResponse obj) {
+				).OnSuccess += delegate (NetworkProtocol.Server.GetLeaderboardResponse response) {
 					leaderboards.Remove (
 						leaderboards.Find (x => (x.period == p && x.type == t)));
 
 					leaderboards.Add (new RivalsTable () {
 						type = t,
 						period = p,
-						leaderboard = obj.Leaderboard
+						leaderboard = response.Leaderboard
 					});
 
 					requestInProgress = false;

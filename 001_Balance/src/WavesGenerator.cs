@@ -117,19 +117,19 @@ public class WavesGenerator : BattleEventHandler
 
 				foreach (var card in sorted)
 		        {
-		            var ev1 = new MoveCardEvent();
-					ev1.cardId = card.id;
+		            var moveEvent = new MoveCardEvent();
+					moveEvent.cardId = card.id;
 
 					// Y is +RangedHeroOffset for Melee and Long and -RangedHeroOffset for Middle;
 					// with offset 40, Middle goes to -40.
-					ev1.toPosition = new Vector(
+					moveEvent.toPosition = new Vector(
 						B.battleSettings.battleFieldWidth + (int)B.battleSettings.heroesStartOffScreenShift,
 						(int)(B.battleSettings.heightOffset * (card.cardInstance.card.range != Balance.Range.Middle ? 1 : -1))
 					);
 
-					ev1.lookForward = false;
-					ev1.instantly = true;
-					yield return ev1;
+					moveEvent.lookForward = false;
+					moveEvent.instantly = true;
+					yield return moveEvent;
 				}
 				break;
 			case WaveArrangeCardsAtInitPosition.InitPositionMode.LeftSide:
@@ -138,19 +138,19 @@ public class WavesGenerator : BattleEventHandler
 
 				foreach (var card in sorted)
 		        {
-		            var ev1 = new MoveCardEvent();
-					ev1.cardId = card.id;
+		            var moveEvent = new MoveCardEvent();
+					moveEvent.cardId = card.id;
 
 					// This X is halved while RightSide's is not: width 1000 and shift 200 give
 					// -600 here against 1200 there.
-					ev1.toPosition = new Vector(
+					moveEvent.toPosition = new Vector(
 						(-B.battleSettings.battleFieldWidth - (int)B.battleSettings.heroesStartOffScreenShift) / 2,
 						(int)(B.battleSettings.heightOffset * (card.cardInstance.card.range != Balance.Range.Middle ? 1 : -1))
 					);
 
-					ev1.lookForward = true;
-					ev1.instantly = true;
-					yield return ev1;
+					moveEvent.lookForward = true;
+					moveEvent.instantly = true;
+					yield return moveEvent;
 				}
 				break;
 		    case WaveArrangeCardsAtInitPosition.InitPositionMode.OnField:
@@ -159,18 +159,18 @@ public class WavesGenerator : BattleEventHandler
 
 		        foreach (var card in sorted)
 		        {
-		            var ev1 = new MoveCardEvent();
-		            ev1.cardId = card.id;
+		            var moveEvent = new MoveCardEvent();
+		            moveEvent.cardId = card.id;
 
-		            ev1.toPosition = new Vector(
+		            moveEvent.toPosition = new Vector(
 		                SimContext.random.Next(-B.battleSettings.battleFieldWidth / 3, B.battleSettings.battleFieldWidth / 3),
 		                (int) (B.battleSettings.heightOffset *
 		                       (card.cardInstance.card.range != Balance.Range.Middle ? 1 : -1))
 		            );
 
-		            ev1.lookForward = true;
-		            ev1.instantly = true;
-		            yield return ev1;
+		            moveEvent.lookForward = true;
+		            moveEvent.instantly = true;
+		            yield return moveEvent;
 		        }
 
 		        break;

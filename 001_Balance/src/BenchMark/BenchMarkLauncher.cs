@@ -172,15 +172,15 @@ namespace BenchMark
          /// </summary>
          void ShowResults()
          {
-             string str = string.Empty;
+             string body = string.Empty;
              foreach (var group in groups)
              {
                  string resultStr = group.ToString();
                  log.e(resultStr);
-                 str += resultStr + "\n";
+                 body += resultStr + "\n";
              }
 
-             string encoded = Http.UrlEncode(str);
+             string encoded = Http.UrlEncode(body);
              string uri = string.Format("mailto:{0}?subject={1}&body={2}",
                                                             Http.UrlEncode(SingletonScriptableObject<BenchMarkSettings>.Instance.mail),
                                                             Http.UrlEncode("Benchmark Test"),

@@ -68,7 +68,7 @@ namespace Balance.SkillActions
             // performer itself.
             if (!context.isValid)
             {
-                var r = new List<BattleCard>();
+                var availableCards = new List<BattleCard>();
                 Skill skill = context.skillInstance.skill;
                 foreach (BattleCard c in context.simContext.allCards)
                 {
@@ -78,10 +78,10 @@ namespace Balance.SkillActions
                         (skill.AllowActivateOutsideBattleField || c.OnBattlefield) ||
                         c.id == context.performerCardId)
                     {
-                        r.Add(c);
+                        availableCards.Add(c);
                     }
                 }
-                context.ResetTargetCards(r);
+                context.ResetTargetCards(availableCards);
             }
             if (hasFilters)
             {
