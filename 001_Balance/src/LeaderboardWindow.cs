@@ -56,7 +56,7 @@ public class LeaderboardWindow : ControlModal, IEnhancedScrollerDelegate {
 
 	/// <summary>
 	/// Guards against overlapping requests; while set, any further request is dropped and its
-	/// callback never runs.
+	/// callback never runs. It is cleared when the request succeeds or fails.
 	/// </summary>
 	static bool requestInProgress;
 
@@ -119,13 +119,15 @@ public class LeaderboardWindow : ControlModal, IEnhancedScrollerDelegate {
 		requestInProgress = true;
 
 		if (t == NetworkProtocol.Leaderboards.LeaderboardType.Rank) {
-			R.server.leaderboardsService.getArenaLeaderboard (
+			var arenaCall = R.server.leaderboardsService.getArenaLeaderboard (
 					R.session,
 					1,
 					B.gameSettings.arena.rivalsInRequests,
 					t,
 					p
-				).OnSuccess += delegate (NetworkProtocol.Server.GetArenaLeaderbordResponse response) {
+				);
+			arenaCall.OnException += OnRequestFailed;
+			arenaCall.OnSuccess += delegate (NetworkProtocol.Server.GetArenaLeaderbordResponse response) {
 					// Client messages from the response are passed to the message box before the
 					// table is stored.
 					R.messageBox.AddAny (response.NewClientMessages);
@@ -140,8 +142,6 @@ public class LeaderboardWindow : ControlModal, IEnhancedScrollerDelegate {
 						leaderboard = response.ArenaLeaderboard
 					});
 
-					// The flag is cleared only on success, so a failed request leaves later
-					// requests blocked.
 					requestInProgress = false;
 					type = t;
 					period = p;
@@ -150,13 +150,15 @@ public class LeaderboardWindow : ControlModal, IEnhancedScrollerDelegate {
 		} else {
 			// Power tables are only fetched live; the period shown on screen stays unchanged.
 			p = NetworkProtocol.Leaderboards.TimePeriod.RealTime;
-			R.server.leaderboardsService.getLeaderboard (
+			var powerCall = R.server.leaderboardsService.getLeaderboard (
 					R.session,
 					1,
 					B.gameSettings.arena.rivalsInRequests,
 					t,
 					p
-				).OnSuccess += delegate (NetworkProtocol.Server.GetLeaderboardResponse response) {
+				);
+			powerCall.OnException += OnRequestFailed;
+			powerCall.OnSuccess += delegate (NetworkProtocol.Server.GetLeaderboardResponse response) {
 					leaderboards.Remove (
 						leaderboards.Find (x => (x.period == p && x.type == t)));
 
@@ -171,6 +173,14 @@ public class LeaderboardWindow : ControlModal, IEnhancedScrollerDelegate {
 					action ();
 				};
 		}
+	}
+
+	/// <summary>
+	/// A failed request frees the next one; the error still goes on to the other handlers.
+	/// </summary>
+	static bool OnRequestFailed (Exception exception) {
+		requestInProgress = false;
+		return false;
 	}
 
 	abstract class RatingPlate {}
