@@ -52,14 +52,19 @@ public class ChatPlayerDetailWindow : ControlModal
 	
 	public void BeFriend()
 	{
-        // Ignores repeated taps while an invite is pending; the flag is cleared only on success,
-        // so after a failure further taps do nothing.
+        // Ignores repeated taps while an invite is pending.
         if (requestInProgress)
 		{
 			return;
 		}
 		requestInProgress = true;
-		R.server.friendsService.updateFriend(R.session, info.Uuid, FriendMessageState.Invite).OnSuccess += (UpdateFriendResponse response) => 
+		var call = R.server.friendsService.updateFriend(R.session, info.Uuid, FriendMessageState.Invite);
+		call.OnException += exception =>
+		{
+			requestInProgress = false;
+			return false;
+		};
+		call.OnSuccess += (UpdateFriendResponse response) => 
 		{
 			requestInProgress = false;
 		};

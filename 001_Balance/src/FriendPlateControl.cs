@@ -81,13 +81,13 @@ public class FriendPlateControl : EnhancedScrollerCellView
 
     public void OnHeroesCollectionClick()
     {
-        // The flag is cleared only in the success handler, so while a request is pending, or if it
-        // never succeeds, every plate stays blocked.
+        // While a request is pending, every plate stays blocked.
         if (requestInProgress) { return; }
         requestInProgress = true;
-        R.server.friendsService
-            .getFriendDeck(R.session, _friendInfo.PlayerInfo.Uuid)
-            .OnSuccess += _ =>
+        var call = R.server.friendsService
+            .getFriendDeck(R.session, _friendInfo.PlayerInfo.Uuid);
+        call.OnException += OnRequestFailed;
+        call.OnSuccess += _ =>
                 {
                     // Any client messages that come with the response are queued before the deck
                     // window opens.
@@ -103,16 +103,26 @@ public class FriendPlateControl : EnhancedScrollerCellView
                 };
     }
 
+    /// <summary>
+    /// A failed request frees the plates; the error still goes on to the other handlers.
+    /// </summary>
+    static bool OnRequestFailed(Exception exception)
+    {
+        requestInProgress = false;
+        return false;
+    }
+
     public void OnRemoveFriendClick()
     {
         if (requestInProgress) { return; }
         requestInProgress = true;
-        R.server.friendsService
+        var call = R.server.friendsService
             .updateFriend(
                 R.session
                 , _friendInfo.PlayerInfo.Uuid
-                , NetworkProtocol.FriendMessageState.Remove)
-            .OnSuccess += _ =>
+                , NetworkProtocol.FriendMessageState.Remove);
+        call.OnException += OnRequestFailed;
+        call.OnSuccess += _ =>
                 {
                     requestInProgress = false;
                     // Both callbacks must be set; otherwise the server change is made but the list
@@ -130,12 +140,13 @@ public class FriendPlateControl : EnhancedScrollerCellView
     {
         if (requestInProgress) { return; }
         requestInProgress = true;
-        R.server.friendsService
+        var call = R.server.friendsService
             .updateFriend(
                 R.session
                 , _nonFriendInfo.PlayerInfo.Uuid
-                , NetworkProtocol.FriendMessageState.Invite)
-            .OnSuccess += _ =>
+                , NetworkProtocol.FriendMessageState.Invite);
+        call.OnException += OnRequestFailed;
+        call.OnSuccess += _ =>
                 {
                     requestInProgress = false;
                     if (onRefreshFrendsList != null
@@ -152,12 +163,13 @@ public class FriendPlateControl : EnhancedScrollerCellView
     {
         if (requestInProgress) { return; }
         requestInProgress = true;
-        R.server.friendsService
+        var call = R.server.friendsService
             .updateFriend(
                 R.session
                 , _nonFriendInfo.PlayerInfo.Uuid
-                , NetworkProtocol.FriendMessageState.Accept)
-            .OnSuccess += _ =>
+                , NetworkProtocol.FriendMessageState.Accept);
+        call.OnException += OnRequestFailed;
+        call.OnSuccess += _ =>
                 {
                     requestInProgress = false;
                     if (onRefreshFrendsList != null
@@ -173,12 +185,13 @@ public class FriendPlateControl : EnhancedScrollerCellView
     {
         if (requestInProgress) { return; }
         requestInProgress = true;
-        R.server.friendsService
+        var call = R.server.friendsService
             .updateFriend(
                 R.session
                 , _nonFriendInfo.PlayerInfo.Uuid
-                , NetworkProtocol.FriendMessageState.Decline)
-            .OnSuccess += _ =>
+                , NetworkProtocol.FriendMessageState.Decline);
+        call.OnException += OnRequestFailed;
+        call.OnSuccess += _ =>
                 {
                     requestInProgress = false;
                     if (onRefreshFrendsList != null

@@ -101,7 +101,7 @@ public class FriendWindow : ControlModal, IEnhancedScrollerDelegate
 
     /// <summary>
     /// Static, so one pending request blocks list and search requests in every FriendWindow until
-    /// its success handler runs.
+    /// it succeeds or fails.
     /// </summary>
     private static bool requestInProgress = false;
 
@@ -115,8 +115,9 @@ public class FriendWindow : ControlModal, IEnhancedScrollerDelegate
         if (requestInProgress) return;
         requestInProgress = true;
 
-        R.server.friendsService.getFriendList(R.session)
-            .OnSuccess += delegate(GetFriendListResponse response) {
+        var call = R.server.friendsService.getFriendList(R.session);
+        call.OnException += OnRequestFailed;
+        call.OnSuccess += delegate(GetFriendListResponse response) {
 
             R.messageBox.AddAny(response.NewClientMessages);
 
@@ -127,8 +128,6 @@ public class FriendWindow : ControlModal, IEnhancedScrollerDelegate
                 friends.friends.Add(f.PlayerInfo.Uuid, f);
             }
 
-            // Cleared only on success; the handler never runs on failure, so the flag would stay
-            // set.
             requestInProgress = false;
             action();
         };
@@ -139,8 +138,9 @@ public class FriendWindow : ControlModal, IEnhancedScrollerDelegate
         if (requestInProgress) return;
         requestInProgress = true;
 
-        R.server.friendsService.findFriends(R.session, searchText)
-            .OnSuccess += delegate(FindFriendListResponse response) {
+        var call = R.server.friendsService.findFriends(R.session, searchText);
+        call.OnException += OnRequestFailed;
+        call.OnSuccess += delegate(FindFriendListResponse response) {
 
             R.messageBox.AddAny(response.NewClientMessages);
 
@@ -176,6 +176,15 @@ public class FriendWindow : ControlModal, IEnhancedScrollerDelegate
             requestInProgress = false;
             action();
         };
+    }
+
+    /// <summary>
+    /// A failed request frees the next one; the error still goes on to the other handlers.
+    /// </summary>
+    static bool OnRequestFailed(Exception exception)
+    {
+        requestInProgress = false;
+        return false;
     }
 
     protected override void Awake()
