@@ -143,19 +143,20 @@ namespace NetworkProtocol
 
 		public void RefreshStore(string storeType)
 		{
+			var shop = env.ShopManager.GetShopByType(storeType);
+
+			// The price is based on the refresh count before the increment; the first refresh uses
+			// tier 0. It is paid before anything changes, so a refresh that can't be paid changes
+			// nothing.
+			env.MoneyManager.Spend(shop.Settings.refreshPrice.Get(shop.RefreshTimes), "ResreshStore", Statistics.Params("storeType", storeType));
+
 			// The seed is advanced before use, so each refresh rolls a new shop seed.
 			env.Profile.CurrentRandomSeed++;
 			var random = new System.Random(env.Profile.CurrentRandomSeed);
 
-			var shop = env.ShopManager.GetShopByType(storeType);
-
 			shop.Seed = random.Next();
 
 			shop.BoughtItmes = new List<int>();
-
-			// The price is based on the refresh count before the increment; the first refresh uses
-			// tier 0.
-			env.MoneyManager.Spend(shop.Settings.refreshPrice.Get(shop.RefreshTimes), "ResreshStore", Statistics.Params("storeType", storeType));
 
 			shop.RefreshTimes++;
 		}
@@ -176,9 +177,8 @@ namespace NetworkProtocol
 			}
 			var item = goods [index];
 
-			// The index is marked bought before money is spent.
-			shop.BoughtItmes.Add(index);
 			env.MoneyManager.Spend(item.price, "BuyStoreItem", Statistics.Params("storeType", storeType, "item", item.item.item.name));
+			shop.BoughtItmes.Add(index);
 			env.InventoryManager.AddItem(item.item.item, item.item.amount);
 
 			CheckBoughtHero(item.item.item);
