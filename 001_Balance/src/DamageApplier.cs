@@ -435,9 +435,9 @@ public class DamageApplier : BattleEventHandler
   [SimEventHandler]
   public IEnumerable<BattleEvent> Handle(AccurateShotEvent ev)
   {
-    // Damage is computed from the target's own stats, not the performer's, and the whole of the
-    // target's magic damage is added as magic.
-    BattleCard card = SimContext.GetBattleCard(ev.targetCardId);
+    // Damage is computed from the shooter's stats, and the whole of its magic damage is added as
+    // magic.
+    BattleCard card = SimContext.GetBattleCard(ev.performerCardId);
     double intelligence = card.stats.primary.intelligence;
     int damage = (int)(ev.value * intelligence + card.stats.physDamage);
 
