@@ -69,11 +69,12 @@ public class ManaCollector : BattleEventHandler
 			{
 				var damageEvent = wait.InterruptedByEvent as DamageEvent;
 
-				// Mana is given only when two hits in a row land on the same target.
+				// Mana goes to the attacking card, only when two hits in a row land on the same
+				// target.
 				if (prevTarget == damageEvent.targetCardId)
 				{
 					var collectManaEvent = new CollectManaEvent();
-					collectManaEvent.cardId = ev.performerCardId;
+					collectManaEvent.cardId = ev.targetCardId;
 					collectManaEvent.amount = ev.value;
 
 					yield return collectManaEvent;
