@@ -9,9 +9,9 @@ public class FilterByHPPercentCondition : SkillFilterCondition
     double hpPercent;
     public override void Filter(BattleSimContext SimContext, BattleCard performer, BattleCard triggerCard, List<BattleCard> filteredCards)
     {
-        // Compares absolute hp against the configured value and keeps only the first match in list
-        // order.
-        BattleCard temp = filteredCards.Find(x => x.stats.hp <= hpPercent);
+        // Compares the hp share against the configured value and keeps only the first match in
+        // list order.
+        BattleCard temp = filteredCards.Find(x => x.stats.hpPercent <= hpPercent);
         filteredCards.Clear();
         // When no card qualifies the list is left empty.
         if (temp != null)
