@@ -286,11 +286,11 @@ namespace Balance.SkillActions
 					{
 						// The clamp keeps the jump from going backward: if the adjacent spot lies
 						// behind the performer, it stays on its current line.
-						toLine              = toLine > context.performerCard.battleFieldPosition.line ? context.performerCard.battleFieldPosition.line : toLine;
+						toLine              = toLine < context.performerCard.battleFieldPosition.line ? context.performerCard.battleFieldPosition.line : toLine;
 					}
 					else
 					{
-						toLine              = toLine < context.performerCard.battleFieldPosition.line ? context.performerCard.battleFieldPosition.line : toLine;
+						toLine              = toLine > context.performerCard.battleFieldPosition.line ? context.performerCard.battleFieldPosition.line : toLine;
 					}
 					
 					context.performerCard.battleFieldPosition.lookForward = jumpForward;
