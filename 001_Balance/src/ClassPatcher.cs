@@ -27,7 +27,8 @@ public static class ClassPatcher {
       }
       // Intermediate null fields are created on the way, so a failed patch can still leave new
       // empty objects behind.
-      var parentObj = FindParentObject(obj, propertiesPath);
+      var storeBack = new List<Action>();
+      var parentObj = FindParentObject(obj, propertiesPath, storeBack);
 
       string fieldName = propertiesPath[propertiesPath.Length - 1];
 
@@ -85,6 +86,10 @@ public static class ClassPatcher {
         }
       } else {
         AssignValueToField(parentObj, fieldInfo, pc.v);
+      }
+      // Innermost first, so each changed struct lands in its owner before that owner is stored.
+      for (var i = storeBack.Count - 1; i >= 0; i--) {
+        storeBack[i]();
       }
     }
   }
@@ -161,9 +166,10 @@ public static class ClassPatcher {
   }
 
   /// <summary>
-  /// Walks every segment except the last and returns the object that owns the final field.
+  /// Walks every segment except the last and returns the object that owns the final field. A struct
+  /// on the way comes out as a boxed copy, so storeBack gets the step that puts it back.
   /// </summary>
-  static object FindParentObject(object obj, string[] path) {
+  static object FindParentObject(object obj, string[] path, List<Action> storeBack) {
     object parent = obj;
     for (int i = 0; i < path.Length - 1; i++) {
       int index = -1;
@@ -182,12 +188,17 @@ public static class ClassPatcher {
         }
         fieldInfo.SetValue(parent, val);
       }
+      if (val.GetType().IsValueType) {
+        var owner = parent;
+        storeBack.Add(() => fieldInfo.SetValue(owner, val));
+      }
       parent = val;
 
       if (index != -1) {
         // Counts down through the collection to pick the indexed element; after the loop, index is
         // the original index minus the count.
         IEnumerable enumerable = parent as IEnumerable;
+        int at = index;
         object any = null;
         foreach (var uncasted in enumerable) {
           if (index == 0) {
@@ -215,6 +226,10 @@ public static class ClassPatcher {
           }
         }
         parent = any;
+        if (any != null && any.GetType().IsValueType) {
+          var list = enumerable as IList;
+          storeBack.Add(() => list[at] = any);
+        }
       }
     }
     return parent;
