@@ -87,8 +87,8 @@ namespace NetworkProtocol
             if (messageState == FriendMessageState.RevokeInvite)
             {
                 List<MessageToClient<UpdateFriendStateMessage>> messages = emulatedEnv.serverProfile.ClientMessageBox.GetAll<UpdateFriendStateMessage>();
-                // Looks up the stored message by state and FriendInfo uuid; a miss is only logged.
-                MessageToClient<UpdateFriendStateMessage> message = messages.Find(x => x.m.State == messageState && x.m.FriendInfo.PlayerInfo.Uuid == uuid);
+                // Looks up the invite queued below by its receiver's uuid; a miss is only logged.
+                MessageToClient<UpdateFriendStateMessage> message = messages.Find(x => x.m.State == FriendMessageState.Invite && x.m.Receiver.Uuid == uuid);
                 if (message != null)
                     emulatedEnv.serverProfile.ClientMessageBox.Remove(message.Id);
                 else
