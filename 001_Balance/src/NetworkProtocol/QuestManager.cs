@@ -30,6 +30,15 @@ namespace NetworkProtocol
             actions = new QuestActions(env);
             actions.OnActionConditionMet += OnActionConditionMet;
 
+            // The profile may arrive with no lists at all, as SyncQuestsInfo allows for, and both
+            // steps below read them.
+            if (env.Profile.Quests.Quests == null)
+                env.Profile.Quests.Quests = new List<QuestInstance>();
+            if (env.Profile.Quests.Achievements == null)
+                env.Profile.Quests.Achievements = new List<AchievementInstance>();
+            if (env.Profile.Quests.Tutorials == null)
+                env.Profile.Quests.Tutorials = new List<TutorialInstance>();
+
             // The lookup maps must be built before actions are synced, since both read the profile
             // lists; the maps then stay stale until ResetBalanceObjectsCache runs again.
             ResetBalanceObjectsCache();
