@@ -12,6 +12,7 @@ namespace NetworkProtocol.Server.Transactions {
 			result += this.SerializeMember(serialized, "data", model.Data);
 			result += this.SerializeMember(serialized, "timestamp", model.Timestamp);
 			result += this.SerializeMember(serialized, "hash", model.Hash);
+			result += this.SerializeMember(serialized, "context", model.Context);
 			return result;	
 		}
 		protected override fsResult DoDeserialize(Dictionary<string, fsData> data, ref Transaction model)
@@ -35,6 +36,12 @@ namespace NetworkProtocol.Server.Transactions {
 			string hashVal = model.Hash;
 			result += this.DeserializeMember<string>(data, "hash", out hashVal);
 			model.Hash = hashVal;
+
+			TransactionContext contextVal = model.Context;
+			result += this.DeserializeMember<TransactionContext>(data, "context", out contextVal);
+			// A transaction recorded without a context keeps none.
+			if (contextVal != null)
+				model.Context = contextVal;
 
 			return result;
 			}
