@@ -73,9 +73,10 @@ public class ProfileSyncTests
                 Press(SquadWindow(), hero);
             SquadWindow().OnSquadSelect();
             Until(() => UnityEngine.Object.FindObjectOfType<LevelCompleteWindow>() != null, 6000);
-            // The next trusted second's refresh (daily rewards open after this level) is made before the two are read.
+            // The next trusted second's refresh (daily rewards open after this level), made in the frame after it turns, comes before the two are read.
             var second = R.time.TrustedTimeUtc;
             Until(() => R.time.TrustedTimeUtc > second);
+            Frames();
 
             Assert.Equal(3, R.profile.Campaign.LastBattleSquad.Count);
             Assert.True(R.profile.GetCampaignLevel(0, 0, NetworkProtocol.Campaign.Mode.Normal).Stars > 0);
