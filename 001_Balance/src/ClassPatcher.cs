@@ -167,7 +167,7 @@ public static class ClassPatcher {
 
   /// <summary>
   /// Walks every segment except the last and returns the object that owns the final field. A struct
-  /// on the way comes out as a boxed copy, so storeBack gets the step that puts it back.
+  /// on the way comes out as a boxed copy, so storeBack gets the step that puts it back into its field or list.
   /// </summary>
   static object FindParentObject(object obj, string[] path, List<Action> storeBack) {
     object parent = obj;
@@ -226,9 +226,9 @@ public static class ClassPatcher {
           }
         }
         parent = any;
-        if (any != null && any.GetType().IsValueType) {
-          var list = enumerable as IList;
-          storeBack.Add(() => list[at] = any);
+        var elements = enumerable as IList;
+        if (elements != null && any != null && any.GetType().IsValueType) {
+          storeBack.Add(() => elements[at] = any);
         }
       }
     }
